@@ -1,0 +1,15 @@
+using SyraBex.Core.Domain;
+
+namespace CalbeMex.Entities.Cidades
+{
+    /// <summary>
+    /// A city with the postcode range it covers, kept as strings.
+    /// </summary>
+    public class Cidade : BaseDomain
+    {
+        public int Id { get; set; }
+        public string Nome { get; set; }
+        public string CEPInicio { get; set; }
+        public string CEPFim { get; set; }
+    }
+}

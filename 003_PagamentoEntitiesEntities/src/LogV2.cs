@@ -1,0 +1,109 @@
+using System;
+
+using SyraBex.Core.Domain;
+
+namespace PagamentoEntities.Entities
+{
+	/// <summary>
+	/// The same fields as Log, kept as a separate class; the notification names must match each
+	/// property.
+	/// </summary>
+	public class LogV2 : BaseDomain
+    {
+		int _IdVendedorUsuario;
+		public  int IdVendedorUsuario
+		{
+			get { return _IdVendedorUsuario; }
+			set 
+			{
+				if(_IdVendedorUsuario == value)
+				{
+					return;
+				}
+				
+				_IdVendedorUsuario = value;
+				OnPropertyChanged("IdVendedorUsuario");
+			}
+		}
+
+		string _FormattedMessage;
+		public  string FormattedMessage
+		{
+			get { return _FormattedMessage; }
+			set 
+			{
+				if(string.Equals(_FormattedMessage , value))
+				{
+					return;
+				}
+				
+				_FormattedMessage = value;
+				OnPropertyChanged("FormattedMessage");
+			}
+		}
+
+		string _SourceName;
+		public  string SourceName
+		{
+			get { return _SourceName; }
+			set 
+			{
+				if(string.Equals(_SourceName , value))
+				{
+					return;
+				}
+				
+				_SourceName = value;
+				OnPropertyChanged("SourceName");
+			}
+		}
+
+		string _Entity;
+		public  string Entity
+		{
+			get { return _Entity; }
+			set 
+			{
+				if(string.Equals(_Entity , value))
+				{
+					return;
+				}
+				
+				_Entity = value;
+				OnPropertyChanged("Entity");
+			}
+		}
+
+		string _EntitySource;
+		public  string EntitySource
+		{
+			get { return _EntitySource; }
+			set 
+			{
+				if(string.Equals(_EntitySource , value))
+				{
+					return;
+				}
+				
+				_EntitySource = value;
+				OnPropertyChanged("EntitySource");
+			}
+		}
+
+		string _Type;
+		public  string Type
+		{
+			get { return _Type; }
+			set 
+			{
+				if(string.Equals(_Type , value))
+				{
+					return;
+				}
+				
+				_Type = value;
+				OnPropertyChanged("Type");
+			}
+		}
+    }
+}

@@ -1,0 +1,9 @@
+namespace ProdutoEntities.Entities
+{
+    /// <summary>
+    /// Adds nothing to CorBase.
+    /// </summary>
+    public class Cor : CorBase
+    {
+    }
+}

@@ -1,0 +1,13 @@
+namespace ProdutoEntities.Entities
+{
+    /// <summary>
+    /// Members carry no explicit values, so they are 0, 1, 2 in declared order; reordering changes
+    /// them.
+    /// </summary>
+    public enum FreteOrigem
+    {
+        Padrao,
+        Neo,
+        DC
+    }
+}

@@ -1,0 +1,13 @@
+namespace SyraBex.Models.Permissoes
+{
+    /// <summary>
+    /// Lets the seller create, edit and delete store products.
+    /// </summary>
+    public class PermissaoVendedorProdutos : PermissaoVendedorBase
+    {
+        public PermissaoVendedorProdutos() : base("Gerenciar Produtos", "Esta permissão permite que o vendedor cadastre, altere e exclua produtos da loja.")
+        {
+
+        }
+    }
+}

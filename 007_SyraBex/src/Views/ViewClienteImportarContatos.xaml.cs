@@ -1,0 +1,18 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using SyraBex.Converters;
+using SyraBex.ViewModels.Cliente;
+
+namespace SyraBex.Views
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ViewClienteImportarContatos : BaseContentPage
+    {
+        public ViewClienteImportarContatos()
+        {
+            // Builds the page from its XAML; bindings such as Contacts resolve only once
+            // BindingContext is set.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using SyraBex.Shared.Components;
+using SyraBex.ViewModels;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using SyraBex.Controller;
+
+namespace SyraBex.Views
+{
+	[XamlCompilation(XamlCompilationOptions.Compile)]
+	public partial class ViewConfiguracoes : BaseContentPage
+	{
+        
+        /// <summary>
+        /// No BindingContext is set here; the XAML bindings depend on one being assigned elsewhere.
+        /// </summary>
+        public ViewConfiguracoes ()
+		{
+			InitializeComponent ();
+
+        }
+        
+	}
+}

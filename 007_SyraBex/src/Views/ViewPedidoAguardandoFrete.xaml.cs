@@ -1,0 +1,15 @@
+using Xamarin.Forms.Xaml;
+using SyraBex.Classes;
+
+namespace SyraBex.Views
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ViewPedidoAguardandoFrete : BaseContentPage
+    {
+        public ViewPedidoAguardandoFrete()
+        {
+            // Builds the XAML layout; named controls stay null until this runs.
+            InitializeComponent();
+        }
+    }
+}
