@@ -167,7 +167,7 @@ namespace UsuarioEntities
                     return new[] { NivelAcessoUsuario.Consultar };
                 // Enum.GetValues returns the values sorted by magnitude, so LastOrDefault below
                 // picks the largest flag that still fits.
-                var nivelAcesso = (NivelAcessoUsuario[])Enum.GetValues(typeof(NivelAcessoUsuario));
+                var nivelAcesso = (NivelAcessoUsuario[])System.Enum.GetValues(typeof(NivelAcessoUsuario));
                 var result = new List<NivelAcessoUsuario>();
                 // Greedy split of the level into flags. For example, if the enum held 1, 2 and 4,
                 // a level of 5 yields 4 and then 1. This matches a bitwise split only when the

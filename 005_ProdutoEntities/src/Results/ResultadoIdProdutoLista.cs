@@ -1,6 +1,5 @@
 using ProdutoEntities.Settings;
 using SyraBex.Core.Domain;
-using SyraBex.Core.Domain.Exceptions;
 
 namespace ProdutoEntities.Results
 {

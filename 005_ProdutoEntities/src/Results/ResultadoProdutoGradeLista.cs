@@ -3,7 +3,6 @@ using ProdutoEntities.Settings;
 using ProdutoEntities.ViewModelApp;
 using System.Collections.Generic;
 using SyraBex.Core.Domain;
-using SyraBex.Core.Domain.Util;
 
 
 namespace ProdutoEntities.Results

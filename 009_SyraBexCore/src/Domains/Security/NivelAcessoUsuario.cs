@@ -39,5 +39,7 @@ namespace SyraBex.Core.Domains.Security
         MenuCatalogoProduto = 8192,
         [Description("Estoque - Alterar")]
         ProdutoEstoque = 16384,
+        [Description("Consultar")]
+        Consultar = 32768,
     }
 }
