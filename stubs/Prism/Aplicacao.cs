@@ -13,6 +13,7 @@ using Xamarin.Forms;
 [assembly: XmlnsDefinition("http://prismlibrary.com", "Prism.Behaviors")]
 [assembly: XmlnsDefinition("http://prismlibrary.com", "Prism.Navigation.Xaml")]
 [assembly: XmlnsDefinition("http://prismlibrary.com", "Prism.Services.Dialogs")]
+[assembly: XmlnsDefinition("http://prismlibrary.com", "Prism.DryIoc")]
 
 namespace Prism
 {

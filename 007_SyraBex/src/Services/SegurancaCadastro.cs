@@ -52,7 +52,9 @@ namespace SyraBexSegurancaCadastro
             using (var aes = Aes.Create())
             {
                 aes.Key = _chave;
-                aes.IV = new ArraySegment<byte>(dados, 0, 16).ToArray();
+                var iv = new byte[16];
+                Array.Copy(dados, iv, 16);
+                aes.IV = iv;
 
                 using (var decripto = aes.CreateDecryptor())
                 {
