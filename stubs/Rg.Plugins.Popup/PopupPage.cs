@@ -16,6 +16,9 @@ namespace Rg.Plugins.Popup.Pages
         public static readonly BindableProperty AnimationProperty =
             BindableProperty.Create(nameof(Animation), typeof(IPopupAnimation), typeof(PopupPage), null);
 
+        // false lets the hardware back button close the popup.
+        protected override bool OnBackButtonPressed() => false;
+
         public bool CloseWhenBackgroundIsClicked
         {
             get => (bool)GetValue(CloseWhenBackgroundIsClickedProperty);
