@@ -17,6 +17,30 @@ namespace PedidoEntities
         AguardandoFrete = 9,
         AguardandoPagamento = 10,
         Entregue = 12,
-        Pendente = 13
+        Pendente = 13,
+        Aberto = 14,
+        AguardandoConfirmacaoSms = 15,
+        Separacao = 16,
+        EnviadoParaOsConcorrentes = 17,
+        Devolucao = 18,
+        PrevisaoTransporte = 19,
+        ClienteNotificado = 20,
+
+        // Names the app uses for the statuses above.
+        PedidoEmAberto = Aberto,
+        NaoConcluido = Rascunho,
+        Created = Novo,
+        NovoNaoFinalizado = Novo,
+        PaymentConfirmed = Pago,
+        PagamentoConfirmado = Pago,
+        NaoPago = NaoAutorizado,
+        Faturado = Enviado,
+        EmTransporte = Enviado,
+        PedidoEncaminhadoTransportadora = Enviado,
+        Finalizado = EntregueConcluido,
+        Cancelled = Cancelado,
+        AprovacaoPagamento = EmAnalise,
+        AguardandoFreteTransportadora = AguardandoFrete,
+        AwaitingPayment = AguardandoPagamento
     }
 }

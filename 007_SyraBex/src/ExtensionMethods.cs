@@ -13,16 +13,15 @@ using System.Threading.Tasks;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using SyraBex.Models;
-using SyraBex.Models.Agendamento;
 using SyraBex.Services;
 using SyraBex.ViewModels;
 using SyraBex.Views;
+using SyraBex.Views.Dialogs;
 using SyraBex.Core.Domain;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Collections;
 using PagamentoEntities.Entities.PagamentoOffline;
-using SyraBex.Models.Atendimento;
 using Prism.Services.Dialogs.Popups;
 using ProdutoEntities;
 using PedidoEntities;
@@ -419,6 +418,14 @@ namespace SyraBex
             return new ObservableCollection<T>(col);
         }
 
+        /// <summary>
+        /// Same-type copy for the callers that name no type: BaseDomain.Clone&lt;T&gt; with T inferred.
+        /// </summary>
+        public static T Clone<T>(this T value) where T : BaseDomain
+        {
+            return value.Clone<T>();
+        }
+
         public static IEnumerable<TResult> Clone<TSource, TResult>(this IEnumerable<TSource> values)
         {
             // The clone is made by a JSON round trip. TResult members are filled by matching
@@ -591,7 +598,7 @@ namespace SyraBex
         {
             if (result != null)
             {
-                if (result.Code != ResponseCode.Success)
+                if (result.Code != ServiceResponseCode.Ok)
                 {
                     // The server message takes priority. The caller's message is used only when
                     // the server sent none.
@@ -617,11 +624,11 @@ namespace SyraBex
         {
             if (result != null)
             {
-                if (result.Code == ResponseCode.Success)//status 1001, retornando sucesso com o resultado
+                if (result.Code == ServiceResponseCode.Ok)//status 1001, retornando sucesso com o resultado
                 {
                     return result.Result;
                 }
-                else if (result.Code == ResponseCode.LoginNaoAutorizado)//status 1004, retornando para a página de login
+                else if (result.Code == ServiceResponseCode.DataNotFound)//status 1004, retornando para a página de login
                 {
                     return default(TResult);
                 }

@@ -3,7 +3,6 @@ using ProdutoEntities.ViewModelApp;
 using Prism.Navigation;
 using System.Collections.Generic;
 using System;
-using ClassLibraryCore;
 using Xamarin.Forms;
 using Xamarin.Essentials;
 using ClienteEntities.Entities;
@@ -108,17 +107,17 @@ namespace SyraBex
 
                 var environment = (ApiEnvironment)Xamarin.Essentials.Preferences.Get("ApiEnvironmentKey", (int)ApiEnvironment.Production);
 
-                // Development and Staging each add their own host suffix. Any other environment,
+                // Development and Homologation each add their own host suffix. Any other environment,
                 // Production included, uses the bare name.
                 if (environment == ApiEnvironment.Development)
                 {
                     urlApiBaseSelected += "-dev";
                 }
-                if (environment == ApiEnvironment.Staging)
+                if (environment == ApiEnvironment.Homologation)
                 {
                     urlApiBaseSelected += "-hmg";
                 }
-                // This can only trigger for an unmapped API outside Development and Staging,
+                // This can only trigger for an unmapped API outside Development and Homologation,
                 // because the suffixes above make the string non-empty.
                 if (string.IsNullOrEmpty(urlApiBaseSelected))
                 {
@@ -159,7 +158,7 @@ namespace SyraBex
             {
                 // Counts active and inactive products, excluding deleted ones, to enforce the
                 // limit.
-                var _resultResult = await model.Get<ServiceResponseResult<int>>(GetUrlApi(UrlApiBase.Produto, 4), $"Produto/quantidadeprodutos?ativos=Todos&excluidos=NaoExcluidos", addAccessToken: true, log: true);
+                var _resultResult = await model.Get<ServiceResponseResult<int>>(GetUrlApi(UrlApiBase.Produto, 4), $"Produto/quantidadeprodutos?ativos=Todos&excluidos=NaoExcluidos", useAuthentication: true);
 
                 var _limiteItensNovoCadastro = 30;
 
@@ -167,7 +166,7 @@ namespace SyraBex
                 // response produces the retry message.
                 if (_resultResult != null)
                 {
-                    if (_resultResult.Code == ServiceResponseEnum.Success)
+                    if (_resultResult.Code == ServiceResponseCode.Ok)
                     {
                         // Strictly less than, so the 30th product is still allowed and the 31st is
                         // blocked.
@@ -285,7 +284,7 @@ namespace SyraBex
 
                         var _serviceResultResult = await model.Post<ServiceResponseResult<int>>(GetUrlApi(UrlApiBase.Produto, 1), $"catalogo/item/cadastrar", _catalogoItem);
 
-                        if (_serviceResultResult.Code != ServiceResponseEnum.Success)
+                        if (_serviceResultResult.Code != ServiceResponseCode.Ok)
                         {
                             _itemsOk = false;
 
@@ -304,7 +303,7 @@ namespace SyraBex
                         await model.NavigationService.GoBackResultAsync(model);
                     }
                 }
-            }, useViewLoading: false);
+            });
         }
 
         /// <summary>
@@ -321,7 +320,7 @@ namespace SyraBex
             {
                 // Only a back navigation coming from the picker completes the task. Other
                 // navigations leave the handler attached.
-                if (e.NavigationType == Helpers.NavigationTypes.NavigateBackAsync
+                if (e.NavigationType == Helpers.NavigationType.To
                && e.NavigationMode == NavigationMode.Back
                && e.PreviousModelName == "ViewModelImagemSelecionar")
                 {

@@ -7,6 +7,8 @@ using SyraBex.Services;
 using Prism;
 using SyraBex.Models;
 
+[assembly: XamlCompilation(XamlCompilationOptions.Compile)]
+
 namespace SyraBex
 {
     public partial class ZapApp : PrismApplication

@@ -13,12 +13,10 @@ using XF.Material.Forms;
 using SyraBex.ApiAccess;
 using SyraBex.Core.Domains.Security;
 using SyraBex.EventAggregatorEvents;
-using SyraBex.Extensions;
 using SyraBex.Models;
 using SyraBex.Services;
 using SyraBex.Services.AppStateService;
 using SyraBex.Services.LoggingService;
-using SyraBex.Views.MasterDetailViews;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.Essentials;
@@ -26,7 +24,6 @@ using System.Net.Security;
 
 namespace SyraBex
 {
-    [XamlFilePath("App.xaml")]
 	public partial class ZapApp : PrismApplication {
 
         public const string ListaPedidos = "ListaPedidos";
@@ -96,7 +93,7 @@ namespace SyraBex
             AppStateService.SetAppLogLevel(AppLogLevel.Info);
 
                         
-            if (ParceiroServiceAbstraction.GetFluxoLogin() == TipoFluxoLogin.Padrao)
+            if (ParceiroServiceAbstraction.GetFluxoLogin() == FluxoLogin.Default)
             {
                 var usuarioConvertido = JsonConvert.DeserializeObject<Usuario>(Preferences.Get(UserObjectKey, ""));
                 if (usuarioConvertido != null)

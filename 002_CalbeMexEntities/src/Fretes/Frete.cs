@@ -37,7 +37,17 @@ namespace CalbeMex.Entities.Fretes
         DeliveryCenter = 3,
         Neo = 4,
         GestaoDeFrete = 5,
-        CliqueRetire = 6
+        CliqueRetire = 6,
+        Entrega = 7,
+        TakeMe = 8,
+        ColetaAgendada = 9,
+
+        // Names the app uses for the types above.
+        Retirada = RetiradaNaLoja,
+        Combinado = ACombinar,
+        Padrao = GestaoDeFrete,
+        EntregaPropria = Entrega,
+        EntregaLocal = Entrega
     }
 
     /// <summary>
@@ -47,6 +57,7 @@ namespace CalbeMex.Entities.Fretes
     {
         Pais = 1,
         Estado = 2,
-        Cidade = 3
+        Cidade = 3,
+        Especifica = Cidade
     }
 }

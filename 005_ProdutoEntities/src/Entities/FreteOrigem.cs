@@ -8,6 +8,10 @@ namespace ProdutoEntities.Entities
     {
         Padrao,
         Neo,
-        DC
+        DC,
+
+        // Names the app uses: the store's own (hand-set) freight.
+        GeradoManualmente = Padrao,
+        Loja = Padrao
     }
 }

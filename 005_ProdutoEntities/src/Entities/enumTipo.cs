@@ -7,6 +7,12 @@ namespace ProdutoEntities.Entities
     {
         Texto = 1,
         Cor = 2,
-        Imagem = 3
+        Imagem = 3,
+        Checkbox = 4,
+        Radio = 5,
+
+        TEXTO = Texto,
+        COR = Cor,
+        IMAGEM = Imagem
     }
 }

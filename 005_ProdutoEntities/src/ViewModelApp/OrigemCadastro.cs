@@ -9,6 +9,11 @@ namespace ProdutoEntities.ViewModelApp
     {
         App = 1,
         Integracao = 2,
-        Importacao = 3
+        Importacao = 3,
+
+        // Names the app uses for the origins above.
+        MOBILE = App,
+        Manual = App,
+        _4Videos = Integracao
     }
 }

@@ -24,6 +24,9 @@ namespace UsuarioEntities.Enum
         Legado = 9,
         [Description("Rede Lojas")]
         RedeLojas = 10,
-        Taldemex = 11
+        Taldemex = 11,
+        Administrador = 12,
+        Simples = 13,
+        Vendedor = 14
     }
 }

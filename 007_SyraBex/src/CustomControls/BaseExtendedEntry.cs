@@ -2,7 +2,6 @@ using System;
 using System.Windows.Input;
 using Xamarin.Forms;
 using SyraBex.Behaviors;
-using SyraBex.Extensions;
 using SyraBex.Services;
 using SyraBex.Views;
 

@@ -44,7 +44,7 @@ namespace SyraBex.CustomControls
             validateValue: null,
             propertyChanged: (bindable, oldValue, newValue) =>
             {
-                ((bindable as CircularView).Text = (string)newValue);
+                (bindable as CircularView).Text = (string)newValue;
                 (bindable as CircularView).SetText((bindable as CircularView).Text);
             });
 
@@ -82,7 +82,7 @@ namespace SyraBex.CustomControls
             validateValue: null,
             propertyChanged: (bindable, oldValue, newValue) =>
             {
-                ((bindable as CircularView).TextColor = (Color)newValue);
+                (bindable as CircularView).TextColor = (Color)newValue;
                 (bindable as CircularView).SetTextColor((bindable as CircularView).TextColor);
             });
 
@@ -113,7 +113,7 @@ namespace SyraBex.CustomControls
             validateValue: null,
             propertyChanged: (bindable, oldValue, newValue) =>
             {
-                ((bindable as CircularView).FontFamily = (string)newValue);
+                (bindable as CircularView).FontFamily = (string)newValue;
                 (bindable as CircularView).SetFontFamily((bindable as CircularView).FontFamily);
             });
 
@@ -147,7 +147,7 @@ namespace SyraBex.CustomControls
             validateValue: null,
             propertyChanged: (bindable, oldValue, newValue) =>
             {
-                ((bindable as CircularView).FontSize = (double)newValue);
+                (bindable as CircularView).FontSize = (double)newValue;
                 (bindable as CircularView).SetFontSize((bindable as CircularView).FontSize);
             });
 

@@ -37,7 +37,8 @@ namespace SyraBex.CustomControls
     public enum ImageAndTextGap
     {
         Far,
-        Near
+        Near,
+        None
     }
 
     public enum ToggledLinePosition

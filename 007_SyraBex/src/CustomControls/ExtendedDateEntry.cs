@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;
-using SyraBex.Extensions;
 using SyraBex.Services;
 
 namespace SyraBex.CustomControls

@@ -1,5 +1,4 @@
 using SyraBex.Behaviors;
-using SyraBex.Extensions;
 using SyraBex.Views;
 using Xamarin.Forms;
 using System;

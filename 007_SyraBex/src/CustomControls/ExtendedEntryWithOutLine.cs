@@ -1,5 +1,4 @@
 using Xamarin.Forms;
-using SyraBex.Extensions;
 
 namespace SyraBex.CustomControls
 {

@@ -256,7 +256,7 @@ namespace SyraBex.CustomControls
         /// so the setter's equality check returns at once. SetControls then rebuilds the whole
         /// stack, as every layout-related property does.
         /// </summary>
-        public static BindableProperty ImageAndTextGapProperty = BindableProperty.Create(nameof(ImageAndTextGap), typeof(ImageAndTextGap), typeof(ImageButton), ImageAndTextGap.Far, BindingMode.OneWay, null, (Object bindable, object oldValue, object newValue) =>
+        public static BindableProperty ImageAndTextGapProperty = BindableProperty.Create(nameof(ImageAndTextGap), typeof(ImageAndTextGap), typeof(ImageButton), ImageAndTextGap.Far, BindingMode.OneWay, null, (BindableObject bindable, object oldValue, object newValue) =>
         {
             (bindable as ImageButton).ImageAndTextGap = (ImageAndTextGap)newValue;
             (bindable as ImageButton).SetControls();
@@ -272,7 +272,7 @@ namespace SyraBex.CustomControls
             }
         }
 
-        public static BindableProperty IsTextVisibleProperty = BindableProperty.Create(nameof(IsTextVisible), typeof(bool), typeof(ImageButton), true, BindingMode.OneWay, null, (Object bindable, object oldValue, object newValue) =>
+        public static BindableProperty IsTextVisibleProperty = BindableProperty.Create(nameof(IsTextVisible), typeof(bool), typeof(ImageButton), true, BindingMode.OneWay, null, (BindableObject bindable, object oldValue, object newValue) =>
         {
             (bindable as ImageButton).IsTextVisible = (bool)newValue;
             (bindable as ImageButton).SetControls();
@@ -288,7 +288,7 @@ namespace SyraBex.CustomControls
             }
         }
 
-        public static BindableProperty IsIconVisibleProperty = BindableProperty.Create(nameof(IsIconVisible), typeof(bool), typeof(ImageButton), true, BindingMode.OneWay, null, (Object bindable, object oldValue, object newValue) =>
+        public static BindableProperty IsIconVisibleProperty = BindableProperty.Create(nameof(IsIconVisible), typeof(bool), typeof(ImageButton), true, BindingMode.OneWay, null, (BindableObject bindable, object oldValue, object newValue) =>
         {
             (bindable as ImageButton).IsIconVisible = (bool)newValue;
             (bindable as ImageButton).SetControls();
@@ -308,7 +308,7 @@ namespace SyraBex.CustomControls
         /// Changing IsToggled rebuilds the whole stack through SetControls, though only the line
         /// colour depends on it.
         /// </summary>
-        public static BindableProperty IsToggledProperty = BindableProperty.Create(nameof(IsToggled), typeof(bool), typeof(ImageButton), false, BindingMode.OneWay, null, (Object bindable, object oldValue, object newValue) =>
+        public static BindableProperty IsToggledProperty = BindableProperty.Create(nameof(IsToggled), typeof(bool), typeof(ImageButton), false, BindingMode.OneWay, null, (BindableObject bindable, object oldValue, object newValue) =>
         {
             (bindable as ImageButton).IsToggled = (bool)newValue;
             (bindable as ImageButton).SetControls();
@@ -328,7 +328,7 @@ namespace SyraBex.CustomControls
         /// Rotation goes straight to the icon without a rebuild, as do the colour and font
         /// properties below.
         /// </summary>
-        public static BindableProperty IconRotationXProperty = BindableProperty.Create(nameof(IconRotationX), typeof(double), typeof(ImageButton), 0d, BindingMode.OneWay, null, (Object bindable, object oldValue, object newValue) =>
+        public static BindableProperty IconRotationXProperty = BindableProperty.Create(nameof(IconRotationX), typeof(double), typeof(ImageButton), 0d, BindingMode.OneWay, null, (BindableObject bindable, object oldValue, object newValue) =>
         {
             (bindable as ImageButton).IconRotationX = (double)newValue;
             (bindable as ImageButton).SetIconRotationX((bindable as ImageButton).IconRotationX);
@@ -348,7 +348,7 @@ namespace SyraBex.CustomControls
             }
         }
 
-        public static BindableProperty IconRotationYProperty = BindableProperty.Create(nameof(IconRotationY), typeof(double), typeof(ImageButton), 0d, BindingMode.OneWay, null, (Object bindable, object oldValue, object newValue) =>
+        public static BindableProperty IconRotationYProperty = BindableProperty.Create(nameof(IconRotationY), typeof(double), typeof(ImageButton), 0d, BindingMode.OneWay, null, (BindableObject bindable, object oldValue, object newValue) =>
         {
             (bindable as ImageButton).IconRotationY = (double)newValue;
             (bindable as ImageButton).SetIconRotationY((bindable as ImageButton).IconRotationY);
@@ -368,7 +368,7 @@ namespace SyraBex.CustomControls
             }
         }
 
-        public static readonly BindableProperty ToggledLineGapSizeProperty = BindableProperty.Create(nameof(ToggledLineGapSize), typeof(double), typeof(ImageButton), 10d, BindingMode.OneWay, null, (Object bindable, object oldValue, object newValue) =>
+        public static readonly BindableProperty ToggledLineGapSizeProperty = BindableProperty.Create(nameof(ToggledLineGapSize), typeof(double), typeof(ImageButton), 10d, BindingMode.OneWay, null, (BindableObject bindable, object oldValue, object newValue) =>
         {
             (bindable as ImageButton).ToggledLineGapSize = (double)newValue;
             (bindable as ImageButton).SetControls();
@@ -384,7 +384,7 @@ namespace SyraBex.CustomControls
             }
         }
 
-        public static BindableProperty ToggledLinePositionProperty = BindableProperty.Create(nameof(ToggledLinePosition), typeof(ToggledLinePosition), typeof(ImageButton), ToggledLinePosition.None, BindingMode.OneWay, null, (Object bindable, object oldValue, object newValue) =>
+        public static BindableProperty ToggledLinePositionProperty = BindableProperty.Create(nameof(ToggledLinePosition), typeof(ToggledLinePosition), typeof(ImageButton), ToggledLinePosition.None, BindingMode.OneWay, null, (BindableObject bindable, object oldValue, object newValue) =>
         {
             (bindable as ImageButton).ToggledLinePosition = (ToggledLinePosition)newValue;
             (bindable as ImageButton).SetControls();
@@ -400,7 +400,7 @@ namespace SyraBex.CustomControls
             }
         }
 
-        public static readonly BindableProperty ToggledLineIndexProperty = BindableProperty.Create(nameof(ToggledLineIndex), typeof(int), typeof(ImageButton), 0, BindingMode.OneWay, null, (Object bindable, object oldValue, object newValue) =>
+        public static readonly BindableProperty ToggledLineIndexProperty = BindableProperty.Create(nameof(ToggledLineIndex), typeof(int), typeof(ImageButton), 0, BindingMode.OneWay, null, (BindableObject bindable, object oldValue, object newValue) =>
         {
             (bindable as ImageButton).ToggledLineIndex = (int)newValue;
         });
@@ -415,7 +415,7 @@ namespace SyraBex.CustomControls
             }
         }
 
-        public static readonly BindableProperty ToggledLineColorProperty = BindableProperty.Create(nameof(ToggledLineColor), typeof(Color), typeof(ImageButton), Color.Black, BindingMode.OneWay, null, (Object bindable, object oldValue, object newValue) =>
+        public static readonly BindableProperty ToggledLineColorProperty = BindableProperty.Create(nameof(ToggledLineColor), typeof(Color), typeof(ImageButton), Color.Black, BindingMode.OneWay, null, (BindableObject bindable, object oldValue, object newValue) =>
         {
             (bindable as ImageButton).ToggledLineColor = (Color)newValue;
             (bindable as ImageButton).SetControls();
@@ -431,7 +431,7 @@ namespace SyraBex.CustomControls
             }
         }
 
-        public static BindableProperty ImagePositionProperty = BindableProperty.Create(nameof(ImagePosition), typeof(ImagePosition), typeof(ImageButton), ImagePosition.Left, BindingMode.OneWay, null, (Object bindable, object oldValue, object newValue) =>
+        public static BindableProperty ImagePositionProperty = BindableProperty.Create(nameof(ImagePosition), typeof(ImagePosition), typeof(ImageButton), ImagePosition.Left, BindingMode.OneWay, null, (BindableObject bindable, object oldValue, object newValue) =>
         {
             (bindable as ImageButton).ImagePosition = (ImagePosition)newValue;
             (bindable as ImageButton).SetControls();
@@ -447,7 +447,7 @@ namespace SyraBex.CustomControls
             }
         }
 
-        public static readonly BindableProperty IconColorProperty = BindableProperty.Create(nameof(IconColor), typeof(Color), typeof(ImageButton), Color.Black, BindingMode.OneWay, null, (Object bindable, object oldValue, object newValue) =>
+        public static readonly BindableProperty IconColorProperty = BindableProperty.Create(nameof(IconColor), typeof(Color), typeof(ImageButton), Color.Black, BindingMode.OneWay, null, (BindableObject bindable, object oldValue, object newValue) =>
         {
             (bindable as ImageButton).IconColor = (Color)newValue;
             (bindable as ImageButton).SetIconColor((bindable as ImageButton).IconColor);
@@ -467,7 +467,7 @@ namespace SyraBex.CustomControls
             }
         }
 
-        public static readonly BindableProperty TextColorProperty = BindableProperty.Create(nameof(TextColor), typeof(Color), typeof(ImageButton), Color.Black, BindingMode.OneWay, null, (Object bindable, object oldValue, object newValue) =>
+        public static readonly BindableProperty TextColorProperty = BindableProperty.Create(nameof(TextColor), typeof(Color), typeof(ImageButton), Color.Black, BindingMode.OneWay, null, (BindableObject bindable, object oldValue, object newValue) =>
         {
             (bindable as ImageButton).TextColor = (Color)newValue;
             (bindable as ImageButton).SetTextColor((bindable as ImageButton).TextColor);
@@ -487,7 +487,7 @@ namespace SyraBex.CustomControls
             }
         }
 
-        public static readonly BindableProperty PlaceholderProperty = BindableProperty.Create(nameof(Placeholder), typeof(string), typeof(ImageButton), "", BindingMode.OneWay, null, (Object bindable, object oldValue, object newValue) =>
+        public static readonly BindableProperty PlaceholderProperty = BindableProperty.Create(nameof(Placeholder), typeof(string), typeof(ImageButton), "", BindingMode.OneWay, null, (BindableObject bindable, object oldValue, object newValue) =>
         {
             (bindable as ImageButton).Placeholder = (string)newValue;
             (bindable as ImageButton).SetPlaceholder((bindable as ImageButton).Placeholder);
@@ -511,7 +511,7 @@ namespace SyraBex.CustomControls
             }
         }
 
-        public static readonly BindableProperty PlaceholderColorProperty = BindableProperty.Create(nameof(PlaceholderColor), typeof(Color), typeof(ImageButton), Color.LightGray, BindingMode.OneWay, null, (Object bindable, object oldValue, object newValue) =>
+        public static readonly BindableProperty PlaceholderColorProperty = BindableProperty.Create(nameof(PlaceholderColor), typeof(Color), typeof(ImageButton), Color.LightGray, BindingMode.OneWay, null, (BindableObject bindable, object oldValue, object newValue) =>
         {
             (bindable as ImageButton).PlaceholderColor = (Color)newValue;
             (bindable as ImageButton).SetPlaceholderColor((bindable as ImageButton).PlaceholderColor);
@@ -550,7 +550,7 @@ namespace SyraBex.CustomControls
             m_Label.TextColor = Text.IsNullOrEmpty() ? PlaceholderColor : TextColor;
         }
 
-        public static readonly BindableProperty FormattedTextProperty = BindableProperty.Create(nameof(FormattedText), typeof(FormattedString), typeof(ImageButton), null, BindingMode.OneWay, null, (Object bindable, object oldValue, object newValue) =>
+        public static readonly BindableProperty FormattedTextProperty = BindableProperty.Create(nameof(FormattedText), typeof(FormattedString), typeof(ImageButton), null, BindingMode.OneWay, null, (BindableObject bindable, object oldValue, object newValue) =>
         {
             (bindable as ImageButton).FormattedText = (FormattedString)newValue;
             (bindable as ImageButton).SetFormattedText((bindable as ImageButton).FormattedText);
@@ -570,7 +570,7 @@ namespace SyraBex.CustomControls
             }
         }
 
-        public static readonly BindableProperty TextProperty = BindableProperty.Create(nameof(Text), typeof(string), typeof(ImageButton), "", BindingMode.OneWay, null, (Object bindable, object oldValue, object newValue) =>
+        public static readonly BindableProperty TextProperty = BindableProperty.Create(nameof(Text), typeof(string), typeof(ImageButton), "", BindingMode.OneWay, null, (BindableObject bindable, object oldValue, object newValue) =>
         {
             (bindable as ImageButton).Text = (string)newValue;
             (bindable as ImageButton).SetText((bindable as ImageButton).Text);
@@ -606,7 +606,7 @@ namespace SyraBex.CustomControls
             }
         }
 
-        public static readonly BindableProperty IconProperty = BindableProperty.Create(nameof(Icon), typeof(string), typeof(ImageButton), "", BindingMode.OneWay, null, (Object bindable, object oldValue, object newValue) =>
+        public static readonly BindableProperty IconProperty = BindableProperty.Create(nameof(Icon), typeof(string), typeof(ImageButton), "", BindingMode.OneWay, null, (BindableObject bindable, object oldValue, object newValue) =>
         {
             (bindable as ImageButton).Icon = (string)newValue;
             (bindable as ImageButton).SetIcon((bindable as ImageButton).Icon);
@@ -626,7 +626,7 @@ namespace SyraBex.CustomControls
             }
         }
 
-        public static readonly BindableProperty IconFontFamilyProperty = BindableProperty.Create(nameof(IconFontFamily), typeof(string), typeof(ImageButton), "", BindingMode.OneWay, null, (Object bindable, object oldValue, object newValue) =>
+        public static readonly BindableProperty IconFontFamilyProperty = BindableProperty.Create(nameof(IconFontFamily), typeof(string), typeof(ImageButton), "", BindingMode.OneWay, null, (BindableObject bindable, object oldValue, object newValue) =>
         {
             (bindable as ImageButton).IconFontFamily = (string)newValue;
             (bindable as ImageButton).SetIconFontFamily((bindable as ImageButton).IconFontFamily);
@@ -646,7 +646,7 @@ namespace SyraBex.CustomControls
             }
         }
 
-        public static readonly BindableProperty FontFamilyProperty = BindableProperty.Create(nameof(FontFamily), typeof(string), typeof(ImageButton), "", BindingMode.OneWay, null, (Object bindable, object oldValue, object newValue) =>
+        public static readonly BindableProperty FontFamilyProperty = BindableProperty.Create(nameof(FontFamily), typeof(string), typeof(ImageButton), "", BindingMode.OneWay, null, (BindableObject bindable, object oldValue, object newValue) =>
         {
             (bindable as ImageButton).FontFamily = (string)newValue;
             (bindable as ImageButton).SetFontFamily((bindable as ImageButton).FontFamily);
@@ -666,7 +666,7 @@ namespace SyraBex.CustomControls
             }
         }
 
-        public static readonly BindableProperty FontSizeProperty = BindableProperty.Create(nameof(FontSize), typeof(double), typeof(ImageButton), 14d, BindingMode.OneWay, null, (Object bindable, object oldValue, object newValue) =>
+        public static readonly BindableProperty FontSizeProperty = BindableProperty.Create(nameof(FontSize), typeof(double), typeof(ImageButton), 14d, BindingMode.OneWay, null, (BindableObject bindable, object oldValue, object newValue) =>
         {
             (bindable as ImageButton).FontSize = (double)newValue;
             (bindable as ImageButton).SetFontSize((bindable as ImageButton).FontSize);
@@ -686,7 +686,7 @@ namespace SyraBex.CustomControls
             }
         }
 
-        public static readonly BindableProperty IconFontSizeProperty = BindableProperty.Create(nameof(IconFontSize), typeof(double), typeof(ImageButton), 14d, BindingMode.TwoWay, null, (Object bindable, object oldValue, object newValue) =>
+        public static readonly BindableProperty IconFontSizeProperty = BindableProperty.Create(nameof(IconFontSize), typeof(double), typeof(ImageButton), 14d, BindingMode.TwoWay, null, (BindableObject bindable, object oldValue, object newValue) =>
         {
             (bindable as ImageButton).IconFontSize = (double)newValue;
             (bindable as ImageButton).SetIconFontSize((bindable as ImageButton).IconFontSize);
@@ -706,7 +706,7 @@ namespace SyraBex.CustomControls
             }
         }
 
-        public static readonly BindableProperty FontAttributesProperty = BindableProperty.Create(nameof(FontAttributes), typeof(FontAttributes), typeof(ImageButton), FontAttributes.None, BindingMode.TwoWay, null, (Object bindable, object oldValue, object newValue) =>
+        public static readonly BindableProperty FontAttributesProperty = BindableProperty.Create(nameof(FontAttributes), typeof(FontAttributes), typeof(ImageButton), FontAttributes.None, BindingMode.TwoWay, null, (BindableObject bindable, object oldValue, object newValue) =>
         {
             (bindable as ImageButton).FontAttributes = (FontAttributes)newValue;
             (bindable as ImageButton).SetFontAttributes((bindable as ImageButton).FontAttributes);

@@ -2,28 +2,6 @@ using Xamarin.Forms;
 
 namespace SyraBex.CustomControls
 {
-    /// <summary>
-    /// Read-only after construction, so handlers cannot change what other handlers receive.
-    /// </summary>
-    public class TouchActionEventArgs : System.EventArgs
-    {
-        public TouchActionEventArgs(long id, TouchActionType type, Point location, bool isInContact)
-        {
-            Id = id;
-            Type = type;
-            Location = location;
-            IsInContact = isInContact;
-        }
-
-        public long Id { private set; get; }
-
-        public TouchActionType Type { private set; get; }
-
-        public Point Location { private set; get; }
-
-        public bool IsInContact { private set; get; }
-    }
-
     public class TouchEffect : RoutingEffect
     {
         public event TouchActionEventHandler TouchAction;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using ConfiguracaoEntities.Entities;
 using Newtonsoft.Json;
-using SharedFunction;
+using static SyraBex.SharedFunction;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using SyraBex.Converters;

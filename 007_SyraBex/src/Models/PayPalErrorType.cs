@@ -12,6 +12,8 @@ namespace SyraBex.Models
         AccountStatus,
         EmailConfirmed,
         BrowserClosed,
-        CPF_CNPJ
+        CPF_CNPJ,
+        EmailUnconfirmed = EmailConfirmed,
+        INTERNAL = Unknow
     }
 }

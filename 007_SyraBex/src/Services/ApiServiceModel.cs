@@ -368,7 +368,7 @@ namespace SyraBex.Services
 
         public string GetLogonHash(string email, string senha)
         {
-            var idParceiro = Xamarin.Forms.DependencyService.Get<IParceiroService>().GetIdParceiro(this.ApiEnvironment);
+            var idParceiro = Xamarin.Forms.DependencyService.Get<IMainObjectParceiroInfrastructure>().GetIdParceiro(this.ApiEnvironment);
 
             var json = $"{email}:syrabex:{senha}:syrabex:{idParceiro}";
             var encrypted = new SegurancaCadastro().Encrypt(json);
@@ -378,7 +378,7 @@ namespace SyraBex.Services
 
         public async Task<ConfiguracaoParceiro> GetConfiguracoesParceiro(ApiEnvironment environment)
         {
-            int idParceiro = Xamarin.Forms.DependencyService.Get<IParceiroService>().GetIdParceiro(environment);
+            int idParceiro = Xamarin.Forms.DependencyService.Get<IMainObjectParceiroInfrastructure>().GetIdParceiro(environment);
 
             var configuracao = await this.Get<ServiceResponseResult<ConfiguracaoParceiro>>(SharedFunction.GetUrlApi(UrlApiBase.Configuracao, 2),
                                                                                            methodName: $"Configuracao/ConfiguracaoParceiro/{idParceiro}",
@@ -464,7 +464,7 @@ namespace SyraBex.Services
                 if (devModeEnable == true)
                 {
                     userToken = await this.Post<UsuarioToken>(SharedFunction.GetUrlApi(UrlApiBase.Usuario, 2),
-                                                                $"usuario/logar/mododev?source={AuthenticationSource.Web}",
+                                                                $"usuario/logar/mododev?source={AuthenticationSource.AppWeb}",
                                                                 this.GetLogonHash(email, password),
                                                                 errorAction,
                                                                 useAuthentication: false,
@@ -474,7 +474,7 @@ namespace SyraBex.Services
                 else
                 {
                     userToken = await this.Post<UsuarioToken>(SharedFunction.GetUrlApi(UrlApiBase.Usuario, 2),
-                                                                $"usuario/logar?source={AuthenticationSource.Web}",
+                                                                $"usuario/logar?source={AuthenticationSource.AppWeb}",
                                                                 this.GetLogonHash(email, password),
                                                                 errorAction,
                                                                 useAuthentication: false,
@@ -638,7 +638,7 @@ namespace SyraBex.Services
             }
         }
 
-        public async Task<TResult> Post<TResult>(string baseUrl, string methodName, object bodyObject, Action<ServiceResult<TResult>> errorAction = null, bool useAuthentication = true, int retryCount = 3, int secondsTimeout = 15, [System.Runtime.CompilerServices.CallerMemberName] string callerMemberName = null, bool showTokenErrorSnackbar = true)
+        public async Task<TResult> Post<TResult>(string baseUrl, string methodName, object bodyObject = null, Action<ServiceResult<TResult>> errorAction = null, bool useAuthentication = true, int retryCount = 3, int secondsTimeout = 15, [System.Runtime.CompilerServices.CallerMemberName] string callerMemberName = null, bool showTokenErrorSnackbar = true)
         {
             if (!this.VerifyConnection())
             {
@@ -660,7 +660,7 @@ namespace SyraBex.Services
             }
         }
 
-        public async Task<bool> Delete(string baseUrl, string methodName, object bodyObject, bool useAuthentication = true, int retryCount = 3, int secondsTimeout = 15, [System.Runtime.CompilerServices.CallerMemberName] string callerMemberName = null)
+        public async Task<bool> Delete(string baseUrl, string methodName, object bodyObject = null, bool useAuthentication = true, int retryCount = 3, int secondsTimeout = 15, [System.Runtime.CompilerServices.CallerMemberName] string callerMemberName = null)
         {
             if (!VerifyConnection())
             {
@@ -674,7 +674,7 @@ namespace SyraBex.Services
             return result;
         }
 
-        public async Task<TResult> Delete<TResult>(string baseUrl, string methodName, object bodyObject, Action<ServiceResult<TResult>> errorAction = null, bool useAuthentication = true, int retryCount = 3, int secondsTimeout = 15, [System.Runtime.CompilerServices.CallerMemberName] string callerMemberName = null)
+        public async Task<TResult> Delete<TResult>(string baseUrl, string methodName, object bodyObject = null, Action<ServiceResult<TResult>> errorAction = null, bool useAuthentication = true, int retryCount = 3, int secondsTimeout = 15, [System.Runtime.CompilerServices.CallerMemberName] string callerMemberName = null)
         {
             if (!this.VerifyConnection())
             {
@@ -698,7 +698,7 @@ namespace SyraBex.Services
             }
         }
 
-        public async Task<bool> Put(string baseUrl, string methodName, object bodyObject, bool useAuthentication = true, int retryCount = 3, int secondsTimeout = 15, [System.Runtime.CompilerServices.CallerMemberName] string callerMemberName = null, bool showTokenErrorSnackbar = true)
+        public async Task<bool> Put(string baseUrl, string methodName, object bodyObject = null, bool useAuthentication = true, int retryCount = 3, int secondsTimeout = 15, [System.Runtime.CompilerServices.CallerMemberName] string callerMemberName = null, bool showTokenErrorSnackbar = true)
         {
             if (!this.VerifyConnection())
             {
@@ -712,7 +712,7 @@ namespace SyraBex.Services
             return result;
         }
 
-        public async Task<TResult> Put<TResult>(string baseUrl, string methodName, object bodyObject, Action<ServiceResult<TResult>> errorAction = null, bool useAuthentication = true, int retryCount = 3, int secondsTimeout = 15, [System.Runtime.CompilerServices.CallerMemberName] string callerMemberName = null, bool showTokenErrorSnackbar = true)
+        public async Task<TResult> Put<TResult>(string baseUrl, string methodName, object bodyObject = null, Action<ServiceResult<TResult>> errorAction = null, bool useAuthentication = true, int retryCount = 3, int secondsTimeout = 15, [System.Runtime.CompilerServices.CallerMemberName] string callerMemberName = null, bool showTokenErrorSnackbar = true)
         {
             if (!this.VerifyConnection())
             {

@@ -3,9 +3,10 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using SyraBex.Models;
 
+[assembly: Dependency(typeof(SyraBex.Services.ParceiroService))]
 namespace SyraBex.Services
 {
-    public class ParceiroService : IParceiroService, IMainObjectParceiroInfrastructure
+    public class ParceiroService : IMainObjectParceiroInfrastructure
     {
         public string GetBaseUrlWeb(ApiEnvironment ambiente)
         {

@@ -1,4 +1,3 @@
-using PedidoEntities.Entities;
 using Prism.Services;
 using System;
 using System.Threading.Tasks;
@@ -8,7 +7,6 @@ using SyraBex.Models;
 using UsuarioEntities;
 using System.Web;
 using UsuarioEntities.Enum;
-using ConfiguracaoEntities.Enum;
 
 namespace SyraBex.Services
 {
@@ -84,11 +82,10 @@ namespace SyraBex.Services
             ServiceResponseResult<string> retorno = await Get<ServiceResponseResult<string>>(
                 SharedFunction.GetUrlApi(UrlApiBase.Usuario),
                 $"Usuario/TextoCompartilhamento/{tipoTextoCompartilhamento}",
-                isEnabledLoading: true,
-                nameFunction: nameof(GetShareTextBasedOnTypeAsync),
-                useToken: true);
+                callerMemberName: nameof(GetShareTextBasedOnTypeAsync),
+                useAuthentication: true);
 
-            if (retorno == null || (CodeServiceResult)retorno.Code != CodeServiceResult.Success)
+            if (retorno == null || (ServiceResponseCode)retorno.Code != ServiceResponseCode.Ok)
             {
                 throw new Exception("Houve um problema ao recuperar as informações!");
             }
@@ -128,12 +125,11 @@ namespace SyraBex.Services
                 SharedFunction.GetUrlApi(UrlApiBase.Usuario),
                 $"Usuario/TextoCompartilhamento/{tipoTextoCompartilhamento}",
                 textToSend,
-                isEnabledLoading: true,
-                nameFunction: nameof(UpdateShareTextBasedOnTypeAsync),
-                useToken: true);
+                callerMemberName: nameof(UpdateShareTextBasedOnTypeAsync),
+                useAuthentication: true);
 
             // Unlike the getters, there is no fallback here, and the failure reaches the caller.
-            if (retorno == null || (CodeServiceResult)retorno.Code != CodeServiceResult.Success)
+            if (retorno == null || (ServiceResponseCode)retorno.Code != ServiceResponseCode.Ok)
             {
                 throw new Exception("Houve um problema ao atualizar as informações!");
             }

@@ -32,6 +32,20 @@ namespace SyraBex.ViewModels
     /// </summary>
     public abstract class BaseViewModel : ApiServiceModel, INavigatedAware, IInitialize, IBaseViewModel, IConfirmNavigation, IPageLifecycleAware
     {
+        #region Construtor
+
+        protected BaseViewModel(INavigationService navigationService, Prism.Services.IPageDialogService alertService, IDialogService dialogService, IEventAggregator eventAggregator, ISnackBarService snackBarService, IPushWooshService pushWooshService)
+            : base(alertService, snackBarService, pushWooshService)
+        {
+            NavigationService = navigationService;
+            DialogService = dialogService;
+            EventAggregator = eventAggregator;
+            m_WeakEventManager = new EventHandlerList();
+            m_Validator = new ModelValidator(this);
+        }
+
+        #endregion
+
         #region Propriedades Especiais de Lista
 
         private int _currentPage;
@@ -141,7 +155,7 @@ namespace SyraBex.ViewModels
         {
             if (result != null)
             {
-                if (result.Code != ResponseCode.Ok)
+                if (result.Code != ServiceResponseCode.Ok)
                 {
                     await AlertService.DisplayAlertAsync(result.Message);
                     return false;
@@ -168,7 +182,7 @@ namespace SyraBex.ViewModels
         {
             if (result != null)
             {
-                if (result.Code != ResponseCode.Ok)
+                if (result.Code != ServiceResponseCode.Ok)
                 {
                     await AlertService.DisplayAlertAsync(result.Message);
                     return default(TResult);
@@ -372,7 +386,7 @@ namespace SyraBex.ViewModels
                 IsPagamentoConfigurado = false;
                 return;
             }
-            var multiPagamentos = await Get<List<MultiPagamento>>(UrlApiBase.Pagamento.GetUrlApi(2),
+            var multiPagamentos = await Get<List<MultiPagamento>>(SharedFunction.GetUrlApi(UrlApiBase.Pagamento, 2),
                       $"/pagamento/multipagamento/listar/{Usuario.IdVendedorUsuario}", null, true);
             IsPagamentoConfigurado = multiPagamentos != null ? multiPagamentos.Any(mp => mp.Ativo) : false;
 
@@ -602,8 +616,8 @@ namespace SyraBex.ViewModels
         #region Gerenciamento de Validações
 
         /// <summary>
-        /// The parameterless form reuses the last validator and throws if no object was validated
-        /// before.
+        /// The parameterless form reuses the last validator: the view model itself until another
+        /// object is validated.
         /// </summary>
         public bool ValidateProperties()
         {
@@ -654,7 +668,7 @@ namespace SyraBex.ViewModels
         /// </summary>
         public bool IsLojinhaTalnovo()
         {
-            int idParceiro = DependencyService.Get<IParceiroService>().GetIdParceiro(ApiEnvironment);
+            int idParceiro = DependencyService.Get<IMainObjectParceiroInfrastructure>().GetIdParceiro(ApiEnvironment);
             if (ApiEnvironment == ApiEnvironment.Development && idParceiro == 54)
                 return true;
             if (ApiEnvironment == ApiEnvironment.Homologation && idParceiro == 16)
@@ -736,7 +750,7 @@ namespace SyraBex.ViewModels
             Politica politica = null;
             try
             {
-                var result = await Get<ServiceResponseResult<Politica>>(UrlApiBase.Usuario.GetUrlApi(1), $"parceiro/{idParceiro}/politica", null, false);
+                var result = await Get<ServiceResponseResult<Politica>>(SharedFunction.GetUrlApi(UrlApiBase.Usuario, 1), $"parceiro/{idParceiro}/politica", null, false);
                 politica = result?.Result;
                 if (politica == null)
                 {

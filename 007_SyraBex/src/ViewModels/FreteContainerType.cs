@@ -8,6 +8,7 @@ namespace SyraBex.ViewModels
         TipoFrete,
         Label,
         Frete,
-        CliqueRetire
+        CliqueRetire,
+        Padrao = TipoFrete
     }
 }

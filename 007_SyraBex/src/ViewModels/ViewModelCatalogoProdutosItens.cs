@@ -11,13 +11,10 @@ using Prism.Services;
 using Prism.Services.Dialogs;
 using SyraBex.Core.Domain;
 using SyraBex.Redux.ReduxStore;
-using SyraBex.Redux.ReduxStore.AppState;
-using SyraBex.Redux.ReduxStore.AppState.ActionsRedux;
 using SyraBex.Services;
 using ProdutoEntities;
 using ProdutoEntities.Entities;
 using ProdutoEntities.Results;
-using ProdutoEntities.Validations;
 using ProdutoEntities.ViewModelApp;
 
 namespace SyraBex.ViewModels
@@ -237,7 +234,7 @@ namespace SyraBex.ViewModels
             var idsProdutosCatalogo = Products.Any() ? Products.Select(s => s.IdGrade).Distinct().ToList() : new List<int?>();
             navigationParams.Add("idsProdutosCatalogo", idsProdutosCatalogo);
             
-            await NavigationService.TryNavigateAsync( nameof(ViewCatalogoProdutosItensSelecao), navigationParams);
+            await NavigationService.TryNavigateAsync( nameof(Views.ViewCatalogoProdutosItensSelecao), navigationParams);
         }
 
         private async Task DeleteProductAsync(ProdutoGradeLista produto)
@@ -252,7 +249,7 @@ namespace SyraBex.ViewModels
 
                 if (result != null)
                 {
-                    if (result.Code == EResponse.SUCCESS)
+                    if (result.Code == ServiceResponseCode.Ok)
                     {
                         m_ItemExcluido = true;
                         await ReloadDataAsync();

@@ -14,9 +14,6 @@ using SyraBex.ApiAccess;
 using SyraBex.Core.Domain;
 using SyraBex.Models;
 using SyraBex.Services;
-using SyraBex.Utils.Extension;
-using SyraBex.Utils.Security;
-using SyraBex.ViewModels.Interface;
 
 namespace SyraBex.ViewModels
 {
@@ -107,9 +104,9 @@ namespace SyraBex.ViewModels
             };
 
             await Post<ServiceResponse>(
-                url: SharedFunction.GetUrlApi(url: UrlApiBase.Configuracao, apiVersion: 1),
-                resource: "BusinessIntelligence/Compartilhamento",
-                objeto: bi);
+                baseUrl: SharedFunction.GetUrlApi(UrlApiBase.Configuracao, 1),
+                methodName: "BusinessIntelligence/Compartilhamento",
+                bodyObject: bi);
         }
 
         private async Task<string> GetShareText(Catalogo catalogo)
@@ -148,12 +145,12 @@ namespace SyraBex.ViewModels
                 Catalogos = new ObservableCollection<ProdutoEntities.Entities.Catalogo>();
 
                 var serviceResult = await Get<ServiceResponseResult<ObservableCollection<ProdutoEntities.Entities.Catalogo>>>(
-                    url: SharedFunction.GetUrlApi(url: UrlApiBase.Produto, apiVersion: 1),
-                    resource: "catalogo/listar");
+                    baseUrl: SharedFunction.GetUrlApi(UrlApiBase.Produto, 1),
+                    methodName: "catalogo/listar");
 
-                // Items are kept only when the result code is ExecutedWithSuccess; any other code
-                // leaves the list empty and shows NotFoundData.
-                if (serviceResult != null && serviceResult.Code == (int)ResultCodeDomain.ExecutedWithSuccess)
+                // Items are kept only when the result code is Ok; any other code
+                // leaves the list empty and shows EmptyList.
+                if (serviceResult != null && serviceResult.Code == ServiceResponseCode.Ok)
                 {
                     foreach (var item in serviceResult.Result)
                         _catalogos.Add(item);
@@ -161,7 +158,7 @@ namespace SyraBex.ViewModels
 
                 // This is not reached when the request throws, so ShowViewType keeps its previous
                 // value in that case.
-                ShowViewType = _catalogos.Any() ? ShowViewType.FoundData : ShowViewType.NotFoundData;
+                ShowViewType = _catalogos.Any() ? ShowViewType.None : ShowViewType.EmptyList;
             }
             catch (Exception e)
             {

@@ -695,7 +695,7 @@ namespace SyraBex.ViewModels
                 // A null result is shown as a generic retry notice instead of the server message.
                 if (result != null)
                 {
-                    if (result.Code == ServiceResult.ReturnAccept)
+                    if (result.Code == ServiceResponseCode.Ok)
                         await NavigationService.GoBackResultAsync(this);
                     else
                         await AlertService.DisplayAlertAsync(result.Message);
@@ -763,7 +763,7 @@ namespace SyraBex.ViewModels
                 else
                     result = await this.Put<ServiceResponseResult<int>>(SharedFunction.GetUrlApi(UrlApiBase.Produto), "catalogo/editar", MainObject, null, true, 3, 15, "SalvarDados", true);
 
-                if (result.Code == ServiceResult.ReturnAccept)
+                if (result.Code == ServiceResponseCode.Ok)
                 {
                     // A new catalogue is recognised by id 0. The returned id is stored so that a
                     // second save becomes an edit through PUT.
@@ -840,7 +840,7 @@ namespace SyraBex.ViewModels
                 var categorias = new ProdutoEntities.Entities.CatalogoCategoria { IdCatalogo = MainObject.IdCatalogo, Categorias = listaCategorias };
                 var result = await this.Post<ServiceResponseResult<int>>(SharedFunction.GetUrlApi(UrlApiBase.Produto), "catalogo/categoria/inserir", categorias, null, true, 3, 15, "AdicionaCategoriasCatalogo", true);
 
-                if (result.Code != ServiceResult.ReturnAccept)
+                if (result.Code != ServiceResponseCode.Ok)
                 {
                     SnackBarService.Notify(result.Message, SnackBarDuration.Short);
                     return false;
@@ -861,7 +861,7 @@ namespace SyraBex.ViewModels
                 var obj = new { IdCatalogo = MainObject.IdCatalogo, Categoria = listaCategorias.ToArray() };
                 var result = await this.Delete<ServiceResponse>(SharedFunction.GetUrlApi(UrlApiBase.Produto), "catalogo/categoria/deletar", obj, null, true, 3, 15, "RemoveCategoriasCatalogo");
 
-                if (result.Code != ServiceResult.ReturnAccept)
+                if (result.Code != ServiceResponseCode.Ok)
                 {
                     SnackBarService.Notify(result.Message, SnackBarDuration.Short);
                     return false;
@@ -945,7 +945,7 @@ namespace SyraBex.ViewModels
             {
                 var result = await this.Post<ServiceResponseResult<bool>>(SharedFunction.GetUrlApi(UrlApiBase.Produto), "catalogo/itens/cadastrar", itensCatalogo, null, true, 3, 15, "AdicionaItensCatalogo", true);
 
-                if (result.Code != ServiceResult.ReturnAccept)
+                if (result.Code != ServiceResponseCode.Ok)
                 {
                     SnackBarService.Notify(result.Message, SnackBarDuration.Short);
                     return false;
@@ -967,7 +967,7 @@ namespace SyraBex.ViewModels
             {
                 var result = await this.Delete<ServiceResponse>(SharedFunction.GetUrlApi(UrlApiBase.Produto), "catalogo/itens/deletar", obj, null, true, 3, 15, "RemoveItensCatalogo");
 
-                if (result.Code != ServiceResult.ReturnAccept)
+                if (result.Code != ServiceResponseCode.Ok)
                 {
                     SnackBarService.Notify(result.Message, SnackBarDuration.Short);
                     return false;

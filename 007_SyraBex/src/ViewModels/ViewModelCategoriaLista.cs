@@ -10,17 +10,10 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using SyraBex.Context;
-using SyraBex.Events;
-using SyraBex.Functions;
-using SyraBex.Messages;
 using SyraBex.Models;
 using SyraBex.Models.Catalogo;
 using SyraBex.Resources;
 using SyraBex.Services;
-using SyraBex.Utils;
-using SyraBex.Utils.Enum;
-using SyraBex.Validation;
 
 namespace SyraBex.ViewModels
 {
@@ -284,8 +277,7 @@ namespace SyraBex.ViewModels
 
 
             var result = await this.Get<List<RetornoCategoria>>
-                (arg1: SharedFunction.GetUrlApi(UrlApiBase.Produto, 2), arg2: url,
-                      ignoreValidation: true);
+                (baseUrl: SharedFunction.GetUrlApi(UrlApiBase.Produto, 2), methodName: url);
 
             // The view is reset before the result is checked, so a failed or empty load leaves an
             // empty list with IsEmpty true.

@@ -8,14 +8,14 @@ using System.Net.Mail;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using SyraBex.ApiAccess;
-using SyraBex.ClienteEntities.Entities;
-using SyraBex.ClienteEntities.Filters;
+using ClienteEntities.Entities;
+using ClienteEntities.Filters;
 using SyraBex.Core.Domain;
 using SyraBex.Core.Domain.Common;
 using SyraBex.Core.Domain.Util;
 using SyraBex.Services;
 using Xamarin.Forms;
-using static SyraBex.ApiAccess.SharedFunction;
+using static SyraBex.SharedFunction;
 using Prism.Commands;
 using Newtonsoft.Json;
 
@@ -277,7 +277,7 @@ namespace SyraBex.ViewModels
 
                 void errorAction(ServiceResult<Services.ViaCepService> ret) => SnackBarService.Notify("Não foi possível encontrar o cep.");
 
-                var response = await Get<Services.ViaCepService>(Services.ViaCepService.wsaddress_base, Services.ViaCepService.wsaddress_method(cep.Replace("-", "")), errorAction, false, tryStatusError: 3, repeat: 15, caller: "FindAddress");
+                var response = await Get<Services.ViaCepService>(Services.ViaCepService.wsaddress_base, Services.ViaCepService.wsaddress_method(cep.Replace("-", "")), errorAction, false, retryCount: 3, secondsTimeout: 15, callerMemberName: "FindAddress");
                 if (response != null)
                 {
                     // Street and district are overwritten only when the service returns a street,
@@ -309,7 +309,7 @@ namespace SyraBex.ViewModels
             {
                 try
                 {
-                    var cliente = await this.Get<Cliente>(GetUrlApi(UrlApiBase.Cliente, 3), $"cliente/cpf/{cnpjcpf}", tryStatusError: 3, repeat: 15, caller: "FindCustomerDataBYCPFCNPJ");
+                    var cliente = await this.Get<Cliente>(GetUrlApi(UrlApiBase.Cliente, 3), $"cliente/cpf/{cnpjcpf}", retryCount: 3, secondsTimeout: 15, callerMemberName: "FindCustomerDataBYCPFCNPJ");
 
                     // A match with the same IdCliente is the record being edited, not a duplicate,
                     // so no question is asked.
@@ -403,7 +403,7 @@ namespace SyraBex.ViewModels
 
                     var body = JsonConvert.SerializeObject(cliente);
 
-                    MainObject.IdCliente = await this.Post<int>(GetUrlApi(UrlApiBase.Cliente, 3), $"cliente/completo", cliente, errorAction, tryStatusError: 3, repeat: 15, caller: "SaveCustomer");
+                    MainObject.IdCliente = await this.Post<int>(GetUrlApi(UrlApiBase.Cliente, 3), $"cliente/completo", cliente, errorAction, retryCount: 3, secondsTimeout: 15, callerMemberName: "SaveCustomer");
 
                     // A returned id of 0 is treated as a failed create, and the user is notified
                     // again even if errorAction already ran.
@@ -416,7 +416,7 @@ namespace SyraBex.ViewModels
                 }
                 else
                 {
-                    var retorno = await Put(GetUrlApi(UrlApiBase.Cliente, 3), $"cliente/completo", cliente, tryStatusError: 3, repeat: 15, caller: "SaveCustomer");
+                    var retorno = await Put(GetUrlApi(UrlApiBase.Cliente, 3), $"cliente/completo", cliente, retryCount: 3, secondsTimeout: 15, callerMemberName: "SaveCustomer");
                     if (!retorno)
                     {
                         SnackBarService.Notify("Houve um problema ao alterar o cliente. Por favor, tente novamente em alguns instantes.");

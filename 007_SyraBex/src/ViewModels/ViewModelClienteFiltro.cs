@@ -2,8 +2,7 @@ using System;
 using System.Net.Mail;
 using System.Windows.Input;
 using SyraBex.ApiAccess;
-using SyraBex.ClienteEntities.Entities;
-using SyraBex.ClienteEntities.Filters;
+using ClienteEntities.Filters;
 using SyraBex.Services;
 using Xamarin.Forms;
 using Prism.Services;
@@ -12,7 +11,6 @@ using Prism.Commands;
 using Prism.Services.Dialogs;
 using Prism.Events;
 using SyraBex.Core.Domain;
-using static SyraBex.ApiAccess.SharedFunction;
 
 namespace SyraBex.ViewModels
 {

@@ -244,7 +244,7 @@ namespace SyraBex.ViewModels
         {
             CanExecuteCommand = false;
 
-            await OpenWhatsAppChat(cliente.Telefone);
+            await OpenWhatsAppChat(cliente.Telefone, null);
 
             CanExecuteCommand = true;
         }

@@ -1,5 +1,4 @@
 using ConfiguracaoEntities.Entities;
-using PedidoEntities.Entities;
 using Prism.Commands;
 using Prism.Events;
 using Prism.Navigation;
@@ -155,7 +154,7 @@ namespace SyraBex.ViewModels
 
             var configPar = await Get<ServiceResponseResult<ConfiguracaoParceiro>>(SharedFunction.GetUrlApi(UrlApiBase.Configuracao, 2), $"configuracao/configuracaoparceiro/{Usuario.IdParceiro}", action);
 
-            if (configPar != null && configPar.Code == Core.Enums.CodeMessage.Success)
+            if (configPar != null && configPar.Code == ServiceResponseCode.Ok)
             {
                 ParceiroHabilitarManutencaoEstoque = configPar.Result.HabilitarManutencaoEstoque;
 
@@ -220,7 +219,7 @@ namespace SyraBex.ViewModels
 
                     // On success the session is refreshed with the stored id and password, so
                     // Usuario picks up the values just saved.
-                    if (result.Code == Core.Enums.CodeMessage.Success)
+                    if (result.Code == ServiceResponseCode.Ok)
                     {
                         await SetUserId(Usuario.IdUsuario, Usuario.Senha);
                     }

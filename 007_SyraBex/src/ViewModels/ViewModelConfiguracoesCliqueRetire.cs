@@ -13,6 +13,7 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using SyraBex.Models;
 using SyraBex.Services;
+using SyraBex.Core.Domain;
 using SyraBex.Views;
 
 namespace SyraBex.ViewModels
@@ -172,7 +173,7 @@ namespace SyraBex.ViewModels
                         CliqueRetireConfig);
                     // Code 1001 is the only response treated as success; a null response or any
                     // other code reports a failure.
-                    if (responseUpdate?.Code == 1001)
+                    if (responseUpdate?.Code == ServiceResponseCode.Ok)
                         message = "Suas informações foram atualizadas!";
                     else
                         message = "Houve um problema ao atualizar suas informações, tente novamente.";
@@ -183,7 +184,7 @@ namespace SyraBex.ViewModels
                         SharedFunction.GetUrlApi(UrlApiBase.Frete),
                         "cliqueretire/insere/cliqueretireconfiguracoes",
                         CliqueRetireConfig);
-                    if (responseInsert?.Code == 1001)
+                    if (responseInsert?.Code == ServiceResponseCode.Ok)
                         message = "Suas informações foram cadastradas!";
                     else
                         message = "Houve um problema ao cadastrar suas informações, tente novamente.";
@@ -225,7 +226,7 @@ namespace SyraBex.ViewModels
                     SharedFunction.GetUrlApi(UrlApiBase.Frete),
                     "cliqueRetire/remove/cliqueretireusuarioebox", locker);
 
-                if (response?.Code == 1001)
+                if (response?.Code == ServiceResponseCode.Ok)
                 {
                     // The locker is dropped from the local collection only after the server
                     // confirms with code 1001, so the list never shows a removal the server

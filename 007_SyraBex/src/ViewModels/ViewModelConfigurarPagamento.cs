@@ -122,10 +122,9 @@ namespace SyraBex.ViewModels
                 IsBusy = true;
 
                 var multipagamentoLista = await Get<List<MultiPagamento>>(
-                    url: SharedFunction.GetUrlApi(UrlApiBase.Pagamento),
-                    uri: $"pagamento/multipagamento/listar/{Usuario.IdVendedorUsuario}",
-                    notFound: onError,
-                    retryFlurlCall: true);
+                    baseUrl: SharedFunction.GetUrlApi(UrlApiBase.Pagamento),
+                    methodName: $"pagamento/multipagamento/listar/{Usuario.IdVendedorUsuario}",
+                    errorAction: onError);
 
                 // A null result becomes an empty collection, so bindings and the Any check in
                 // ItemTapped never see a null list.

@@ -85,7 +85,7 @@ namespace SyraBex.ViewModels
                 {
                     Header = "Catálogo",
                     Description = "Texto exibido ao compartilhar um catálogo",
-                    Type = EnumTipoTextoCompartilhamento.VitrineDigital
+                    Type = EnumTipoTextoCompartilhamento.Catalogo
                 }
             };
         }

@@ -2,7 +2,6 @@ using System.Windows.Input;
 using Prism.Commands;
 using Prism.Services;
 using Prism.Services.Dialogs;
-using SyraBex.Controls;
 using PedidoEntities;
 
 namespace SyraBex.ViewModels

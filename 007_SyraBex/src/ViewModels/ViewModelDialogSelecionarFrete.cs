@@ -5,7 +5,6 @@ using CalbeMex.Entities.Fretes;
 using Prism.Commands;
 using Prism.Services;
 using Prism.Services.Dialogs;
-using SyraBex.Controls;
 
 namespace SyraBex.ViewModels
 {

@@ -128,7 +128,7 @@ namespace SyraBex.ViewModels
             CanRunCommand = false;
             IsBusy = true;
             var apiResult = await Get <ServiceResponseResult<ObservableCollection<CidadePesquisa>>>(SharedFunction.GetUrlApi(UrlApiBase.Frete, 1), $"estado/{EstadoSelecionado.Id}/cidade");
-            if (apiResult != null && apiResult.Code == ApiStatusCode.Ok)
+            if (apiResult != null && apiResult.Code == ServiceResponseCode.Ok)
             {
                 Cidades = apiResult.Result;
             }

@@ -97,7 +97,7 @@ namespace SyraBex.ViewModels
             CanRunCommand = false;
             IsBusy = true;
             var apiResult = await Get<ServiceResponseResult<ObservableCollection<EstadoPesquisa>>>(SharedFunction.GetUrlApi(UrlApiBase.Frete, 1), "estado");
-            if (apiResult != null && apiResult.Code == ApiStatusCode.Ok)
+            if (apiResult != null && apiResult.Code == ServiceResponseCode.Ok)
             {
 
                 Estados = apiResult.Result;

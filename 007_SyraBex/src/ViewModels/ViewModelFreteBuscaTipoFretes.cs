@@ -72,7 +72,7 @@ namespace SyraBex.ViewModels
             CanRunCommand = false;
             IsBusy = true;
             var apiResult = await Get<ServiceResponseResult<ObservableCollection<RegiaoFrete>>>(SharedFunction.GetUrlApi(UrlApiBase.Frete, 1), $"frete/regiao");
-            if (apiResult != null && apiResult.Code == ApiStatusCode.Ok)
+            if (apiResult != null && apiResult.Code == ServiceResponseCode.Ok)
             {
                 RegioesFrete = apiResult.Result;
             }

@@ -112,7 +112,7 @@ namespace SyraBex.ViewModels
 
 		/// <summary>
 		/// Saving goes back to the list with a refresh flag only when the server answers
-		/// SuccessCreate. Other non-null responses leave the user on the page with no alert.
+		/// Ok. Other non-null responses leave the user on the page with no alert.
 		/// </summary>
 		private async void SalvarDados()
 		{
@@ -142,7 +142,7 @@ namespace SyraBex.ViewModels
 				if (response != null)
 				{
 
-					if (response.Code == ServiceResponseCode.SuccessCreate)
+					if (response.Code == ServiceResponseCode.Ok)
 					{
 						await NavigationService.GoBackResultAsync(this, true);
 					}

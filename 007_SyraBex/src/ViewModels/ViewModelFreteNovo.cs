@@ -14,19 +14,8 @@ using Prism.Navigation;
 using Prism.Services;
 using Prism.Services.Dialogs;
 using Xamarin.Forms;
-using SyraBex.ApiAccess.Filter;
-using SyraBex.ApiAccess.Helpers;
-using SyraBex.ApiAccess.Security;
-using SyraBex.ApiAccess.Services;
-using SyraBex.ApiAccess.Services.Mobile;
 using SyraBex.Core.Domain;
-using SyraBex.Core.Domain.UI.Listas;
-using SyraBex.Core.Services;
-using SyraBex.Entities.Core;
-using SyraBex.Entities.Popup;
-using SyraBex.Enums;
 using SyraBex.Services;
-using SyraBex.ViewModels.Popup;
 
 namespace SyraBex.ViewModels
 {
@@ -273,14 +262,14 @@ namespace SyraBex.ViewModels
         private async void ShowEstados()
         {
             CanRunCommand = false;
-            await NavigationService.TryNavigateAsync("ViewFreteBuscaEstado", null);
+            await NavigationService.TryNavigateAsync("ViewFreteBuscaEstado");
             CanRunCommand = true;
         }
 
         private async void ShowRegioes()
         {
             CanRunCommand = false;
-            await NavigationService.TryNavigateAsync("ViewFreteBuscaTipoFretes", null);
+            await NavigationService.TryNavigateAsync("ViewFreteBuscaTipoFretes");
             CanRunCommand = true;
         }
 

@@ -407,7 +407,7 @@ namespace SyraBex.ViewModels
 
                 // Only code 1001 counts as success. A null response or any other code shows the
                 // alert.
-                if (responseServico?.Code == 1001)
+                if (responseServico?.Code == ServiceResponseCode.Ok)
                 {
                     var navParam = new NavigationParameters();
                     navParam.Add("refresh", true);

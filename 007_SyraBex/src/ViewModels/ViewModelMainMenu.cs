@@ -10,31 +10,24 @@ using ClienteEntities.Entities;
 using ConfiguracaoEntities.Entities;
 using CalbeMex.Entities;
 using Newtonsoft.Json;
-using PedidoEntities.Entities;
 using PedidoEntities.Filtros;
-using PedidoEntities.ObjetosAuxiliares;
-using PedidoEntities.Utils;
 using Prism.Commands;
 using Prism.Events;
 using Prism.Navigation;
 using Prism.Services;
 using Prism.Services.Dialogs;
 using UsuarioEntities;
-using UsuarioEntities.Entities;
 using UsuarioEntities.MensagemPush;
 using SyraBex.ApiAccess;
 using SyraBex.Core.Domain;
 using SyraBex.Core.Domains.Security;
 using SyraBex.EventAggregatorEvents;
 using SyraBex.Models;
-using SyraBex.Models.Cliente;
 using SyraBex.Models.Pedido;
-using SyraBex.Repository;
 using SyraBex.Services;
 using SyraBex.Views;
 using Xamarin.Essentials;
 using System.Security.Cryptography.X509Certificates;
-using SyraBex.Acessorios;
 
 namespace SyraBex.ViewModels
 {

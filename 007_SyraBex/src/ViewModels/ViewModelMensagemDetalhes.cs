@@ -6,14 +6,12 @@ using Prism.Events;
 using Prism.Navigation;
 using Prism.Services;
 using Prism.Services.Dialogs;
-using UsuarioEntities.Entities;
 using UsuarioEntities.MensagemPush;
 using SyraBex.Core.Domain;
 using SyraBex.Services;
 using Xamarin.Essentials;
 using SyraBex.ApiAccess;
 using UsuarioEntities;
-using SyraBex.Acessorios;
 
 namespace SyraBex.ViewModels
 {
@@ -106,7 +104,7 @@ namespace SyraBex.ViewModels
 
         private async Task MarkMessageAsReaded()
         {
-            var result = await Put<ServiceResponse>(SharedFunction.GetUrlApi(UrlApiBase.Usuario, 1), $"MensagemPush/GravarAcao/{Usuario.IdUsuario}/{Message.IdMensagemPush}/{ETipoRegistroPush.Visualizado}");
+            var result = await Put<ServiceResponse>(SharedFunction.GetUrlApi(UrlApiBase.Usuario, 1), $"MensagemPush/GravarAcao/{Usuario.IdUsuario}/{Message.IdMensagemPush}/{ETipoRegistroPush.Aberto}");
 
             await result.ResolveResult("Não foi possível marcar a mensagem como lida!\r\n\r\nTente novamente mais tarde.");
         }

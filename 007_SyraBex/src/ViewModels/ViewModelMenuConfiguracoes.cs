@@ -13,7 +13,6 @@ using Prism.Services.Dialogs;
 using UsuarioEntities;
 using SyraBex.ApiAccess;
 using SyraBex.Core.Domain;
-using SyraBex.Model;
 using SyraBex.Services;
 
 namespace SyraBex.ViewModels
@@ -116,7 +115,7 @@ namespace SyraBex.ViewModels
 
             // A null result or a failed request leaves _parceiroHabilitarManutencaoEstoque false,
             // so the stock control switch is still offered.
-            if (result?.Code == ServiceStatus.Success)
+            if (result?.Code == ServiceResponseCode.Ok)
             {
                 _parceiroHabilitarManutencaoEstoque = result.Result.HabilitarManutencaoEstoque;
 
@@ -290,7 +289,7 @@ namespace SyraBex.ViewModels
                         HabilitarManutencaoEstoque = this.HabilitarManutencaoEstoque
                     }, (result) => { });
 
-                    if (resultConfiguracaoUsuario.Code == ServiceStatus.Success)
+                    if (resultConfiguracaoUsuario.Code == ServiceResponseCode.Ok)
                     {
                         // After both saves succeed, SetUserId is called with the stored
                         // credentials.

@@ -13,7 +13,6 @@ using System.Windows.Input;
 using Xamarin.Essentials;
 using SyraBex.ApiAccess;
 using SyraBex.Core.Domain;
-using SyraBex.Model;
 using SyraBex.Services;
 
 namespace SyraBex.ViewModels
@@ -128,7 +127,7 @@ namespace SyraBex.ViewModels
                 var result = await this.Delete<ServiceResponse>(SharedFunction.GetUrlApi(UrlApiBase.Pagamento, 1), $"mercadopago/deletegatewaymercadopago/{this.Usuario.IdUsuario}");
 
                 // IsConfigured keeps its previous value when the delete request fails.
-                if (result == null || result.Code != ServiceStatus.Success)
+                if (result == null || result.Code != ServiceResponseCode.Ok)
                 {
                     this.ErrorMessage = "Ops, houve um problema ao remover sua conta, tente novamente.";
                     return;

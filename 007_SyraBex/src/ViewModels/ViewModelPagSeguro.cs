@@ -1,4 +1,3 @@
-using Core_ZapPedido;
 using System;
 using Flurl.Http;
 using Prism.Commands;
@@ -13,7 +12,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using SyraBex.Models;
 using SyraBex.Services;
-using Dialog = SyraBex.Helpers.DialogHelper;
 using PagamentoEntities.Entities;
 using UsuarioEntities;
 using Newtonsoft.Json;
@@ -148,7 +146,7 @@ namespace SyraBex.ViewModels
         public GatewayPagamento MainObject
         {
             get { return mainObject; }
-            set { SetProperty(ref mainObject, value); }
+            set { mainObject = value; OnPropertyChanged(); }
         }
 
         /// <summary>
@@ -254,13 +252,12 @@ namespace SyraBex.ViewModels
             var _responseUpdIdPagSeguro = await Put<bool>(
                 SharedFunction.GetUrlApi(UrlApiBase.Usuario, 2),
                 $"/Usuario/AtualizarPagSeguroApp/{Usuario.IdVendedorUsuario}/{SelectedIdPagSeguro}",
-                _RepetirCasoFalha: true,
-                methodName: "EmailAuthorization"
+                callerMemberName: "EmailAuthorization"
                 );
 
             var authorizationPagSeguroResponse = await
                 Get<AuthorizationPagSeguroResponse>(SharedFunction.GetUrlApi(UrlApiBase.Pagamento, 2),
-                "PagSeguro/ObterAutorizacao", _RepetirCasoFalha: true, methodName: "EmailAuthorization"
+                "PagSeguro/ObterAutorizacao", callerMemberName: "EmailAuthorization"
                 );
 
             // Both requests have already completed before this check runs.
@@ -289,8 +286,7 @@ namespace SyraBex.ViewModels
                         await Delete<bool>(
                             SharedFunction.GetUrlApi(UrlApiBase.Pagamento, 2),
                             "Pagamento",
-                            _RepetirCasoFalha: true,
-                            methodName: "RemoveAccount"
+                            callerMemberName: "RemoveAccount"
                             )).Result)
                 {
                     Authorized(false);
@@ -305,7 +301,7 @@ namespace SyraBex.ViewModels
             SelectedIdPagSeguro = Usuario.IdPagSeguroApp == 0 ? 1 : Usuario.IdPagSeguroApp;
 
             var pagSeguroApps = await Get<List<PagSeguroApp>>(SharedFunction.GetUrlApi(UrlApiBase.Usuario, 2),
-                $"/Usuario/ObterPagSeguroApps/{Usuario.IdVendedorUsuario}", _RepetirCasoFalha: true, methodName: "ReloadData");
+                $"/Usuario/ObterPagSeguroApps/{Usuario.IdVendedorUsuario}", callerMemberName: "ReloadData");
 
             if (pagSeguroApps != null)
             {

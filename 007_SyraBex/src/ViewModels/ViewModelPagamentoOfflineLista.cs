@@ -13,7 +13,6 @@ using System.Windows.Input;
 using SyraBex.ApiAccess;
 using SyraBex.Core.Domain;
 using SyraBex.Services;
-using Dialog = SyraBex.Helpers.DialogHelper;
 
 namespace SyraBex.ViewModels
 {
@@ -48,10 +47,10 @@ namespace SyraBex.ViewModels
             {
                 if (await AlertService.DisplayAlertAsync("Atenção...", "Tem certeza de que deseja excluir este pagamento?", "Sim", "Não"))
                 {
-                    // The id travels as a query parameter. The call is made with _RepetirCasoFalha
-                    // set, and the bool from ResolveResult decides whether IsBusy is raised.
+                    // The id travels as a query parameter. The call is retried on failure (retryCount
+                    // default), and the bool from ResolveResult decides whether IsBusy is raised.
                     bool deleteResult = await (await Delete<ServiceResponse>(SharedFunction.GetUrlApi(UrlApiBase.Pagamento),
-                        $"PagamentoOffline/excluir?IdGatewayPagamentoOffline={pagamento.IdGatewayPagamentoOffline}", null, null, _RepetirCasoFalha: true, methodName: "ExcluirPagamento"))
+                        $"PagamentoOffline/excluir?IdGatewayPagamentoOffline={pagamento.IdGatewayPagamentoOffline}", null, null, callerMemberName: "ExcluirPagamento"))
                         .ResolveResult("Não foi possível excluir o pagamento neste momento!\r\n\r\nTente novamente em alguns instantes.", true);
 
                     if (deleteResult)
@@ -82,7 +81,7 @@ namespace SyraBex.ViewModels
         {
             if (pagamento != null)
             {
-                var resposta = await Post<ServiceResponse>(SharedFunction.GetUrlApi(UrlApiBase.Pagamento), "PagamentoOffline/editar", pagamento, null, _RepetirCasoFalha: true, methodName: "SubmitPagamento");
+                var resposta = await Post<ServiceResponse>(SharedFunction.GetUrlApi(UrlApiBase.Pagamento), "PagamentoOffline/editar", pagamento, null, callerMemberName: "SubmitPagamento");
 
                 // The message wording depends on the id: 0 means a new record ("cadastrar"), any
                 // other id means an edit ("salvar").
@@ -138,7 +137,7 @@ namespace SyraBex.ViewModels
             await Task.Delay(1000);
 
             var pagamentos = await
-            (await Get<ServiceResponseResult<ObservableCollection<GatewayPagOffline>>>(SharedFunction.GetUrlApi(UrlApiBase.Pagamento), $"PagamentoOffline/listar?IdVendedorUsuario={Usuario.IdUsuario}", _RepetirCasoFalha: true, methodName: "LoadData"))
+            (await Get<ServiceResponseResult<ObservableCollection<GatewayPagOffline>>>(SharedFunction.GetUrlApi(UrlApiBase.Pagamento), $"PagamentoOffline/listar?IdVendedorUsuario={Usuario.IdUsuario}", callerMemberName: "LoadData"))
                 .ResolveResult<ObservableCollection<GatewayPagOffline>>();
 
             // A null result from the list call becomes an empty collection, so the bound list is

@@ -170,11 +170,10 @@ namespace SyraBex.ViewModels
             string url = string.Format("/paypal/CreatePartnerReferral/{0}", Usuario.IdVendedorUsuario);
 
             var linkResult = await Post<ServiceResponseResult<PayPal_List_Links>>(
-                                       urlBase: SharedFunction.GetUrlApi(UrlApiBase.Pagamento, 1),
-                                       controller: url,
-                                       retryAttempt: 3,
-                                       retrySecondsDelay: 15,
-                                       processName: nameof(CreatePartnerReferral));
+                                       baseUrl: SharedFunction.GetUrlApi(UrlApiBase.Pagamento, 1),
+                                       methodName: url,
+                                       retryCount: 3,
+                                       callerMemberName: nameof(CreatePartnerReferral));
 
             // A null response or any code other than 1001 leaves PayPal_Links unchanged and sets
             // the CreatePartnerReferral error.
@@ -262,12 +261,11 @@ namespace SyraBex.ViewModels
                     // Busy covers only the save request. The browser step above runs with IsBusy
                     // unchanged.
                     IsBusy = true;
-                    var result2 = await Post<ServiceResponseResult<bool>>(urlBase: SharedFunction.GetUrlApi(UrlApiBase.Pagamento, 1),
-                                                                                            controller: $"/paypal/gateway/inserir",
-                                                                                            parameters: gatewayPayPal,
-                                                                                            retryAttempt: 3,
-                                                                                            retrySecondsDelay: 15,
-                                                                                            processName: nameof(ConfigurePayPal));
+                    var result2 = await Post<ServiceResponseResult<bool>>(baseUrl: SharedFunction.GetUrlApi(UrlApiBase.Pagamento, 1),
+                                                                                            methodName: $"/paypal/gateway/inserir",
+                                                                                            bodyObject: gatewayPayPal,
+                                                                                            retryCount: 3,
+                                                                                            callerMemberName: nameof(ConfigurePayPal));
                     // A null response counts as failure. Only Code 1001 counts as success.
                     bool status = result2 == null ? false : (int)result2.Code == 1001;
                     if (status)
@@ -340,13 +338,11 @@ namespace SyraBex.ViewModels
             try
             {
                 IsBusy = true;
-                // The seller id travels in the route, so id is passed as null.
-                var result = await Delete<ServiceResponse>(urlBase: SharedFunction.GetUrlApi(UrlApiBase.Pagamento, 1),
+                // The seller id travels in the route.
+                var result = await Delete<ServiceResponse>(baseUrl: SharedFunction.GetUrlApi(UrlApiBase.Pagamento, 1),
                                                 $"/paypal/DeleteGateWayPayPal/{Usuario.IdVendedorUsuario}",
-                                                id: null,
-                                                retryAttempt: 3,
-                                                retrySecondsDelay: 15,
-                                                processName: nameof(RemovePayPal));
+                                                retryCount: 3,
+                                                callerMemberName: nameof(RemovePayPal));
 
                 // On failure IsConfigured keeps its value.
                 if (result == null ? false : (int)result.Code == 1001)
@@ -368,11 +364,10 @@ namespace SyraBex.ViewModels
         /// <returns></returns>
         async Task<bool> GetGateWayPayPal()
         {
-            var result = await Get<ServiceResponseResult<GatewayPayPal>>(urlBase: SharedFunction.GetUrlApi(UrlApiBase.Pagamento, 1),
-                                                                         controller: $"/paypal/GetGateWayPayPal/{Usuario.IdVendedorUsuario}",     
-                                                                         retryAttempt: 3,  
-                                                                         retrySecondsDelay: 15,
-                                                                         processName: nameof(GetGateWayPayPal));
+            var result = await Get<ServiceResponseResult<GatewayPayPal>>(baseUrl: SharedFunction.GetUrlApi(UrlApiBase.Pagamento, 1),
+                                                                         methodName: $"/paypal/GetGateWayPayPal/{Usuario.IdVendedorUsuario}",     
+                                                                         retryCount: 3,  
+                                                                         callerMemberName: nameof(GetGateWayPayPal));
 
             // A record must exist, report 1001 and be Ativo to count as configured. An inactive
             // record returns false.
@@ -384,9 +379,8 @@ namespace SyraBex.ViewModels
                     //Verifica se o email foi confirmado via API
                     var resultConfirmEmail = await Get<ServiceResponseResult<PayPal_Account_Status>>(SharedFunction.GetUrlApi(UrlApiBase.Pagamento, 1),
                                                                                                      $"/paypal/CheckPayPalAccountStatus/{ result?.Result.MerchantIdInPayPal}",
-                                                                                                     retryAttempt: 3,
-                                                                                                     retrySecondsDelay: 15,
-                                                                                                     processName: nameof(GetGateWayPayPal));
+                                                                                                     retryCount: 3,
+                                                                                                     callerMemberName: nameof(GetGateWayPayPal));
 
                     if(resultConfirmEmail != null && (int)resultConfirmEmail.Code == 1001)
                     {

@@ -69,7 +69,7 @@ namespace SyraBex.ViewModels
 
             // The share record is posted before the share sheet opens and is awaited, so it is
             // sent even if the user then cancels sharing.
-            await Post<ServiceResponse>(SharedFunction.GetUrlApi(UrlApiBase.Configuracao), $"BusinessIntelligence/Compartilhamento", model, logModel: true, logCategory: "Share", logUser: true);
+            await Post<ServiceResponse>(SharedFunction.GetUrlApi(UrlApiBase.Configuracao), $"BusinessIntelligence/Compartilhamento", model);
 
             // The order id is passed as the share title and UrlPedido as the link.
             await ShareLink(_text, $"{MainObject.IdPedido}", MainObject.UrlPedido);

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using ConfiguracaoEntities.Entities.BI;
-using CalbeMex.Entities.SharedModels;
 using PedidoEntities;
 using Prism;
 using Prism.Commands;
@@ -20,8 +19,6 @@ using SyraBex.Core.Domain;
 using SyraBex.EventAggregatorEvents;
 using SyraBex.Models;
 using SyraBex.Services;
-using SyraBex.ViewModels.Popups;
-using SyraBex.XFControls.Popups;
 using Clipboard = Xamarin.Essentials.Clipboard;
 
 namespace SyraBex.ViewModels

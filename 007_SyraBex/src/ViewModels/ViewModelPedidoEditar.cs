@@ -10,7 +10,7 @@ using Prism.Services.Dialogs.Popups;
 using Prism.Events;
 using ProdutoEntities.Entities;
 using ProdutoEntities.ViewModelApp;
-using static SharedFunction;
+using static SyraBex.SharedFunction;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -20,12 +20,8 @@ using System.Windows.Input;
 using Xamarin.Essentials;
 using SyraBex.ApiAccess;
 using SyraBex.Core.Domain;
-using SyraBex.Core.Domain.ViewDomain;
-using SyraBex.Core.Domain.ViewDomain.Cliente;
-using SyraBex.Core.Domains.Produto;
 using SyraBex.Core.Domains.Security;
 using SyraBex.EventAggregatorEvents;
-using SyraBex.Extension;
 using SyraBex.Models;
 using SyraBex.Services;
 
@@ -625,7 +621,7 @@ namespace SyraBex.ViewModels
                     // server; if that fails, nothing is linked.
                     if (MainObject?.IdPedido == 0)
                     {
-                        var pedido = await this.Post<PedidoCompleto>(GetUrlApi(UrlApiBase.Pedido, 2), "Pedido/CadastrarPedido", error: (result) => SnackBarService.Notify("Ocorreu uma falha ao criar o pedido, entre em contato com o suporte.", SnackBarDuration.Middle));
+                        var pedido = await this.Post<PedidoCompleto>(GetUrlApi(UrlApiBase.Pedido, 2), "Pedido/CadastrarPedido", errorAction: (result) => SnackBarService.Notify("Ocorreu uma falha ao criar o pedido, entre em contato com o suporte.", SnackBarDuration.Middle));
                         if (pedido != null)
                         {
                             MainObject = pedido;
@@ -722,7 +718,7 @@ namespace SyraBex.ViewModels
                         }
                         if (MainObject?.IdPedido == 0)
                         {
-                            var pedido = await this.Post<PedidoCompleto>(GetUrlApi(UrlApiBase.Pedido, 2), "Pedido/CadastrarPedido", error: (result) => SnackBarService.Notify("Ocorreu uma falha ao criar o pedido, entre em contato com o suporte.", SnackBarDuration.Middle));
+                            var pedido = await this.Post<PedidoCompleto>(GetUrlApi(UrlApiBase.Pedido, 2), "Pedido/CadastrarPedido", errorAction: (result) => SnackBarService.Notify("Ocorreu uma falha ao criar o pedido, entre em contato com o suporte.", SnackBarDuration.Middle));
                             if (pedido != null)
                             {
                                 MainObject = pedido;
@@ -888,7 +884,7 @@ namespace SyraBex.ViewModels
         }
         void ShowEmptyList()
         {
-            ShowViewType = Produtos.Any() ? ShowViewType.ShowList : ShowViewType.ShowEmpty;
+            ShowViewType = Produtos.Any() ? ShowViewType.None : ShowViewType.EmptyList;
         }
         /// <summary>
         /// Total = products + delivery - discount. Example: items 100, delivery 15, discount 10
@@ -1016,7 +1012,7 @@ namespace SyraBex.ViewModels
             {
                 _pedido.IdCliente = null;
             }
-            if (await this.Put<bool>(GetUrlApi(UrlApiBase.Pedido, 2), $"Pedido/AtualizarPedido", _pedido, error: (result) => { _pedido.ToJson(); SnackBarService.Notify("Não foi possível salvar o pedido! Tente novamente em alguns instantes.", SnackBarDuration.Middle); }))
+            if (await this.Put<bool>(GetUrlApi(UrlApiBase.Pedido, 2), $"Pedido/AtualizarPedido", _pedido, errorAction: (result) => { _pedido.ToJson(); SnackBarService.Notify("Não foi possível salvar o pedido! Tente novamente em alguns instantes.", SnackBarDuration.Middle); }))
             {
                 // The shipping choice is saved only after the order update succeeds, using the
                 // current ValorEntrega and not the list price.
@@ -1042,7 +1038,7 @@ namespace SyraBex.ViewModels
 
         private void RefreshItemOnList()
         {
-            EventAggregator.GetEvent<ReloadDataPedidosEvent>().Publish(new PedidoReloadEventArgs(MainObject.IdPedido, message: false));
+            EventAggregator.GetEvent<ReloadDataPedidosEvent>().Publish(new PedidoReloadEventArgs(MainObject.IdPedido, isReloadForDelete: false));
         }
     }
 }

@@ -402,7 +402,7 @@ namespace SyraBex.ViewModels
                     {
                         // Keeps the applied chips before the list is replaced, since the server
                         // result carries no selection.
-                        var filtroAplicado = Filtros.StatusList.Clone().Where(b => b.FiltroAplicado);
+                        var filtroAplicado = Filtros.StatusList.Clone<PedidoStatusQuantidadeApp, PedidoStatusQuantidadeApp>().Where(b => b.FiltroAplicado);
 
                         Filtros.StatusList.Clear();
                         Filtros.StatusList.AddRange(pedidoStatus.Result);

@@ -305,7 +305,7 @@ namespace SyraBex.ViewModels
                                 .Select(v => new ItemDescription
                                 {
                                     Id = v.IdVariacao,
-                                    Description = v.Referencias.Tipo == (enumTipo?)ProdutoEntities.Enum.EnumTipo.Cor || v.Referencias.Tipo == (enumTipo?)ProdutoEntities.Enum.EnumTipo.Imagem
+                                    Description = v.Referencias.Tipo == (enumTipo?)enumTipo.Cor || v.Referencias.Tipo == (enumTipo?)enumTipo.Imagem
                                                     ? v.Nome
                                                     : v.Valor
                                 });

@@ -1,7 +1,4 @@
-using HelperEntities;
-using LojaEntities.Entities;
 using Newtonsoft.Json;
-using PagamentoEntities.Providers.MercadoPago.Result;
 using Prism.Commands;
 using Prism.Common;
 using Prism.Events;
@@ -17,7 +14,6 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 using Xamarin.Essentials;
-using SyraBex.Constants;
 using SyraBex.Core.Domain;
 using SyraBex.Services;
 using SyraBex.Views;
@@ -464,7 +460,7 @@ namespace SyraBex.ViewModels
                     var modelReal = NovoProduto ? modeloInicial : await SaveImagesOnServer(modeloInicial);
                     if (modelReal != null) MainObject.Imagens.Add(modelReal);
                 }
-            }, showLoading: true);
+            });
         }
 
         public async System.Threading.Tasks.Task OpenPopUpExclusao(ProdutoImagemWeb produtoImagem)

@@ -7,8 +7,6 @@ using Prism.Navigation;
 using System.Linq;
 using Prism.Services;
 using Prism.Events;
-using SyraBex.Location.Services;
-using SyraBex.Platform.Extensions;
 using Xamarin.Essentials;
 using ProdutoEntities.Entities;
 using System.Collections.Generic;

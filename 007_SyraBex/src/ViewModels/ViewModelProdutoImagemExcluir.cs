@@ -7,7 +7,6 @@ using SyraBex.Core.Domain;
 using Prism.Services;
 using Prism.Services.Dialogs;
 using Prism.Events;
-using SyraBex.Location.Services;
 using Xamarin.Essentials;
 using System;
 using Newtonsoft.Json;

@@ -571,7 +571,7 @@ namespace SyraBex.ViewModels
 
             // The template comes from the share-text service and each tag is replaced by plain
             // string substitution; tags absent from the template are simply ignored.
-            var shareText = await App.Current.Container.Resolve<IShareTextService>().GetProductShareTextOrDefaultIfNotExistsAsync();
+            var shareText = await Prism.PrismApplicationBase.Current.Container.Resolve<IShareTextService>().GetProductShareTextOrDefaultIfNotExistsAsync();
 
             var productVariation = product.Nome + (variation.IsNullOrEmpty() ? string.Empty : ("\n" + variation));
 

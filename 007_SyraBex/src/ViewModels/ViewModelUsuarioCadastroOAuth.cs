@@ -8,11 +8,9 @@ using System.ComponentModel.DataAnnotations;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using UsuarioEntities;
-using Validations;
 using Xamarin.Forms;
 using SyraBex.ApiAccess;
 using SyraBex.Core.Domain;
-using SyraBex.Dependency;
 using SyraBex.Services;
 using SyraBexSegurancaCadastro;
 

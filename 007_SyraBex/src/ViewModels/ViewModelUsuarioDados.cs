@@ -1,6 +1,5 @@
 using System;
 using SyraBex.ApiAccess;
-using SyraBex.ApiAccess.Security;
 using SyraBex.Core.Domain;
 using SyraBex.Core.Domain.Util;
 using SyraBex.Core.Domains.Security;
@@ -9,7 +8,6 @@ using UsuarioEntities;
 
 using System.Threading.Tasks;
 using System.Windows.Input;
-using SyraBex.Events;
 using Prism.Commands;
 using Prism.Events;
 using Prism.Navigation;
@@ -19,7 +17,6 @@ using System.Collections.Generic;
 using ConfiguracaoEntities;
 using ConfiguracaoEntities.Entities;
 using Prism.Services.Dialogs;
-using ConfiguracaoEntities.ENUMs;
 using System.IO;
 using System.Linq;
 using Prism.Services.Dialogs.Popups;
@@ -451,7 +448,7 @@ namespace SyraBex.ViewModels
                         var serverResult = await Put<Core.Domain.ServiceResponse>(SharedFunction.GetUrlApi(UrlApiBase.Usuario),
                             $"Usuario/AtualizarEmailUsuario?IdUsuario={MainObject.IdUsuario}&Email={Uri.EscapeDataString(MainObject.Email)}");
 
-                        if (serverResult == null || serverResult.Code != ServiceErrorCode.AfterSaveSuccess)
+                        if (serverResult == null || serverResult.Code != ServiceResponseCode.Ok)
                         {
                             m_Saved = false;
                             await AlertService.DisplayAlertAsync(serverResult?.Message ?? "Ocorreu um erro ao salvar o e-mail");

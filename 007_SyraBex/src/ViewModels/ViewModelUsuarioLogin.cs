@@ -1,5 +1,3 @@
-using SyraBex.ApiAccess.Security;
-using SyraBex.Events;
 using SyraBex.Models.Authentication;
 using SyraBex.Services;
 
@@ -198,14 +196,14 @@ namespace SyraBex.ViewModels
         private async Task NavigateToRegisterPageAsync()
         {
             this.CanExecuteCommand = false;
-            await NavigationService.NavigateFromRootAsync("ViewUsuarioCadastro", animate: true);
+            await NavigationService.NavigateFromRootAsync("ViewUsuarioCadastro");
             this.CanExecuteCommand = true;
         }
 
         private async Task NavigateToPasswordRecoveryPageAsync()
         {
             this.CanExecuteCommand = false;
-            await NavigationService.NavigateFromRootAsync("ViewUsuarioRecuperarSenha", animate: false);
+            await NavigationService.NavigateFromRootAsync("ViewUsuarioRecuperarSenha");
             this.CanExecuteCommand = true;
         }
 

@@ -280,7 +280,7 @@ namespace SyraBex.ViewModels
                                 //Login para o App
                                 if (response2.Result.Status == AuthorizationStatus.ProdutoServicoAutorizado)
                                 {
-                                    var responseVerifyUser = await Get<ServiceResponseResult<string>>(SharedFunction.GetUrlApi(UrlApiBase.Usuario, 2), $"IXDELIO/verificaprimeiroacesso/{response1.Result.Client.PublicId}", null, prgDisplay: false);
+                                    var responseVerifyUser = await Get<ServiceResponseResult<string>>(SharedFunction.GetUrlApi(UrlApiBase.Usuario, 2), $"IXDELIO/verificaprimeiroacesso/{response1.Result.Client.PublicId}", null);
                                     if (responseVerifyUser == null)
                                     {
                                         await AlertService.DisplayAlertAsync("Houve um problema ao validar os dados do usuário!");

@@ -62,7 +62,7 @@ namespace SyraBex.ViewModels
             {
                 try
                 {
-                    var idParceiro = DependencyService.Get<IParceiroService>().GetIdParceiro(ApiEnvironment);
+                    var idParceiro = DependencyService.Get<IMainObjectParceiroInfrastructure>().GetIdParceiro(ApiEnvironment);
 
                     // The address goes into the query string as typed, without URL encoding.
                     var retorno = await this.Put(SharedFunction.GetUrlApi(UrlApiBase.Usuario),

@@ -247,7 +247,7 @@ namespace SyraBex.ViewModels
                     cadastroModel.ValorDesconto = (float) valorDesconto;
 
                     cadastroModel.IdParceiro =
-                        DependencyService.Get<IParceiroService>().GetIdParceiro(ApiEnvironment);
+                        DependencyService.Get<IMainObjectParceiroInfrastructure>().GetIdParceiro(ApiEnvironment);
 
                     var retorno = await this.Post<CadastroResponse>(
                         SharedFunction.GetUrlApi(UrlApiBase.Usuario), "Usuario/Cadastrar/Vendedor", cadastroModel);
@@ -274,7 +274,7 @@ namespace SyraBex.ViewModels
                     patchModel.HabilitaDesconto = permissionDesconto?.Selected ?? false;
                     patchModel.ValorDesconto = (float) valorDesconto;
                     patchModel.IdParceiro =
-                        DependencyService.Get<IParceiroService>().GetIdParceiro(ApiEnvironment);
+                        DependencyService.Get<IMainObjectParceiroInfrastructure>().GetIdParceiro(ApiEnvironment);
 
                     var retorno = await this.Put<Vendedor>(SharedFunction.GetUrlApi(UrlApiBase.Usuario), $"Usuario/Atualizar/Vendedor",
                         patchModel);

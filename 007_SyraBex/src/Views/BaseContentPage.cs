@@ -12,6 +12,7 @@ using System.Collections.Specialized;
 using SyraBex.Models;
 using SyraBex.ViewModels;
 using SyraBex.CustomControls;
+using Entry = Xamarin.Forms.Entry;
 
 namespace SyraBex.Views
 {

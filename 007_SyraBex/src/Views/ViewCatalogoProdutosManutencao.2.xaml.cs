@@ -5,11 +5,6 @@ namespace SyraBex.Views
 {
 	public partial class ViewCatalogoProdutosManutencao : BaseContentPage
 	{		
-		public ViewCatalogoProdutosManutencao()
-		{
-			InitializeComponent();			
-		}
-
 		/// <summary>
 		/// Builds one catalog category row: name and product count, a remove button, and a one-unit
 		/// separator line below.

@@ -1,4 +1,3 @@
-using SyraBex.Core.Domain.Shared;
 using SyraBex.Resources;
 using Xamarin.Essentials;
 using Xamarin.Forms;

@@ -31,8 +31,8 @@ namespace SyraBex.Views
                 NavigationPage.SetBackButtonTitle(this, string.Empty);
                 // Bindings name the view model as source explicitly, since the title view may not
                 // inherit the page's binding context.
-                searchBar.SetBinding(SearchBar.TextProperty, "CategoriaFiltrado", BindingMode.Default, null, null, viewModel);
-                searchBar.SetBinding(SearchBar.SearchCommandProperty, "FilterCategoriaCommand", BindingMode.Default, null, null, viewModel);
+                searchBar.SetBinding(SearchBar.TextProperty, new Binding("CategoriaFiltrado", BindingMode.Default, null, null, null, viewModel));
+                searchBar.SetBinding(SearchBar.SearchCommandProperty, new Binding("FilterCategoriaCommand", BindingMode.Default, null, null, null, viewModel));
                 searchBar.Style = (Style)Xamarin.Forms.Application.Current.Resources["SearchStyle"];
                 searchBar.Placeholder = "Categoria";
             }

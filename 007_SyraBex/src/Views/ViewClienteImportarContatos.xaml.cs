@@ -1,7 +1,6 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using SyraBex.Converters;
-using SyraBex.ViewModels.Cliente;
 
 namespace SyraBex.Views
 {

@@ -1,5 +1,4 @@
 using Prism.Ioc;
-using SyraBex.Constants.UICase;
 using SyraBex.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

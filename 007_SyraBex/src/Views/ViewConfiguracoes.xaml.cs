@@ -1,8 +1,6 @@
-using SyraBex.Shared.Components;
 using SyraBex.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using SyraBex.Controller;
 
 namespace SyraBex.Views
 {

@@ -4,14 +4,8 @@ using SyraBex.Services;
 
 namespace SyraBex.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewConfiguracoesCliqueRetire : BaseContentPage
     {
-        public ViewConfiguracoesCliqueRetire()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// Builds each pickup-point row: name, divider and a remove icon swapped for a spinner
         /// while busy.

@@ -1,16 +1,9 @@
-using ConfiguracaoEntities.Entities.Terminal;
-using PedidoEntities.Entities.Pedidos;
-using PedidoEntities.Entities.Pedidos.Input;
 using Rg.Plugins.Popup.Services;
-using SyraBex.Models.Parametros;
 using SyraBex.Services;
 using SyraBex.Core.Domain;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using SyraBex.Events;
-using ConfiguracaoEntities.Entities.Usuario;
 using SyraBex.Models;
-using UsuarioEntities.Entities;
 using Xamarin.Essentials;
 
 namespace SyraBex.Views

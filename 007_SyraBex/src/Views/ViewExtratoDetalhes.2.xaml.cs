@@ -11,19 +11,9 @@ namespace SyraBex.Views
 
 
 
-	[XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewExtratoDetalhes : BaseContentPage
     {
-
-        /// <summary>
-        /// Passes the parameters on to BaseContentPage; the whole view tree is then built in code
-        /// rather than loaded from XAML.
-        /// </summary>
-        public ViewExtratoDetalhes( IParameters parans)
-            : base(parans)
-        {
-            InitializeComponent();
-        }
+        private ViewExtratoDetalhes @this;
 
         /// <summary>
         /// Converters and styles are added to Resources before any binding below casts them out of

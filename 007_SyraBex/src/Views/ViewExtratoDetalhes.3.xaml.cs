@@ -6,7 +6,6 @@ using SyraBex.CustomControls;
 
 namespace SyraBex.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewExtratoDetalhes : BaseContentPage
     {
         private DataTemplate CriarTemplateExtrato()

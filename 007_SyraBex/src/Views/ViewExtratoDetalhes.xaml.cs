@@ -1,4 +1,3 @@
-using SyraBex.Heranca;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -7,15 +7,16 @@ namespace SyraBex.Views
     using ViewModels;
     using Converters;
     using Xamarin.CommunityToolkit.UI.Views;
-    using System.Diagnostics;
     using Xamarin.Forms.PlatformConfiguration;
     using Microsoft.AppCenter.Crashes;
     using CalbeMex.Entities;
     using CalbeMex.Entities.Fretes;
 
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewFreteEdicao : BaseContentPage
     {
+        private ScrollView ScrollViewExpanders;
+        private Expander ExpanderCidades;
+
         /// <summary>
         /// Builds the page in code: styles, an always-visible active switch, four lazily templated
         /// expanders, and a save button bound to SalvarDadosCommand.
@@ -27,7 +28,7 @@ namespace SyraBex.Views
                 Setters =
                 {
                     new Setter { Property = View.MarginProperty, Value = new Thickness(10, 10, 10, 0) },
-                    new Setter { Property = Layout.PaddingProperty, Value = new Thickness(10) },
+                    new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(10) },
                     new Setter { Property = Frame.CornerRadiusProperty, Value = 5f },
                     new Setter { Property = Frame.HasShadowProperty, Value = false }
                 }
@@ -38,7 +39,7 @@ namespace SyraBex.Views
                 Setters =
                 {
                     new Setter { Property = StackLayout.OrientationProperty, Value = StackOrientation.Horizontal },
-                    new Setter { Property = Layout.PaddingProperty, Value = new Thickness(10) }
+                    new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(10) }
                 }
             };
 
@@ -143,7 +144,7 @@ namespace SyraBex.Views
             frameCidades.Triggers.Add(new DataTrigger(typeof(Frame))
             {
                 Binding = new Binding("MainObject.Regiao"),
-                Value = EFreteRegiao.Cidades,
+                Value = EFreteRegiao.Cidade,
                 Setters =
                 {
                     new Setter { Property = VisualElement.IsVisibleProperty, Value = true }
@@ -182,7 +183,7 @@ namespace SyraBex.Views
             ExpanderCidades.ContentTemplate = templateCidades;
 
             var templatePrazo = new DataTemplate();
-            var loaderPrazo = new PrazoEntregaTemplate
+            var loaderPrazo = new db
             {
                 parentValues = new object[] { templatePrazo, expanderPrazo, framePrazo, stackSteps, ScrollViewExpanders, stackRoot, this },
                 root = this

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace SyraBex.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewFreteEdicao : BaseContentPage
     {
         /// <summary>

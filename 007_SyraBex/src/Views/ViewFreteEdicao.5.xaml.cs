@@ -8,7 +8,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 using SyraBex.CustomControls;
-using SyraBex.Utils;
 
 namespace SyraBex.Views
 {
@@ -120,7 +119,7 @@ namespace SyraBex.Views
 			}
 		}
 
-		private sealed partial class dc
+		private sealed partial class db
 		{
 			internal object[] parentValues;
 			internal ViewFreteEdicao root;

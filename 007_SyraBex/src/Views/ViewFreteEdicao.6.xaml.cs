@@ -1,24 +1,15 @@
 using Prism.Navigation;
 using Rg.Plugins.Popup.Extensions;
 using SyraBex.CustomControls;
-using SyraBex.Dialog;
-using SyraBex.Extensions;
 using SyraBex.Helpers;
 using SyraBex.Resources;
-using SyraBex.Services.Refit;
 using SyraBex.ViewModels;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using CalbeMex.Entities.Bairros;
-using SyraBex.Controls.Views;
-using SyraBex.Navigation.NavigationModel;
-using SyraBex.Controls.ViewModels;
-using SyraBex.Controls.Navigation.NavigationContext;
 
 namespace SyraBex.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewFreteEdicao : BaseContentPage
     {
         /// <summary>

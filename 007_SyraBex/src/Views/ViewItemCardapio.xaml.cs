@@ -9,16 +9,9 @@ using SkeletonView = Xamarin.Forms.Skeleton.Skeleton;
 
 namespace SyraBex.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]         
     public partial class ViewMainMenu : BaseContentPage
     {
         
-        public ViewMainMenu(IProdutoService produtoService)
-        {
-            InitializeComponent();
-            this.BindingContext =  new ViewModelMainMenu(produtoService);           
-        }
-
         private DataTemplate CreateMenuItemTemplate()
         {
             return new DataTemplate(() =>

@@ -1,5 +1,3 @@
-using SyraBex.Core.Domain.Behaviors;
-using SyraBex.Core.Domain.Global.Enumerables.UserInterface;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -4,18 +4,13 @@ namespace SyraBex.Views
     using Xamarin.Forms;
     using XF.Material.Forms.UI;
     using SyraBex.Converters;
+    using ImageSourceConverter = Xamarin.Forms.ImageSourceConverter;
 
 
     public partial class ViewMercadoPago : SyraBex.Views.BaseContentPage
     {
-        /// <summary>
-        /// Page built in code; StackButtons and ActivityIndicatorMercadoPago are assigned at the
-        /// end of InitializeComponent.
-        /// </summary>
-        public ViewMercadoPago()
-        {
-            InitializeComponent();
-        }
+        private StackLayout StackButtons;
+        private ActivityIndicator ActivityIndicatorMercadoPago;
 
         /// <summary>
         /// Fails unless the app resources define "DestaqueButtonMultiPagamento", which both button
@@ -42,7 +37,7 @@ namespace SyraBex.Views
             {
                 Setters =
                 {
-                    new Setter { Property = Layout.PaddingProperty, Value = new Thickness(10d) }
+                    new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(10d) }
                 }
             };
             resources.Add("ScrollStyle", scrollStyle);
@@ -51,7 +46,7 @@ namespace SyraBex.Views
             {
                 Setters =
                 {
-                    new Setter { Property = Layout.PaddingProperty, Value = new Thickness(0d) },
+                    new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(0d) },
                     new Setter { Property = Frame.CornerRadiusProperty, Value = 5f },
                     new Setter { Property = Frame.HasShadowProperty, Value = true },
                     new Setter { Property = MaterialCard.ElevationProperty, Value = 2d },
@@ -64,7 +59,7 @@ namespace SyraBex.Views
             {
                 Setters =
                 {
-                    new Setter { Property = Layout.PaddingProperty, Value = new Thickness(12d) },
+                    new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(12d) },
                     new Setter { Property = Grid.RowSpacingProperty, Value = 12d },
                     new Setter { Property = Grid.ColumnSpacingProperty, Value = 8d }
                 }

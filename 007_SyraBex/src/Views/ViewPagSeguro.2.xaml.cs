@@ -6,9 +6,10 @@ using SyraBex.Converters;
 
 namespace SyraBex.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewPagSeguro : BaseContentPage
     {
+        private BaseContentPage ViewPagSeguroAuth;
+
         private static readonly Color IconColor = Color.FromHex("#A8DCDA");
         private static readonly Color SeparatorColor = Color.FromHex("#EDEFF8");
         private static readonly Color WarningColor = Color.FromHex("#FF4D4D");
@@ -325,7 +326,7 @@ namespace SyraBex.Views
             var style = new Style(typeof(Grid));
             style.Triggers.Add(visibleFieldsTrigger);
             style.Setters.Add(new Setter { Property = View.MarginProperty, Value = new Thickness(0) });
-            style.Setters.Add(new Setter { Property = Layout.PaddingProperty, Value = new Thickness(0, 0, 0, 0) });
+            style.Setters.Add(new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(0, 0, 0, 0) });
             style.Setters.Add(new Setter { Property = Grid.ColumnSpacingProperty, Value = 0d });
             // Row spacing of 10 also applies between the icon row and the benefit-label row.
             // CreateBenefitLabel's negative top margin offsets it.

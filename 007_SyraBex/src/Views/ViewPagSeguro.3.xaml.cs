@@ -6,14 +6,8 @@ using Xamarin.Forms.Xaml;
 
 namespace SyraBex.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewPagSeguro : BaseContentPage
     {
-        public ViewPagSeguro()
-        {
-            InitializeComponent();
-        }
-
         // Item template for a payment app option.
         private View LoadAppPagSeguroTemplate()
         {

@@ -2,6 +2,8 @@
 
 namespace SyraBex.Views {
     public partial class ViewPayPal : BaseContentPage {
+        private global::Xamarin.Forms.ActivityIndicator ActivityIndicatorPayPal;
+
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
         private void InitializeComponent() {
             this.Resources = new global::Xamarin.Forms.ResourceDictionary();

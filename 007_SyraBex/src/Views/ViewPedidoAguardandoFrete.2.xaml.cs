@@ -8,7 +8,6 @@ using SyraBex.Views.CustomViews;
 
 namespace SyraBex.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewPedidoAguardandoFrete : BaseContentPage
     {
         /// <summary>

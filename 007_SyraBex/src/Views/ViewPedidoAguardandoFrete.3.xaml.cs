@@ -5,22 +5,12 @@ using Prism.Services;
 using Flurl;
 using XF.Material.Forms.UI.Dialogs;
 using FFImageLoading.Forms;
-using SyraBex.Controllers.Models.Cliente;
-using PedidoEntities.Entities;
-using SyraBex.Models.View_Models;
-using SyraBex.Extensions;
 using Prism.Commands;
-using PedidoEntities.SubEntities;
-using PedidoEntities.DTOs;
-using SyraBex.Models.View_Models.Cliente;
 using Xamarin.CommunityToolkit.Extensions;
-using SyraBex.Views.Cliente;
-using SyraBex.Views.AvaliacoesFila;
 using SyraBex.Views.CustomViews.Pedido;
 
 namespace SyraBex.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewPedidoAguardandoFrete : BaseContentPage
     {
         private DataTemplate CreateItemPedidoTemplate()

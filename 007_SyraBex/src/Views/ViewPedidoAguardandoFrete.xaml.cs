@@ -1,5 +1,4 @@
 using Xamarin.Forms.Xaml;
-using SyraBex.Classes;
 
 namespace SyraBex.Views
 {

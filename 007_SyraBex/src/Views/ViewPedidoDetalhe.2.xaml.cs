@@ -1,4 +1,3 @@
-using SyraBex.Controls;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using SyraBex.CustomControls;
@@ -6,14 +5,8 @@ using SyraBex.Views.CustomViews.Produto;
 
 namespace SyraBex.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewPedidoDetalhe : BaseContentPage
     {
-        public ViewPedidoDetalhe()
-        {
-            InitializeComponent();
-        }
-
         private static DataTemplate LoadDataTemplate()
         {
             // The factory runs once per displayed item, so every product row gets its own view

@@ -1,4 +1,3 @@
-using SyraBex.Core.Domain.Utils;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

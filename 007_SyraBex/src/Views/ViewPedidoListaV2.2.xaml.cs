@@ -9,14 +9,8 @@ using Xamarin.Forms.Xaml;
 
 namespace SyraBex.Views
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class ViewPedidoListaV2 : BaseContentPage
     {
-		public ViewPedidoListaV2()
-		{
-			InitializeComponent();
-		}
-
         private void InitializeComponent()
         {
             var resources = new ResourceDictionary();
@@ -107,7 +101,7 @@ namespace SyraBex.Views
                 Margin = new Thickness(0)
             };
             statusList.SetBinding(BindableLayout.ItemsSourceProperty, "Filtros.StatusList");
-            BindableLayout.SetItemTemplate(statusList, new DataTemplate(CreateStatusFilterItem));
+            BindableLayout.SetItemTemplate(statusList, CreateStatusFilterTemplate());
             statusScroll.Content = statusList;
             grid.Children.Add(statusScroll);
 
@@ -124,7 +118,7 @@ namespace SyraBex.Views
                 SelectionMode = SelectionMode.Single,
                 RemainingItemsThreshold = 0,
                 ItemsLayout = new LinearItemsLayout(ItemsLayoutOrientation.Vertical) { ItemSpacing = 4 },
-                ItemTemplate = new DataTemplate(CreateOrderItem)
+                ItemTemplate = PedidoItemTemplate
             };
             ordersView.SetBinding(ItemsView.ItemsSourceProperty, "Orders");
             ordersView.SetBinding(ItemsView.RemainingItemsThresholdReachedCommandProperty, "LoadMoreCommand");
@@ -174,7 +168,6 @@ namespace SyraBex.Views
             try
             {
                 base.OnAppearing();
-                (BindingContext as ViewModelPedidoLista)?.InicializarDataSource();
 
                 
             }

@@ -5,18 +5,11 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using SyraBex.CustomControls;
 using SyraBex.ViewModels;
-using SyraBexSegurancaCadastro.Entities.Features;
 
 namespace SyraBex.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewPedidoListaV2 : BaseContentPage
     {
-        public ViewPedidoListaV2()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// Builds the status card template in code; each item bound to it must expose Nome,
         /// Quantidade and FiltroAplicado, the names used by the bindings below.

@@ -1,47 +1,21 @@
 using System;
-using SyraBex.Services.Enum;
 using SyraBex.ViewModels;
-using SyraBex.Views.Modals;
 using SyraBex.CustomControls;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using SyraBex.Templates.Extensions;
 using ImageButton = SyraBex.CustomControls.ImageButton;
 
 namespace SyraBex.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewPedidoListaV2 : BaseContentPage
     {
-        public ViewPedidoListaV2()
-        {
-            InitializeComponent();
-
-            Title = "Pedidos";
-            Icon = TabBarIcon.Pedido;
-        }
 
         /// <summary>
         /// A new DataTemplate is built on every read, and each realized cell calls
         /// CreatePedidoItemView, so each card gets its own view tree.
         /// </summary>
         private DataTemplate PedidoItemTemplate => new DataTemplate(CreatePedidoItemView);
-
-        /// <summary>
-        /// Page resources win over application resources; a missing key returns null, and the casts
-        /// at the call sites then yield a null style or converter.
-        /// </summary>
-        private object FindResource(string key)
-        {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-
-            if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out value))
-                return value;
-
-            return null;
-        }
 
         /// <summary>
         /// Card bindings default to the order item, so list-level commands and properties are

@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace SyraBex.Views
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class ViewPedidoListaV2 : BaseContentPage
 	{
 	}

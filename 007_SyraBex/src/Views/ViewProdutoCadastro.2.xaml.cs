@@ -10,32 +10,10 @@ using FFImageLoading.Transformations;
 
 namespace SyraBex.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     
     public partial class ViewProdutoCadastro : BaseContentPage
     {
         
-        /// <summary>
-        /// Controls are set from the signed-in user's rights when the page is built, so rights
-        /// granted later are not reflected on this page.
-        /// </summary>
-        public ViewProdutoCadastro()
-        {
-            InitializeComponent();
-
-            var login = LoginService.Atual.Login;
-            var naoTemPermissaoEditar = !login.NivelAcessoUsuario.Any(p => p == NivelAcessoUsuario.EditarProdutos);
-            // Rights are compared by their int value, so the check also matches a right held under
-            // a different enum type with the same number.
-            var naoTemPermissaoRemover = !login.NivelAcessoUsuario.Any(p => (int)p == (int)NivelAcessoUsuario.RemoverProdutos);
-            
-            ViewProdutoAdd.IsEnabled = !naoTemPermissaoEditar;
-            Bloco_Imagem_Produto.IsVisible = !naoTemPermissaoEditar;
-            estoqueEntry.MVVM = naoTemPermissaoEditar;
-
-            Bloco_Imagem_Produto_ComImagem.IsVisible = naoTemPermissaoRemover;
-        }
-
         private DataTemplate CriarTemplateImagemProduto()
         {
             return new DataTemplate(() =>

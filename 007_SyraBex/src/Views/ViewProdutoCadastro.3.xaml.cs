@@ -7,7 +7,6 @@ using SyraBex.CustomControls;
 
 namespace SyraBex.Views {
     
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewProdutoCadastro : BaseContentPage {
         
         /// <summary>

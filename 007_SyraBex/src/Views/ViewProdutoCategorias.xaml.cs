@@ -3,7 +3,7 @@ namespace SyraBex.Views
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;
 
-    [XamlCompilation(compilationOptions: XamlCompilationOptions.Compile)]
+    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewProdutoCategorias : BaseContentPage
     {
         /// <summary>

@@ -2,7 +2,6 @@ using Xamarin.Forms.Xaml;
 
 namespace SyraBex.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewSuasVendas : BaseContentPage
     {
     }

@@ -7,7 +7,6 @@ using SyraBex.Converters;
 
 namespace SyraBex.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewSuasVendas : BaseContentPage
     {
     }

@@ -6,7 +6,6 @@ using Xamarin.Forms.Shapes;
 using YN.XFCounterLabelControl;
 using SyraBex.Converters;
 using SyraBex.CustomControls;
-using SyraBex.ViewModel;
 
 namespace SyraBex.Views
 {    
@@ -14,6 +13,13 @@ namespace SyraBex.Views
     [Xamarin.Forms.Xaml.XamlCompilation(Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
     public partial class ViewSuasVendas : BaseContentPage
     {
+        private ViewSuasVendas @this;
+        private ScrollView mainScroll;
+        private Grid mainGrid;
+        private ChartView lineChart;
+        private Xamarin.CommunityToolkit.UI.Views.Expander expander;
+        private CustomCollectionView collectionDays;
+
         public ViewSuasVendas()
         {
             InitializeComponent();

@@ -62,13 +62,13 @@ namespace SyraBex.Views
                 circle.VerticalOptions = LayoutOptions.Center;
                 // Both ellipses take their colour from the "CorPrimaria" resource dynamically, so
                 // they follow any later change to that resource.
-                circle.SetDynamicResource(Behaviors.EllipseBehavior.StrokeColorProperty, "CorPrimaria");
+                circle.SetDynamicResource(SyraBex.Behaviors.EllipseBehavior.StrokeColorProperty, "CorPrimaria");
                 grid.Children.Add(circle);
                 check.WidthRequest = 8.0;
                 check.HeightRequest = 8.0;
                 check.HorizontalOptions = LayoutOptions.Center;
                 check.VerticalOptions = LayoutOptions.Center;
-                check.SetDynamicResource(Behaviors.EllipseBehavior.FillColorProperty, "CorPrimaria");
+                check.SetDynamicResource(SyraBex.Behaviors.EllipseBehavior.FillColorProperty, "CorPrimaria");
                 grid.Children.Add(check);
                 stackLayout.Children.Add(grid);
                 stackLayout.Children.Add(contentPresenter);

@@ -8,10 +8,7 @@ using Xamarin.Forms;
 using Prism.Navigation;
 using Prism.Ioc;
 using Prism.Commands;
-using SyraBex.Models.Dto;
 using SyraBex.ViewModels;
-using SyraBex.Services.Interfaces;
-using SyraBex.Models.Entities;
 using SyraBex;
 
 namespace SyraBex.Views

@@ -6,7 +6,6 @@ using Prism.Services.Dialogs;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using SyraBex.Core.Domain.Helpers;
 using SyraBex.Models;
 using SyraBex.ViewModels;
 
@@ -58,7 +57,7 @@ namespace SyraBex.Views
             // inheriting the page's context.
             entrySearch.SetBinding(SearchBar.TextProperty, new Binding("SellerKey", source: _viewModel));
             entrySearch.SetBinding(SearchBar.SearchCommandProperty, new Binding("PerformSearchCommand", source: _viewModel));
-            entrySearch.Style = (Style)App.Current.Resources["SearchStyle"];
+            entrySearch.Style = (Style)Application.Current.Resources["SearchStyle"];
             entrySearch.Placeholder = "Nome do vendedor";
             // Runs the search on every keystroke as well as on submit through SearchCommand, so
             // the list filters while the user types.

@@ -1,3 +1,5 @@
+using SyraBex.Core.Domains.Security;
+
 namespace SyraBex.Models.Permissoes
 {
     /// <summary>
@@ -8,6 +10,11 @@ namespace SyraBex.Models.Permissoes
         public PermissaoVendedorProdutos() : base("Gerenciar Produtos", "Esta permissão permite que o vendedor cadastre, altere e exclua produtos da loja.")
         {
 
+        }
+
+        public override NivelAcessoUsuario[] GetPermissoes()
+        {
+            return new NivelAcessoUsuario[] { NivelAcessoUsuario.GerenciarProdutos };
         }
     }
 }

@@ -18,11 +18,11 @@ namespace SyraBex.Views.DataTemplateSelectors
             {
                 // TEXTO breaks out so it shares the final return with any unlisted kind; both get
                 // TextTemplate.
-                case enumTipo.TEXTO:                    
+                case enumTipo.Texto:                    
                     break;
-                case enumTipo.COR:
+                case enumTipo.Cor:
                     return ColorTemplate;
-                case enumTipo.IMAGEM:
+                case enumTipo.Imagem:
                     return ImageTemplate;                    
             }
             return TextTemplate;

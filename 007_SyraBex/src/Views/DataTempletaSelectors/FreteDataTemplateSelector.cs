@@ -1,6 +1,5 @@
 using Xamarin.Forms;
 using SyraBex.ViewModels;
-using SyraBex.Models.Itens;
 
 namespace SyraBex.Views.DataTempletaSelectors
 {

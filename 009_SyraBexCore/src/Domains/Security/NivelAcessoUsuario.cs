@@ -41,5 +41,39 @@ namespace SyraBex.Core.Domains.Security
         ProdutoEstoque = 16384,
         [Description("Consultar")]
         Consultar = 32768,
+        [Description("Gerenciar Produtos")]
+        GerenciarProdutos = 65536,
+        [Description("Produtos próprios - Manter")]
+        ManterProdutoProprio = 131072,
+        [Description("Pedidos da loja - Manter")]
+        ManterPedidoLoja = 262144,
+        [Description("Pedidos próprios - Manter")]
+        ManterPedidoProprio = 524288,
+        [Description("Cliente")]
+        Cliente = 1048576,
+        [Description("Vendedor")]
+        Vendedor = 2097152,
+        [Description("Vendedor Master")]
+        VendedorMaster = 4194304,
+        [Description("BackOffice Vendedor")]
+        BOVendedor = 8388608,
+        [Description("SAC")]
+        SAC = 16777216,
+        [Description("Suporte")]
+        SUPORTE = 33554432,
+
+        // Names the app uses for the flags above (same values, so the decomposition is unchanged).
+        Administrador = Total,
+        ADMINISTRADOR = Total,
+        Admin = Total,
+        AplicativoVendedorMenuRetirarNaLoja = PedidoRetirarLoja,
+        AplicativoVendedorMenuAceitarFrete = PedidoAceitarFrete,
+        AplicativoVendedorMenuCatalogoProdutos = MenuCatalogoProduto,
+        CatalogoProdutos = MenuCatalogoProduto,
+        EditarProdutos = ProdutoUpdate,
+        RemoverProdutos = ProdutoDelete,
+        Produtos = GerenciarProdutos,
+        ModuloProduto = GerenciarProdutos,
+        ManterProdutoLoja = GerenciarProdutos,
     }
 }

@@ -1,7 +1,6 @@
 using FFImageLoading.Cache;
 using FFImageLoading.Forms;
 using FFImageLoading.Transformations;
-using ProdutoEntities.Classes.Variacoes;
 using System;
 using Xamarin.Essentials;
 using Xamarin.Forms;
@@ -13,11 +12,6 @@ namespace SyraBex.Views.CustomViews.Produto
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewProdutoItem : ContentView
     {
-        public ViewProdutoItem()
-        {
-            InitializeComponent();
-        }
-
         private sealed partial class fb
         {
             internal object LoadDataTemplate()

@@ -1,21 +1,16 @@
 using FFImageLoading.Transformations;
 using DryIoc;
-using PagamentoEntities.Enums;
 using ProdutoEntities;
 using Xamarin.Forms;
 using XF.Material.Forms.Controls;
-using SyraBex.Core.Domain.Models.Seguranca;
 using SyraBex.CustomControls;
-using SyraBex.Pages.Base;
-using SyraBex.Utils;
 using SyraBex.Core.Domain;
-using SyraBex.ViewModels.Cliente;
 
 namespace SyraBex.Views.CustomViews.Produto
 {
     public partial class ViewProdutoItem : ContentView
     {
-        public bool HabilitaManutencaoEstoque { get; set; } = false;
+        public bool HabilitaManutencaoEstoque { get => (bool)GetValue(HabilitaManutencaoEstoqueProperty); set => SetValue(HabilitaManutencaoEstoqueProperty, value); }
 
         /// <summary>
         /// Registered as one-time, while the card reads the plain property, which is not backed by

@@ -1,0 +1,25 @@
+using SyraBex.Views.DataTemplateSelectors;
+using Xamarin.Forms;
+
+namespace SyraBex.Views.CustomViews.Produto
+{
+    public partial class ViewProdutoItem
+    {
+        /// <summary>
+        /// The variation chips of the card, read once by the layout: text and colour from this
+        /// view's templates, image from the fb loader.
+        /// </summary>
+        public DataTemplateSelector SeletorVariacoes => new VariacoesProdutoDataTemplateSelector
+        {
+            TextTemplate = CriarTemplateVariacaoTexto(),
+            ColorTemplate = CriarTemplateVariacaoCor(),
+            ImageTemplate = new DataTemplate(new fb { parentValues = new object[] { this }, root = this }.LoadDataTemplate)
+        };
+
+        private sealed partial class fb
+        {
+            internal object[] parentValues;
+            internal ViewProdutoItem root;
+        }
+    }
+}
