@@ -95,7 +95,7 @@ namespace SyraBex
                         
             if (ParceiroServiceAbstraction.GetFluxoLogin() == FluxoLogin.Default)
             {
-                var usuarioConvertido = JsonConvert.DeserializeObject<Usuario>(Preferences.Get(UserObjectKey, ""));
+                var usuarioConvertido = JsonConvert.DeserializeObject<Usuario>(await SecureStorage.GetAsync(UserObjectKey) ?? Preferences.Get(UserObjectKey, ""));
                 if (usuarioConvertido != null)
                     await NavigationService.NavigateToMasterDetailPageAsync();
                 else

@@ -20,7 +20,7 @@ namespace SyraBex.Zentero.Droid
         {
             switch (ambiente)
             {
-                case ApiEnvironment.Release:
+                case ApiEnvironment.Production:
                     return "https://app.salon-demo.example";
                 default:
                     // Only Release gets this web address; other environments keep the base
@@ -33,11 +33,11 @@ namespace SyraBex.Zentero.Droid
         {
             switch (ambiente)
             {
-                case ApiEnvironment.Release:
+                case ApiEnvironment.Production:
                     return 265;
-                case ApiEnvironment.Homologacao:
+                case ApiEnvironment.Homologation:
                     return 52;
-                case ApiEnvironment.Desenvolvimento:
+                case ApiEnvironment.Development:
                     return 12;
                 default:
                     // Any environment not listed falls back to the production partner id.

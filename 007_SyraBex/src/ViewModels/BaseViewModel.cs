@@ -42,6 +42,7 @@ namespace SyraBex.ViewModels
             EventAggregator = eventAggregator;
             m_WeakEventManager = new EventHandlerList();
             m_Validator = new ModelValidator(this);
+            CanExecuteCommand = true;
         }
 
         #endregion

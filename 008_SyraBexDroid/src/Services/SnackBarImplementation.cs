@@ -21,7 +21,7 @@ namespace SyraBex.Droid.Services
             var snack = Snackbar.Make(((Android.App.Activity)Forms.Context).FindViewById(Android.Resource.Id.Content), message, (int)duration * 1000);
             // The action is attached only when both the text and the callback are given.
             if (actionText != null && action != null)
-                snack.SetAction(actionText, (Action<View>)action);
+                snack.SetAction(actionText, (Action<Android.Views.View>)action);
             snack.Show();
         }
     }
