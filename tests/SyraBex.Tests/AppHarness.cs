@@ -18,7 +18,15 @@ namespace SyraBex.Tests
             Servidor = Backend.Program.Start();
             Environment.SetEnvironmentVariable("SYRABEX_API_URL", Backend.Program.UrlBase(Servidor));
             Android.Screen.Start(typeof(SyraBex.Zentero.Droid.MainActivity));
+            TelaInicial = Tela;
         }
+
+        public const string Email = "vendedor@loja.example";
+
+        public const string Senha = "senha123";
+
+        /// <summary>The first screen the program showed, before any test acted.</summary>
+        public string TelaInicial { get; }
 
         public string Pasta { get; }
 
@@ -28,6 +36,38 @@ namespace SyraBex.Tests
         public string Executar(string comando) => Android.Screen.Execute(comando);
 
         public string Tela => Android.Screen.Show();
+
+        /// <summary>The number the screen gives the first element whose line holds the text.</summary>
+        public int Numero(string texto) => Android.Screen.Find(texto);
+
+        /// <summary>Taps the first element whose line holds the text.</summary>
+        public string Tocar(string texto) => Executar("tap " + Numero(texto));
+
+        /// <summary>
+        /// Back to the main menu as a user gets there: answers what is asked, goes back, and logs in with the seeded
+        /// account when the login screen shows.
+        /// </summary>
+        public string Menu()
+        {
+            var tela = Tela;
+            for (var i = 0; i < 15; i++)
+            {
+                var ultimaLinha = tela.TrimEnd().Split('\n')[^1];
+                if (ultimaLinha.StartsWith("!!") || ultimaLinha.StartsWith("??"))
+                    tela = Executar("cancel");
+                else if (tela.Contains("(ViewMainMenu)"))
+                    return tela;
+                else if (tela.Contains("(ViewUsuarioLogin)"))
+                {
+                    Executar($"type {Numero("entry \"E-mail\"")} {Email}");
+                    Executar($"type {Numero("entry \"Senha\"")} {Senha}");
+                    tela = Tocar("button: LOGIN");
+                }
+                else
+                    tela = Executar("back");
+            }
+            throw new InvalidOperationException("O menu não voltou:\n" + tela);
+        }
 
         public void Dispose()
         {

@@ -18,7 +18,7 @@ namespace SyraBex.Tests
         [Fact]
         public void Inicio_MostraLogin()
         {
-            var tela = _app.Tela;
+            var tela = _app.TelaInicial;
             Assert.Contains("(ViewUsuarioLogin)", tela);
             Assert.Contains("entry \"E-mail\"", tela);
             Assert.Contains("LOGIN", tela);
