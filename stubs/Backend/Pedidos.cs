@@ -305,11 +305,11 @@ namespace Backend
         {
             var status = (filtro.V("ListaIdStatusPedido") as JArray)?.Where(t => t.Type != JTokenType.Null).Select(t => (int)t).ToList();
             var inicio = filtro.Data("DataInicial")?.Date;
-            var fim = filtro.Data("DataFinal")?.Date.AddDays(1);
+            var fim = filtro.Data("DataFinal");
             return PedidosDaLoja(r).Where(p =>
                 (status == null || status.Count == 0 || status.Contains(p.I("IdStatusPedido")))
                 && (filtro.I("IdPedido") == 0 || p.I("IdPedido") == filtro.I("IdPedido"))
-                && (inicio == null || p.Data("DataHora") >= inicio) && (fim == null || p.Data("DataHora") < fim)
+                && (inicio == null || p.Data("DataHora") >= inicio) && (fim == null || p.Data("DataHora") <= fim)
                 && p.S("NomeCliente").Contem(filtro.S("NomeCliente")) && p.S("NomeVendedor").Contem(filtro.S("NomeVendedor"))
                 && (p.V("Cliente").S("TelefoneCliente") ?? "").Digitos().Contains(filtro.S("TelefoneCliente").Digitos()));
         }

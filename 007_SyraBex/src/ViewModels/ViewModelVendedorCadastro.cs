@@ -145,10 +145,10 @@ namespace SyraBex.ViewModels
 
         private void ValidateOwnerPermissions()
         {
-            // Reads the logged-in owner from stored preferences; an empty entry would deserialize
-            // to null and throw below.
+            // Reads the logged-in owner from secure storage (where the Usuario setter keeps it) or
+            // stored preferences; an empty entry would deserialize to null and throw below.
             var usuario = JsonConvert.DeserializeObject<Usuario>(
-                 Preferences.Get("UserObjectKey", ""));
+                 Task.Run(async () => await SecureStorage.GetAsync("UserObjectKey")).Result ?? Preferences.Get("UserObjectKey", ""));
             var bPermissaoGerenciarProdutos = false;
             if (usuario.Permissoes.Any())
             {
