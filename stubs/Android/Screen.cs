@@ -537,6 +537,10 @@ namespace Android
                         {
                             Line(depth, LabelText(label), tap);
                         }
+                        foreach (var span in label.FormattedText?.Spans.Where(s => s.GestureRecognizers.OfType<TapGestureRecognizer>().Any()) ?? Enumerable.Empty<Span>())
+                        {
+                            Line(depth + 1, "tap: " + span.Text, new Target { Element = e, Tap = () => span.GestureRecognizers.OfType<TapGestureRecognizer>().ToList().ForEach(t => t.SendTapped(label)) });
+                        }
                         return;
                     case Entry entry:
                         Line(depth, $"entry \"{entry.Placeholder}\": {(entry.IsPassword ? new string('*', entry.Text?.Length ?? 0) : entry.Text)}", new Target { Element = e, Type = t => Screen.Type(entry, Entry.TextProperty, t) });
@@ -572,6 +576,9 @@ namespace Android
                                 return index < 0 ? null : () => Set(picker, Picker.SelectedIndexProperty, index);
                             }
                         });
+                        return;
+                    case WebView web:
+                        Line(depth, "web: " + (web.Source is UrlWebViewSource url ? url.Url : Flat(System.Text.RegularExpressions.Regex.Replace((web.Source as HtmlWebViewSource)?.Html ?? "", "<style.*?</style>|<[^>]+>", ""))));
                         return;
                     case ActivityIndicator busy:
                         if (busy.IsRunning)

@@ -18,6 +18,7 @@ using SyraBex.Models;
 using SyraBex.Services;
 using ServiceResponse = SyraBex.Core.Domain.ServiceResponse;
 using NavigationEventArgs = SyraBex.Helpers.NavigationEventArgs;
+using Politica = SyraBex.Models.LGPD.Politica;
 using Xamarin.Forms;
 using System.Collections.Generic;
 using UsuarioEntities;
