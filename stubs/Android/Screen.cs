@@ -580,6 +580,9 @@ namespace Android
                     case WebView web:
                         Line(depth, "web: " + (web.Source is UrlWebViewSource url ? url.Url : Flat(System.Text.RegularExpressions.Regex.Replace((web.Source as HtmlWebViewSource)?.Html ?? "", "<style.*?</style>|<[^>]+>", ""))));
                         return;
+                    case Xamarin.Forms.Shapes.Ellipse _:
+                        Line(depth, "●");
+                        return;
                     case ActivityIndicator busy:
                         if (busy.IsRunning)
                         {
