@@ -585,6 +585,12 @@ namespace Android
                     case ItemsView items:
                         WalkItems(items, depth);
                         return;
+                    case TableView table:
+                        foreach (var cell in table.Root.SelectMany(s => s).OfType<ViewCell>().Where(c => c.View != null))
+                        {
+                            Walk(cell.View, depth, folded);
+                        }
+                        return;
                     case RefreshView refresh when refresh.Command != null:
                         Line(depth, "refresh", new Target { Element = e, Tap = () => Set(refresh, RefreshView.IsRefreshingProperty, true) });
                         break;

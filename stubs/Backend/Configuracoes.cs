@@ -97,8 +97,8 @@ namespace Backend
                     ["Ativo"] = parceiro != null
                 });
             });
-            R("POST", "cliqueretire/insere/cliqueretireconfiguracoes", r => GravarCliqueRetire(r, true));
-            R("PUT", "cliqueretire/atualiza/cliqueretireconfiguracoes", r => GravarCliqueRetire(r, false));
+            R("POST", "cliqueretire/insere/cliqueretireconfiguracoes", r => GravarCliqueRetire(r));
+            R("PUT", "cliqueretire/atualiza/cliqueretireconfiguracoes", r => GravarCliqueRetire(r));
             R("GET", "cliqueretire/listarebox", r =>
             {
                 var tamanho = r.QI("quantidade") > 0 ? r.QI("quantidade") : 30;
@@ -109,8 +109,10 @@ namespace Backend
             R("POST", "cliqueretire/zeravaloreboxes", r =>
             {
                 var ids = (r.Corpo as JArray)?.Select(t => (int)t).ToList() ?? new List<int>();
-                foreach (var id in ids.Where(id => r.Banco.Achar("Eboxes", "IdCliqueRetireEbox", id) != null && Eboxes(r).Any(e => e.I("IdCliqueRetireEbox") == id && e.D("Valor") != 0)))
-                    r.Banco.Lista("EboxesZerados").Add(new JObject { ["IdUsuario"] = r.Loja, ["IdCliqueRetireEbox"] = id });
+                // O app envia os lockers cuja marcação mudou: o zerado volta ao valor da rede, o outro é zerado.
+                foreach (var id in ids.Distinct().Where(id => r.Banco.Achar("Eboxes", "IdCliqueRetireEbox", id) != null))
+                    if (r.Banco.Lista("EboxesZerados").RemoveAll(z => z.I("IdUsuario") == r.Loja && z.I("IdCliqueRetireEbox") == id) == 0)
+                        r.Banco.Lista("EboxesZerados").Add(new JObject { ["IdUsuario"] = r.Loja, ["IdCliqueRetireEbox"] = id });
                 return Sr();
             });
             R("DELETE", "cliqueretire/remove/cliqueretireusuarioebox", r =>
@@ -190,12 +192,12 @@ namespace Backend
             });
         }
 
-        private static object GravarCliqueRetire(Req r, bool novo)
+        private static object GravarCliqueRetire(Req r)
         {
             var dados = r.Corpo.V("CliqueRetireUsuario") as JObject;
             var existente = r.Banco.Achar("CliqueRetireUsuarios", "IdUsuario", r.Loja);
-            if (dados == null || dados.D("ValorRede") < 0 || novo != (existente == null))
-                return Sr(1002, dados == null ? "Informe as configurações do usuário." : novo ? "As configurações já existem." : "As configurações ainda não existem.");
+            if (dados == null || dados.D("ValorRede") < 0)
+                return Sr(1002, dados == null ? "Informe as configurações do usuário." : "O valor da rede não pode ser negativo.");
             existente ??= r.Banco.Inserir("CliqueRetireUsuarios", "IdCliqueRetireUsuario", new JObject { ["IdUsuario"] = r.Loja, ["DataCadastro"] = DateTime.Now });
             existente["LiberaRede"] = dados.B("LiberaRede");
             existente["ValorRede"] = dados.D("ValorRede");

@@ -57,6 +57,18 @@ namespace Backend
                 usuario["Email"] = email;
                 return Sr();
             });
+            R("PUT", "usuario/atualizarsenha", r =>
+            {
+                var usuario = r.Banco.Achar("Usuarios", "IdUsuario", r.Corpo.I("IdUsuario"));
+                if (usuario != r.Usuario)
+                    return Sr(1004, "Usuário não encontrado.");
+                if (usuario.S("Senha") != r.Corpo.S("SenhaAtual"))
+                    return Sr(1002, "A senha atual não confere.");
+                if (string.IsNullOrWhiteSpace(r.Corpo.S("NovaSenha")))
+                    return Sr(1002, "Informe a nova senha.");
+                usuario["Senha"] = r.Corpo.S("NovaSenha");
+                return Sr(1001, "Senha alterada.");
+            });
             R("PUT", "usuario/recuperarsenha", r =>
             {
                 var usuario = AcharPorEmail(r.Banco, r.Q("usuarioHash"));

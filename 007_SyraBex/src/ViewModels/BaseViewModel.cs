@@ -43,6 +43,7 @@ namespace SyraBex.ViewModels
             m_WeakEventManager = new EventHandlerList();
             m_Validator = new ModelValidator(this);
             CanExecuteCommand = true;
+            CanExecute = true;
         }
 
         #endregion

@@ -397,6 +397,7 @@ namespace SyraBex.ViewModels
                         }
                     }
                 }
+                eboxesId.AddRange(LockersCollection.Where(l => l.IsSelected && !SelectedLockersCollectionBckp.Any(i => i.IdCliqueRetireEbox == l.IdCliqueRetireEbox)).Select(l => l.IdCliqueRetireEbox));
 
                 var param = eboxesId;
 
