@@ -33,6 +33,7 @@ namespace Android
         static readonly List<Question> _questions = new List<Question>();
         static readonly List<Target> _notifications = new List<Target>();
         static readonly ConditionalWeakTable<ItemsView, Dictionary<object, View>> _realized = new ConditionalWeakTable<ItemsView, Dictionary<object, View>>();
+        static readonly ConditionalWeakTable<CarouselView, object> _followed = new ConditionalWeakTable<CarouselView, object>();
         static List<Target> _targets = new List<Target>();
         static Page _shown;
         static int _requests;
@@ -423,13 +424,55 @@ namespace Android
             var top = BasePage(app);
             if (top == _shown)
             {
-                return false;
+                return roots.Select(Leaf).Aggregate(false, (found, page) => Follow(page) | found);
             }
             var old = _shown;
             _shown = top;
             old?.SendDisappearing();
             top.SendAppearing();
             return true;
+        }
+
+        /// <summary>
+        /// A phone's carousel renderer, from the moment it is shown: brings Position to the current item (or the
+        /// current item to Position) and then keeps the two in step whenever one is set; Xamarin.Forms raises
+        /// PositionChanged / CurrentItemChanged itself. True when a carousel was newly found.
+        /// </summary>
+        static bool Follow(Element e)
+        {
+            var found = false;
+            if (e is CarouselView carousel && !_followed.TryGetValue(carousel, out _))
+            {
+                _followed.Add(carousel, carousel);
+                carousel.PropertyChanged += (s, a) =>
+                {
+                    if (a.PropertyName == nameof(CarouselView.Position) || a.PropertyName == nameof(CarouselView.CurrentItem) || a.PropertyName == nameof(CarouselView.ItemsSource))
+                    {
+                        Step(carousel, a.PropertyName == nameof(CarouselView.Position));
+                    }
+                };
+                Step(carousel, false);
+                found = true;
+            }
+            foreach (var child in ((IElementController)e).LogicalChildren.ToList())
+            {
+                found |= Follow(child);
+            }
+            return found;
+        }
+
+        static void Step(CarouselView carousel, bool fromPosition)
+        {
+            var items = carousel.ItemsSource?.Cast<object>().ToList() ?? new List<object>();
+            var index = items.IndexOf(carousel.CurrentItem);
+            if ((fromPosition || index < 0) && carousel.Position >= 0 && carousel.Position < items.Count)
+            {
+                ((IElementController)carousel).SetValueFromRenderer(CarouselView.CurrentItemProperty, items[carousel.Position]);
+            }
+            else if (index >= 0)
+            {
+                ((IElementController)carousel).SetValueFromRenderer(CarouselView.PositionProperty, index);
+            }
         }
 
         #endregion
@@ -686,7 +729,7 @@ namespace Android
                 }
                 _realized.AddOrUpdate(items, views);
                 var selectable = items as SelectableItemsView;
-                foreach (var item in source.Where(i => i != null))
+                foreach (var item in source.Where(i => i != null && (!(items is CarouselView carousel) || i == carousel.CurrentItem)))
                 {
                     var view = views[item];
                     if (!view.IsVisible)

@@ -165,6 +165,7 @@ namespace SyraBex.ViewModels
         {
             try
             {
+                SelectedPeriod = vi;
                 await ReloadData();
             }
             catch (Exception)
