@@ -706,7 +706,7 @@ namespace Android
 
             /// <summary>
             /// CollectionView/CarouselView: each item's view made from its template once and kept while the item is
-            /// in the source; a tap selects it when the view selects.
+            /// in the source (a carousel prints only its current item); a tap selects it when the view selects.
             /// </summary>
             void WalkItems(ItemsView items, int depth)
             {
