@@ -22,6 +22,7 @@ namespace Backend
                     return Falha(400, "Informe o nome do produto.");
                 produto["IdVendedorUsuario"] = r.Loja;
                 produto["DataCadastro"] = DateTime.Now;
+                produto["OrigemCadastro"] = produto.I("OrigemCadastro") == 0 ? 1 : produto.I("OrigemCadastro");
                 produto["Categoria"] = ResolverCategoria(r, r.Corpo.V("Categoria"));
                 produto["Imagens"] = new JArray();
                 produto["Grades"] = new JArray();
