@@ -52,7 +52,8 @@ namespace Backend
                 var cliente = dados.I("IdCliente") == 0 ? null : r.Banco.Onde("Clientes", "IdVendedorUsuario", r.Loja).FirstOrDefault(c => c.I("IdCliente") == dados.I("IdCliente"));
                 if (dados.I("IdCliente") != 0 && cliente == null)
                     return Falha(404, "Cliente não encontrado.");
-                pedido["Cliente"] = cliente == null ? null : new JObject
+                // Sem cliente vinculado o pedido guarda o nome digitado num cliente de id 0.
+                pedido["Cliente"] = cliente == null ? (string.IsNullOrEmpty(dados.S("NomeCliente")) ? null : new JObject { ["IdCliente"] = 0, ["NomeCliente"] = dados.S("NomeCliente") }) : new JObject
                 {
                     ["IdCliente"] = cliente.I("IdCliente"),
                     ["NomeCliente"] = cliente.S("Nome"),

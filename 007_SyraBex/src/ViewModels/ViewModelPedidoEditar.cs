@@ -253,7 +253,7 @@ namespace SyraBex.ViewModels
                 MainObject.IdFrete = (TipoFrete)Frete.Id;
                 MainObject.ValorEntrega = Frete.Valor;
                 MainObject.NomeFrete = Frete.Nome;
-                await SavePedido();
+                await AjustaTotais();
             }
         }
 
@@ -1007,8 +1007,8 @@ namespace SyraBex.ViewModels
                 DescontoTotalPedido = MainObject.DescontoTotalPedido
             };
             // A draft may hold a customer typed by name without an id, and that is sent as no
-            // customer id instead of id 0. This throws when Cliente is null.
-            if (MainObject.IdStatusPedido == StatusPedido.NaoConcluido && MainObject.Cliente.IdCliente == 0)
+            // customer id instead of id 0.
+            if (MainObject.IdStatusPedido == StatusPedido.NaoConcluido && MainObject.Cliente?.IdCliente == 0)
             {
                 _pedido.IdCliente = null;
             }
