@@ -253,7 +253,7 @@ namespace SyraBex.ViewModels
                 MainObject.IdFrete = (TipoFrete)Frete.Id;
                 MainObject.ValorEntrega = Frete.Valor;
                 MainObject.NomeFrete = Frete.Nome;
-                await SavePedido();
+                await AjustaTotais();
             }
         }
 
