@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Microsoft.AspNetCore.Builder;
 using Xunit;
 
@@ -55,7 +56,7 @@ namespace SyraBex.Tests
                 var ultimaLinha = tela.TrimEnd().Split('\n')[^1];
                 if (ultimaLinha.StartsWith("!!") || ultimaLinha.StartsWith("??"))
                     tela = Executar("cancel");
-                else if (tela.Contains("(ViewMainMenu)"))
+                else if (tela.Split('\n').First(l => l.StartsWith("==")) is var topo && topo.Contains("(ViewMainMenu)") && !topo.Contains(" over "))
                     return tela;
                 else if (tela.Contains("(ViewUsuarioLogin)"))
                 {

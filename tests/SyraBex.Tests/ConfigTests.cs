@@ -351,7 +351,7 @@ namespace SyraBex.Tests
 
             Assert.Contains("Tem certeza de que deseja excluir este pagamento?", _app.Executar($"tap {_app.Numero(novoNome) + 2}"));
             Assert.DoesNotContain(novoNome, _app.Executar("ok"));
-            Assert.DoesNotContain(pagamento, Banco.Lista("PagamentosOffline"));
+            Assert.DoesNotContain(Banco.Lista("PagamentosOffline"), p => ReferenceEquals(p, pagamento));
         }
 
         #endregion

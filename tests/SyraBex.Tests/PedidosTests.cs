@@ -238,7 +238,7 @@ namespace SyraBex.Tests
             Assert.Contains($"[share] Compartilhando o pedido #{id}:", tela);
             lock (Banco)
             {
-                Assert.Contains(Banco.Lista("Compartilhamentos"), c => c["IdPedido"]?.Value<int>() == id);
+                Assert.Contains(Banco.Lista("Compartilhamentos"), c => c.Value<int?>("IdPedido") == id);
             }
             tela = _app.Tocar("button: COPIAR");
             Assert.Contains("[clipboard] Entregar à tarde", tela);

@@ -213,7 +213,7 @@ namespace SyraBex.Tests
 
             Assert.Contains("Categoria excluída com sucesso.", tela);
             Assert.DoesNotContain(novoNome, tela);
-            Assert.DoesNotContain(categoria, Banco.Lista("Categorias"));
+            Assert.DoesNotContain(Banco.Lista("Categorias"), c => ReferenceEquals(c, categoria));
         }
 
         [Fact]
@@ -321,7 +321,7 @@ namespace SyraBex.Tests
 
             Assert.Contains("(ViewCatalogoProdutosLista)", tela);
             Assert.DoesNotContain(novoNome, tela);
-            Assert.DoesNotContain(catalogo, Banco.Lista("Catalogos"));
+            Assert.DoesNotContain(Banco.Lista("Catalogos"), c => ReferenceEquals(c, catalogo));
         }
 
         [Fact]
