@@ -129,6 +129,10 @@ namespace SyraBex.Tests
             Assert.Contains("entry \"Nome do cliente\"", tela);
             Assert.Equal(JTokenType.Null, pedido["Cliente"].Type);
             Assert.Equal("", pedido.S("NomeCliente"));
+
+            // A name typed with no customer linked is saved on the order.
+            _app.Executar($"type {_app.Numero("entry \"Nome do cliente\"")} Cliente Avulso");
+            Assert.Equal("Cliente Avulso", pedido.S("NomeCliente"));
         }
 
         [Fact]

@@ -692,6 +692,8 @@ namespace SyraBex.ViewModels
                 }
 
                 _customerName = value;
+                if (MainObject != null && !HasCustomer)
+                    MainObject.NomeCliente = value;
                 OnPropertyChanged();
             }
         }
