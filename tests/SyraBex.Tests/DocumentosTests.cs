@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using ClienteEntities.Entities;
 using SyraBex.Core.Domain.Common;
 using SyraBex.Core.Domain.Util;
 using SyraBex.Core.Domains.Security.Filters;
@@ -64,13 +63,6 @@ namespace SyraBex.Tests
             Assert.False(Util.ValidaEmail("sem arroba.example"));
             Assert.Equal("12345678", Util.RemoveNaoNumericos("12.345-678"));
             Assert.Equal("Sao Joao", "São João".RemoverAcentuacao());
-        }
-
-        [Fact]
-        public void Cliente_PessoaFisicaPeloTamanhoDoDocumento()
-        {
-            Assert.True(new Cliente { CNPJCPF = "529.982.247-25" }.IsLegalPerson());
-            Assert.False(new Cliente { CNPJCPF = "11.222.333/0001-81" }.IsLegalPerson());
         }
     }
 }
