@@ -10,9 +10,7 @@ namespace SyraBex.XFControls
     {
         public enum CropShapeType
         {
-            Rectangle,
-            Square,
-            Oval
+            Square
         }
 
         public string PageTitle { get; set; }

@@ -16,7 +16,7 @@ namespace SyraBex.App.Core.Android
     /// The activity each partner app derives its MainActivity from: the partner's values come from the virtual
     /// members and are stored in ParceiroServiceAbstraction before the shared app starts.
     /// </summary>
-    public abstract class SyraBexMainActivity : FormsAppCompatActivity, IMainObjectParceiroInfrastructure
+    public abstract class SyraBexMainActivity : FormsAppCompatActivity
     {
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -37,8 +37,6 @@ namespace SyraBex.App.Core.Android
             ParceiroServiceAbstraction.SetSendEmailBoasVindas(GetSendEmailBoasVindas());
             ParceiroServiceAbstraction.SetUrlIndique(GetUrlIndique());
 
-            DependencyService.Register<IMainObjectParceiroInfrastructure, ParceiroService>();
-
             LoadApplication(new ZapApp(new AndroidInitializer()));
         }
 
@@ -51,8 +49,6 @@ namespace SyraBex.App.Core.Android
         public virtual int GetIdParceiro(ApiEnvironment ambiente) => 0;
 
         public virtual bool GetRegisterEnabled() => true;
-
-        public virtual Color GetHamburgerMenuColor() => Color.Black;
 
         public virtual LayoutFirstScreen GetLayoutFirstScreen() => new LayoutFirstScreen();
 

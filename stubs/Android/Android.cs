@@ -63,10 +63,6 @@ namespace Android.App
         {
         }
 
-        public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, [Runtime.GeneratedEnum] Content.PM.Permission[] grantResults)
-        {
-        }
-
         public global::Android.Views.View FindViewById(int id) => id == Resource.Id.Content ? _content ??= new global::Android.Views.View(this) : null;
 
         internal void Launch(Bundle savedInstanceState)
@@ -135,24 +131,14 @@ namespace Android.Content.PM
 
     public enum ScreenOrientation
     {
-        Unspecified = -1,
-        Landscape = 0,
         Portrait = 1
-    }
-
-    public enum Permission
-    {
-        Denied = -1,
-        Granted = 0
     }
 }
 
 namespace Android.Database
 {
-    public interface ICursor : IDisposable
+    public interface ICursor
     {
-        int Count { get; }
-
         bool MoveToFirst();
 
         bool MoveToNext();
@@ -160,8 +146,6 @@ namespace Android.Database
         int GetColumnIndex(string columnName);
 
         string GetString(int columnIndex);
-
-        void Close();
     }
 
     public class MatrixCursor : ICursor
@@ -174,8 +158,6 @@ namespace Android.Database
         {
             _columns = columnNames;
         }
-
-        public int Count => _rows.Count;
 
         public void AddRow(string[] values) => _rows.Add(values);
 
@@ -192,10 +174,6 @@ namespace Android.Database
         public int GetColumnIndex(string columnName) => Array.IndexOf(_columns, columnName);
 
         public string GetString(int columnIndex) => _rows[_position][columnIndex];
-
-        public void Close() => _rows.Clear();
-
-        public void Dispose() => Close();
     }
 }
 
@@ -268,14 +246,7 @@ namespace Android.Views
 
 namespace Android.Widget
 {
-    public class TextView : Views.View
-    {
-        public TextView(Content.Context context) : base(context)
-        {
-        }
-    }
-
-    public class EditText : TextView
+    public class EditText : Views.View
     {
         public EditText(Content.Context context) : base(context)
         {
@@ -283,40 +254,15 @@ namespace Android.Widget
     }
 }
 
-namespace Android.Util
-{
-    public static class Log
-    {
-        public static int Debug(string tag, string msg)
-        {
-            Console.Error.WriteLine($"{tag}: {msg}");
-            return 0;
-        }
-    }
-}
-
-namespace Android.Runtime
-{
-    [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue)]
-    public sealed class GeneratedEnumAttribute : Attribute
-    {
-    }
-}
+// Namespaces 008/010 import without using anything from them.
+namespace Android.Util { internal static class Marker { } }
+namespace Android.Runtime { internal static class Marker { } }
 
 namespace Android.Graphics
 {
     public struct Color
     {
-        readonly int _argb;
-
-        public Color(int argb)
-        {
-            _argb = argb;
-        }
-
-        public int ToArgb() => _argb;
-
-        public static Color Transparent => new Color(0);
+        public static Color Transparent => default;
     }
 }
 
@@ -330,9 +276,6 @@ namespace Android.Graphics.Drawables
     {
         public ColorDrawable(Color color)
         {
-            Color = color;
         }
-
-        public Color Color { get; }
     }
 }

@@ -78,13 +78,10 @@ namespace Xamarin.Forms.Platform.Android
 
     public class ElementChangedEventArgs<TElement> : EventArgs where TElement : Element
     {
-        public ElementChangedEventArgs(TElement oldElement, TElement newElement)
+        public ElementChangedEventArgs(TElement newElement)
         {
-            OldElement = oldElement;
             NewElement = newElement;
         }
-
-        public TElement OldElement { get; }
 
         public TElement NewElement { get; }
     }
@@ -102,13 +99,10 @@ namespace Xamarin.Forms.Platform.Android
         {
         }
 
-        public Entry Element { get; private set; }
-
         public FormsEditText Control { get; private set; }
 
         protected virtual void OnElementChanged(ElementChangedEventArgs<Entry> e)
         {
-            Element = e.NewElement;
             if (e.NewElement != null && Control == null)
             {
                 Control = new FormsEditText(Context);

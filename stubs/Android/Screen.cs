@@ -42,21 +42,19 @@ namespace Android
         /// <summary>
         /// Longest wait for the app to go idle after a command.
         /// </summary>
-        public static TimeSpan Timeout { get; set; } = TimeSpan.FromSeconds(60);
+        static readonly TimeSpan Timeout = TimeSpan.FromSeconds(60);
 
         /// <summary>
         /// How long the UI loop must stay quiet while async void work is still pending (awaiting a delay or the user).
         /// </summary>
-        public static TimeSpan QuietTime { get; set; } = TimeSpan.FromSeconds(2);
+        static readonly TimeSpan QuietTime = TimeSpan.FromSeconds(2);
 
         /// <summary>
         /// Exceptions that reached the UI loop (on a phone, crashes).
         /// </summary>
         public static List<Exception> Errors { get; } = new List<Exception>();
 
-        public static global::Android.App.Activity Activity { get; private set; }
-
-        public static global::Android.App.Activity Start(Type activityType)
+        public static void Start(Type activityType)
         {
             Attach();
             lock (_lock)
@@ -68,15 +66,9 @@ namespace Android
             }
             _shown = null;
             _targets = new List<Target>();
-            Activity = MainLoop.Instance.Invoke(() =>
-            {
-                var activity = (global::Android.App.Activity)Activator.CreateInstance(activityType);
-                activity.Launch(null);
-                return activity;
-            });
+            MainLoop.Instance.Invoke(() => ((global::Android.App.Activity)Activator.CreateInstance(activityType)).Launch(null));
             WaitIdle();
             MainLoop.Instance.Invoke(() => Render(null, false), Timeout);
-            return Activity;
         }
 
         public static void Run(TextReader input, TextWriter output)

@@ -101,10 +101,9 @@ namespace Backend
             R("PUT", "cliqueretire/atualiza/cliqueretireconfiguracoes", r => GravarCliqueRetire(r));
             R("GET", "cliqueretire/listarebox", r =>
             {
-                var tamanho = r.QI("quantidade") > 0 ? r.QI("quantidade") : 30;
-                var pagina = Math.Max(1, r.QI("pagina"));
-                var eboxes = Eboxes(r).Where(e => (r.QB("valorZero") != true || e.D("Valor") == 0) && (e.S("Nome").Contem(r.Q("filtro")) || e.S("Codigo").Contem(r.Q("filtro"))));
-                return Env(new JObject { ["Pagina"] = pagina, ["TamanhoPagina"] = tamanho, ["Eboxes"] = new JArray(eboxes.Skip((pagina - 1) * tamanho).Take(tamanho)) });
+                var eboxes = Eboxes(r).Where(e => (r.QB("valorZero") != true || e.D("Valor") == 0) && (e.S("Nome").Contem(r.Q("filtro")) || e.S("Codigo").Contem(r.Q("filtro")))).ToList();
+                var (itens, configuracao) = Pagina(eboxes, r.QI("pagina"), r.QI("quantidade"));
+                return Env(new JObject { ["Pagina"] = configuracao["PageNumber"], ["TamanhoPagina"] = configuracao["PageSize"], ["Eboxes"] = new JArray(itens) });
             });
             R("POST", "cliqueretire/zeravaloreboxes", r =>
             {

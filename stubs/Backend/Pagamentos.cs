@@ -25,7 +25,7 @@ namespace Backend
                 r.Banco.Lista("AutorizacoesPagSeguro").Add(new JObject { ["IdVendedorUsuario"] = r.Loja, ["Code"] = codigo, ["IdPagSeguroApp"] = r.Usuario.I("IdPagSeguroApp"), ["Date"] = DateTime.Now });
                 return new JObject { ["Code"] = codigo, ["Date"] = DateTime.Now, ["UrlAuthorization"] = r.Banco.Config.S("UrlAutorizacaoPagSeguro") + codigo };
             });
-            R("GET", "usuario/obterpagseguroapps/{id}", r => new JArray(r.Banco.Lista("PagSeguroApps")));
+            R("GET", "usuario/obterpagseguroapps/{id}", r => new JArray(r.Banco.Onde("PagSeguroApps", "IdParceiroTipo", r.Banco.Achar("Parceiros", "Id", r.Usuario.I("IdParceiro")).I("ParceiroTipo"))));
             R("PUT", "usuario/atualizarpagseguroapp/{id}/{app}", r =>
             {
                 var dono = r.Banco.Achar("Usuarios", "IdUsuario", r.QI("id"));

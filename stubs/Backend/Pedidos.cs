@@ -49,7 +49,7 @@ namespace Backend
                 if (pedido == null)
                     return Falha(404, "Pedido não encontrado.");
                 var dados = r.CorpoObjeto;
-                var cliente = dados.I("IdCliente") == 0 ? null : r.Banco.Onde("Clientes", "IdVendedorUsuario", r.Loja).FirstOrDefault(c => c.I("IdCliente") == dados.I("IdCliente"));
+                var cliente = dados.I("IdCliente") == 0 ? null : ClientesDaLoja(r).FirstOrDefault(c => c.I("IdCliente") == dados.I("IdCliente"));
                 if (dados.I("IdCliente") != 0 && cliente == null)
                     return Falha(404, "Cliente não encontrado.");
                 // Sem cliente vinculado o pedido guarda o nome digitado num cliente de id 0.
@@ -122,7 +122,7 @@ namespace Backend
             {
                 var pedido = PedidoDaLoja(r, r.QI("IdPedido"));
                 var modo = r.Corpo.V("ShippingMode");
-                var frete = r.Banco.Onde("Fretes", "IdVendedorUsuario", r.Loja).FirstOrDefault(f => f.I("Id") == modo.I("IdShippingMode"));
+                var frete = FreteDaLoja(r, modo.I("IdShippingMode"));
                 if (pedido == null || frete == null)
                     return Sr(1004, pedido == null ? "Pedido não encontrado." : "Frete não encontrado.");
                 pedido["IdFrete"] = frete.I("Id");
@@ -152,12 +152,10 @@ namespace Backend
             R("POST", "pedidov3/consolidacao/extrato", r =>
             {
                 var filtro = r.CorpoObjeto;
-                var pedidos = FiltrarPedidos(r, filtro).OrderByDescending(p => p.I("IdPedido")).ToList();
-                var pagina = Math.Max(1, filtro.I("Page"));
-                var tamanho = filtro.I("PageSize") > 0 ? filtro.I("PageSize") : 30;
+                var (pedidos, configuracao) = Pagina(FiltrarPedidos(r, filtro).OrderByDescending(p => p.I("IdPedido")).ToList(), filtro.I("Page"), filtro.I("PageSize"));
                 return Env(new JObject
                 {
-                    ["Extrato"] = new JArray(pedidos.Skip((pagina - 1) * tamanho).Take(tamanho).Select(p => new JObject
+                    ["Extrato"] = new JArray(pedidos.Select(p => new JObject
                     {
                         ["IdPedido"] = p.I("IdPedido"),
                         ["DataCriacaoPedido"] = p["DataHora"],
@@ -170,7 +168,7 @@ namespace Backend
                         ["TipoFretePedido"] = r.Banco.Achar("Fretes", "Id", p.I("IdFrete")).I("Tipo"),
                         ["ValorPedido"] = p.D("Total")
                     })),
-                    ["Settings"] = new JObject { ["PageNumber"] = pagina, ["PageSize"] = tamanho, ["IsFirstPage"] = pagina == 1, ["IsLastPage"] = pagina * tamanho >= pedidos.Count, ["HasNextPage"] = pagina * tamanho < pedidos.Count, ["HasPreviousPage"] = pagina > 1 },
+                    ["Settings"] = configuracao,
                     ["Filters"] = filtro
                 });
             });
@@ -220,8 +218,7 @@ namespace Backend
                         && c.S("CNPJCPF").Digitos().Contains(r.Q("CNPJCPF").Digitos()) && c.S("Telefone").Digitos().Contains(r.Q("Telefone").Digitos())
                         && c.S("InscricaoEstadual").Contem(r.Q("InscricaoEstadual")))
                     .OrderBy(c => c.S("Nome")).ToList();
-                var tamanho = r.QI("pagesize") > 0 ? r.QI("pagesize") : 30;
-                return new JObject { ["Clientes"] = new JArray(clientes.Skip((Math.Max(1, r.QI("page")) - 1) * tamanho).Take(tamanho)) };
+                return new JObject { ["Clientes"] = new JArray(Pagina(clientes, r.QI("page"), r.QI("pagesize")).Itens) };
             });
             R("GET", "cliente/cpf/{documento}", r =>
             {
@@ -234,10 +231,7 @@ namespace Backend
                 var erro = ValidarCliente(r, r.CorpoObjeto);
                 if (erro != null)
                     return erro;
-                var cliente = r.CorpoObjeto.Copia();
-                cliente["IdVendedorUsuario"] = r.Loja;
-                cliente["DataCadastro"] = DateTime.Now;
-                return r.Banco.Inserir("Clientes", "IdCliente", cliente).I("IdCliente");
+                return NovoCliente(r);
             });
             R("PUT", "cliente/completo", r =>
             {
@@ -257,10 +251,7 @@ namespace Backend
                     return Falha(400, "Contato sem nome ou telefone.");
                 if (ClientesDaLoja(r).Any(c => c.S("Telefone").Digitos() == telefone))
                     return -1;
-                var cliente = r.CorpoObjeto.Copia();
-                cliente["IdVendedorUsuario"] = r.Loja;
-                cliente["DataCadastro"] = DateTime.Now;
-                return r.Banco.Inserir("Clientes", "IdCliente", cliente).I("IdCliente");
+                return NovoCliente(r);
             });
         }
 
@@ -316,6 +307,14 @@ namespace Backend
         }
 
         private static IEnumerable<JObject> ClientesDaLoja(Req r) => r.Banco.Onde("Clientes", "IdVendedorUsuario", r.Loja);
+
+        private static int NovoCliente(Req r)
+        {
+            var cliente = r.CorpoObjeto.Copia();
+            cliente["IdVendedorUsuario"] = r.Loja;
+            cliente["DataCadastro"] = DateTime.Now;
+            return r.Banco.Inserir("Clientes", "IdCliente", cliente).I("IdCliente");
+        }
 
         private static Resposta ValidarCliente(Req r, JObject cliente)
         {

@@ -9,8 +9,8 @@ namespace Backend
         {
             R("GET", "produto", r =>
             {
-                var linhas = FiltrarLinhas(r, ProdutosDaLoja(r));
-                return Env(new JObject { ["Produtos"] = new JArray(Pagina(linhas, r)), ["Settings"] = Configuracao(linhas, r), ["Filter"] = null });
+                var (linhas, configuracao) = Pagina(FiltrarLinhas(r, ProdutosDaLoja(r)), r.QI("Page"), r.QI("PageSize"));
+                return Env(new JObject { ["Produtos"] = new JArray(linhas), ["Settings"] = configuracao, ["Filter"] = null });
             });
             R("GET", "produto/getprodutov4/{id}", r => ProdutoCompleto(r, null));
             R("GET", "produto/getprodutov4/{id}/{grade}", r => ProdutoCompleto(r, r.QI("grade")));
@@ -93,10 +93,11 @@ namespace Backend
             R("GET", "produto/filtro/listar", r =>
             {
                 var linhas = ProdutosDaLoja(r).SelectMany(p => Linhas(r, p)).ToList();
+                var variacoes = linhas.SelectMany(l => l["Variacoes"]).GroupBy(v => v.I("IdVariacao")).Select(g => g.First()).ToList();
                 return Env(new JObject
                 {
-                    ["Referencias"] = new JArray(),
-                    ["Variacoes"] = new JArray(),
+                    ["Referencias"] = new JArray(variacoes.Select(v => v.V("Referencias")).OfType<JObject>().GroupBy(x => x.I("IdReferencia")).Select(g => g.First())),
+                    ["Variacoes"] = new JArray(variacoes),
                     ["Categorias"] = new JArray(Categorias(r, r.QB("getOnlyUsedInProducts") == true)),
                     ["FaixaMinMax"] = new JObject
                     {
@@ -170,7 +171,7 @@ namespace Backend
                 if (catalogo == null)
                     return Env(null, 1004, "Catálogo não encontrado.");
                 var linhas = ProdutosDoCatalogo(r, catalogo).Where(l => l.S("Nome").Contem(r.Q("Nome"))).ToList();
-                return Env(new JObject { ["CatalogoItem"] = catalogo["Itens"].DeepClone(), ["Produtos"] = new JArray(r.Q("PageSize") == null ? linhas : Pagina(linhas, r)) });
+                return Env(new JObject { ["CatalogoItem"] = catalogo["Itens"].DeepClone(), ["Produtos"] = new JArray(r.Q("PageSize") == null ? linhas : Pagina(linhas, r.QI("Page"), r.QI("PageSize")).Itens) });
             });
             R("POST", "catalogo/itens/cadastrar", r =>
             {
@@ -295,17 +296,13 @@ namespace Backend
                 .OrderBy(l => l.S("Nome")).ThenBy(l => l.I("IdGrade")).ToList();
         }
 
-        private static List<JObject> Pagina(List<JObject> lista, Req r)
+        /// <summary>A página pedida da lista (a partir de 1; 30 itens se o tamanho não vier) e o Settings (ConfiguracaoPagina) que a descreve.</summary>
+        private static (List<JObject> Itens, JObject Settings) Pagina(List<JObject> lista, int pagina, int tamanho)
         {
-            var tamanho = r.QI("PageSize") > 0 ? r.QI("PageSize") : 30;
-            return lista.Skip((Math.Max(1, r.QI("Page")) - 1) * tamanho).Take(tamanho).ToList();
-        }
-
-        private static JObject Configuracao(List<JObject> lista, Req r)
-        {
-            var pagina = Math.Max(1, r.QI("Page"));
-            var tamanho = r.QI("PageSize") > 0 ? r.QI("PageSize") : 30;
-            return new JObject
+            pagina = Math.Max(1, pagina);
+            tamanho = tamanho > 0 ? tamanho : 30;
+            var itens = lista.Skip((pagina - 1) * tamanho).Take(tamanho).ToList();
+            return (itens, new JObject
             {
                 ["PageNumber"] = pagina,
                 ["PageSize"] = tamanho,
@@ -314,8 +311,8 @@ namespace Backend
                 ["HasNextPage"] = pagina * tamanho < lista.Count,
                 ["HasPreviousPage"] = pagina > 1,
                 ["TotalCount"] = lista.Count,
-                ["TotalRows"] = lista.Count
-            };
+                ["TotalRows"] = itens.Count
+            });
         }
 
         private static object RemoverImagens(Req r, Func<JObject, bool> remover)

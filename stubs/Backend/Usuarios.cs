@@ -46,9 +46,9 @@ namespace Backend
             });
             R("PUT", "usuario/atualizaremailusuario", r =>
             {
-                var usuario = r.Banco.Achar("Usuarios", "IdUsuario", r.QI("IdUsuario"));
+                var usuario = r.QI("IdUsuario") == r.Usuario.I("IdUsuario") ? r.Usuario : VendedorDoDono(r, r.QI("IdUsuario"));
                 var email = r.Q("Email")?.Trim();
-                if (usuario == null || (usuario != r.Usuario && usuario.I("IdUsuarioProprietario") != r.Usuario.I("IdUsuario")))
+                if (usuario == null)
                     return Sr(1004, "Usuário não encontrado.");
                 if (string.IsNullOrEmpty(email) || !email.Contains('@'))
                     return Sr(1002, "E-mail inválido.");
@@ -84,11 +84,11 @@ namespace Backend
                 if (partes == null || partes.Length != 4 || !int.TryParse(partes[3], out var idParceiro))
                     return Falha(400, "Dados de cadastro inválidos.");
                 if (AcharPorEmail(r.Banco, partes[0]) != null)
-                    return new JObject { ["Sucesso"] = false, ["UsuarioID"] = 0, ["Mensagem"] = "O e-mail informado já possui cadastro." };
+                    return Cadastro(false, 0, "O e-mail informado já possui cadastro.");
                 var novo = NovoUsuario(r.Banco, partes[0], partes[1], partes[2], idParceiro, 1, 0, null);
                 if (r.QB("sendEmailBoasVindas") == true)
                     Enviar(r.Banco, partes[0], "Boas-vindas", "Sua conta foi criada.");
-                return new JObject { ["Sucesso"] = true, ["UsuarioID"] = novo.I("IdUsuario"), ["Mensagem"] = "Cadastro realizado com sucesso." };
+                return Cadastro(true, novo.I("IdUsuario"), "Cadastro realizado com sucesso.");
             }, true);
             R("GET", "ixdelio/verificaprimeiroacesso/{publicid}", r =>
             {
@@ -126,16 +126,16 @@ namespace Backend
             {
                 var dados = r.CorpoObjeto;
                 if (string.IsNullOrWhiteSpace(dados.S("Nome")) || !(dados.S("Email") ?? "").Contains('@'))
-                    return new JObject { ["Sucesso"] = false, ["UsuarioID"] = 0, ["Mensagem"] = "Informe nome e e-mail válidos." };
+                    return Cadastro(false, 0, "Informe nome e e-mail válidos.");
                 if (AcharPorEmail(r.Banco, dados.S("Email")) != null)
-                    return new JObject { ["Sucesso"] = false, ["UsuarioID"] = 0, ["Mensagem"] = "O e-mail informado já possui cadastro." };
+                    return Cadastro(false, 0, "O e-mail informado já possui cadastro.");
                 var senha = Guid.NewGuid().ToString("N").Substring(0, 8);
                 var novo = NovoUsuario(r.Banco, dados.S("Email").Trim(), senha, dados.S("Telefone"), r.Usuario.I("IdParceiro"), 2, dados.I("NivelAcesso"), r.Usuario);
                 novo["Nome"] = dados.S("Nome");
                 novo["HabilitaDesconto"] = dados.B("HabilitaDesconto");
                 novo["Desconto"] = dados.D("ValorDesconto");
                 Enviar(r.Banco, novo.S("Email"), "Acesso de vendedor", $"Você foi cadastrado por {r.Usuario.S("NomeComercial") ?? r.Usuario.S("Nome")}. Sua senha provisória é {senha}");
-                return new JObject { ["Sucesso"] = true, ["UsuarioID"] = novo.I("IdUsuario"), ["Mensagem"] = "Vendedor cadastrado." };
+                return Cadastro(true, novo.I("IdUsuario"), "Vendedor cadastrado.");
             });
             R("PUT", "usuario/atualizar/vendedor", r =>
             {
@@ -258,6 +258,10 @@ namespace Backend
             usuario["IdVendedorUsuario"] = dono?.I("IdUsuario") ?? usuario.I("IdUsuario");
             return usuario;
         }
+
+        /// <summary>Retorno de cadastro de usuário: {Sucesso, UsuarioID, Mensagem}.</summary>
+        private static JObject Cadastro(bool sucesso, int idUsuario, string mensagem) =>
+            new JObject { ["Sucesso"] = sucesso, ["UsuarioID"] = idUsuario, ["Mensagem"] = mensagem };
 
         private static JObject VendedorDoDono(Req r, int idUsuario)
         {

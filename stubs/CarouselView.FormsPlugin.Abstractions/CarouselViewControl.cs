@@ -17,7 +17,6 @@ namespace CarouselView.FormsPlugin.Abstractions
 
     public class PositionSelectedEventArgs : EventArgs
     {
-        public int NewValue { get; set; }
     }
 
     public class CarouselViewControl : ContentView
@@ -97,7 +96,7 @@ namespace CarouselView.FormsPlugin.Abstractions
         private void OnPositionChanged()
         {
             ShowCurrent();
-            PositionSelected?.Invoke(this, new PositionSelectedEventArgs { NewValue = Position });
+            PositionSelected?.Invoke(this, new PositionSelectedEventArgs());
         }
 
         /// <summary>Puts the item at Position (nothing when out of range) in as the content.</summary>

@@ -4,10 +4,6 @@ using Prism.Events;
 using Prism.Ioc;
 using Prism.Navigation;
 using Prism.Services;
-using Prism.Services.Dialogs;
-using Prism.Services.Dialogs.Popups;
-using Rg.Plugins.Popup.Contracts;
-using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 
 [assembly: XmlnsDefinition("http://prismlibrary.com", "Prism.Behaviors")]
@@ -33,7 +29,7 @@ namespace Prism
         protected PrismApplicationBase(IPlatformInitializer platformInitializer)
         {
             RegistrarServicosPrism(_conteiner);
-            platformInitializer?.RegisterTypes(_conteiner);
+            platformInitializer.RegisterTypes(_conteiner);
             RegisterTypes(_conteiner);
             NavigationService = _conteiner.Resolve<INavigationService>();
             ModalPopped += (s, e) => PageNavigationService.VoltaDoSistema(e.Modal);
@@ -55,11 +51,8 @@ namespace Prism
         private static void RegistrarServicosPrism(Conteiner conteiner)
         {
             conteiner.RegisterInstance(typeof(IContainerProvider), conteiner);
-            conteiner.RegisterInstance(typeof(IContainerRegistry), conteiner);
-            conteiner.RegisterInstance(typeof(IPopupNavigation), PopupNavigation.Instance);
             conteiner.RegisterSingleton(typeof(IEventAggregator), typeof(EventAggregator));
             conteiner.RegisterSingleton(typeof(IPageDialogService), typeof(PageDialogService));
-            conteiner.Register(typeof(IDialogService), typeof(PopupDialogService));
             conteiner.Register(typeof(INavigationService), typeof(PageNavigationService));
         }
     }
@@ -69,7 +62,7 @@ namespace Prism.DryIoc
 {
     public abstract class PrismApplication : PrismApplicationBase
     {
-        protected PrismApplication(IPlatformInitializer platformInitializer = null) : base(platformInitializer)
+        protected PrismApplication(IPlatformInitializer platformInitializer) : base(platformInitializer)
         {
         }
     }

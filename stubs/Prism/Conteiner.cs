@@ -35,7 +35,7 @@ namespace Prism.Ioc
 
         private readonly Dictionary<Type, Registro> _registros = new Dictionary<Type, Registro>();
 
-        /// <summary>Pages by navigation name: the view type and its ViewModel type (null: by convention).</summary>
+        /// <summary>Pages by navigation name: the view type and its ViewModel type (null: none).</summary>
         internal readonly Dictionary<string, (Type Vista, Type Modelo)> Paginas = new Dictionary<string, (Type, Type)>();
 
         /// <summary>Dialogs by name: the view type and its ViewModel type.</summary>
@@ -128,9 +128,6 @@ namespace Prism.Ioc
     {
         public static T Resolve<T>(this IContainerProvider provider) => (T)provider.Resolve(typeof(T));
 
-        public static IContainerRegistry Register<TFrom, TTo>(this IContainerRegistry registry) where TTo : TFrom =>
-            registry.Register(typeof(TFrom), typeof(TTo));
-
         public static IContainerRegistry RegisterSingleton<T>(this IContainerRegistry registry) =>
             registry.RegisterSingleton(typeof(T), typeof(T));
 
@@ -140,16 +137,16 @@ namespace Prism.Ioc
         public static IContainerRegistry RegisterInstance<T>(this IContainerRegistry registry, T instance) =>
             registry.RegisterInstance(typeof(T), instance);
 
-        /// <summary>Registers a page under <paramref name="name"/> (default: its class name); its ViewModel is found by convention.</summary>
-        public static void RegisterForNavigation<TView>(this IContainerRegistry registry, string name = null) =>
-            ((Conteiner)registry).Paginas[name ?? typeof(TView).Name] = (typeof(TView), null);
+        /// <summary>Registers a page under its class name, without a ViewModel.</summary>
+        public static void RegisterForNavigation<TView>(this IContainerRegistry registry) =>
+            ((Conteiner)registry).Paginas[typeof(TView).Name] = (typeof(TView), null);
 
-        public static void RegisterForNavigation<TView, TViewModel>(this IContainerRegistry registry, string name = null) =>
-            ((Conteiner)registry).Paginas[name ?? typeof(TView).Name] = (typeof(TView), typeof(TViewModel));
+        public static void RegisterForNavigation<TView, TViewModel>(this IContainerRegistry registry) =>
+            ((Conteiner)registry).Paginas[typeof(TView).Name] = (typeof(TView), typeof(TViewModel));
 
-        /// <summary>Registers a dialog view (its root View) with its IDialogAware ViewModel.</summary>
-        public static void RegisterDialog<TView, TViewModel>(this IContainerRegistry registry, string name = null) where TViewModel : IDialogAware =>
-            ((Conteiner)registry).Dialogos[name ?? typeof(TView).Name] = (typeof(TView), typeof(TViewModel));
+        /// <summary>Registers a dialog view (its root View) under its class name with its IDialogAware ViewModel.</summary>
+        public static void RegisterDialog<TView, TViewModel>(this IContainerRegistry registry) where TViewModel : IDialogAware =>
+            ((Conteiner)registry).Dialogos[typeof(TView).Name] = (typeof(TView), typeof(TViewModel));
 
         /// <summary>Prism.Plugin.Popups: the popup stack for navigation to PopupPages and ClearPopupStackAsync.</summary>
         public static IContainerRegistry RegisterPopupNavigationService(this IContainerRegistry registry) =>

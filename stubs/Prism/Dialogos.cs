@@ -66,7 +66,7 @@ namespace Prism.Services.Dialogs
         IDialogParameters Parameters { get; }
     }
 
-    /// <summary>Layout hints set on a dialog's root view; CloseOnBackgroundTapped is honoured.</summary>
+    /// <summary>Layout hints the dialog views set on their root; the text screen has no layout to apply them to.</summary>
     public static class DialogLayout
     {
         public static readonly BindableProperty RelativeWidthRequestProperty =
@@ -83,19 +83,11 @@ namespace Prism.Services.Dialogs
 
         public static double? GetRelativeWidthRequest(BindableObject view) => (double?)view.GetValue(RelativeWidthRequestProperty);
 
-        public static void SetRelativeWidthRequest(BindableObject view, double? value) => view.SetValue(RelativeWidthRequestProperty, value);
-
         public static double? GetRelativeHeightRequest(BindableObject view) => (double?)view.GetValue(RelativeHeightRequestProperty);
-
-        public static void SetRelativeHeightRequest(BindableObject view, double? value) => view.SetValue(RelativeHeightRequestProperty, value);
 
         public static bool? GetCloseOnBackgroundTapped(BindableObject view) => (bool?)view.GetValue(CloseOnBackgroundTappedProperty);
 
-        public static void SetCloseOnBackgroundTapped(BindableObject view, bool? value) => view.SetValue(CloseOnBackgroundTappedProperty, value);
-
         public static bool? GetUseMask(BindableObject view) => (bool?)view.GetValue(UseMaskProperty);
-
-        public static void SetUseMask(BindableObject view, bool? value) => view.SetValue(UseMaskProperty, value);
     }
 
     internal class DialogResult : IDialogResult
@@ -152,7 +144,6 @@ namespace Prism.Services.Dialogs.Popups
                 _modelo = modelo;
                 _callback = callback;
                 Content = vista;
-                CloseWhenBackgroundIsClicked = DialogLayout.GetCloseOnBackgroundTapped(vista) ?? false;
                 modelo.RequestClose += Fechar;
             }
 
@@ -169,15 +160,6 @@ namespace Prism.Services.Dialogs.Popups
                 }
                 _modelo.OnDialogClosed();
                 _callback?.Invoke(new DialogResult { Parameters = parameters ?? new DialogParameters() });
-            }
-
-            protected override bool OnBackgroundClicked()
-            {
-                if (CloseWhenBackgroundIsClicked)
-                {
-                    Fechar(null);
-                }
-                return CloseWhenBackgroundIsClicked;
             }
 
             protected override bool OnBackButtonPressed()

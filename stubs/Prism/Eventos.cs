@@ -1,10 +1,9 @@
 // Stand-in for Prism 8 (Prism.Core, not served here): the event aggregator. Subscribers are held weakly
-// unless asked otherwise, and called on the publisher's thread, the UI thread or a pool thread.
+// unless asked otherwise, and called on the publisher's thread or the UI thread.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Threading.Tasks;
 using Xamarin.Forms;
 
 namespace Prism.Events
@@ -34,12 +33,7 @@ namespace Prism.Events
     public enum ThreadOption
     {
         PublisherThread,
-        UIThread,
-        BackgroundThread
-    }
-
-    public class SubscriptionToken
-    {
+        UIThread
     }
 
     public abstract class EventBase
@@ -58,7 +52,7 @@ namespace Prism.Events
 
         private readonly List<Assinatura> _assinaturas = new List<Assinatura>();
 
-        protected SubscriptionToken Assinar(Delegate acao, ThreadOption opcao, bool manterVivo)
+        protected void Assinar(Delegate acao, ThreadOption opcao, bool manterVivo)
         {
             var assinatura = new Assinatura { Opcao = opcao, Tipo = acao.GetType(), Metodo = acao.Method };
             if (manterVivo || acao.Target == null)
@@ -73,7 +67,6 @@ namespace Prism.Events
             {
                 _assinaturas.Add(assinatura);
             }
-            return new SubscriptionToken();
         }
 
         /// <summary>Calls every live subscriber as it asked; the ones whose target was collected are dropped.</summary>
@@ -87,17 +80,13 @@ namespace Prism.Events
             }
             foreach (var (opcao, acao) in vivas.Where(v => v.Acao != null))
             {
-                switch (opcao)
+                if (opcao == ThreadOption.UIThread)
                 {
-                    case ThreadOption.UIThread:
-                        Device.BeginInvokeOnMainThread(() => chamar(acao));
-                        break;
-                    case ThreadOption.BackgroundThread:
-                        Task.Run(() => chamar(acao));
-                        break;
-                    default:
-                        chamar(acao);
-                        break;
+                    Device.BeginInvokeOnMainThread(() => chamar(acao));
+                }
+                else
+                {
+                    chamar(acao);
                 }
             }
         }
@@ -105,7 +94,7 @@ namespace Prism.Events
 
     public class PubSubEvent : EventBase
     {
-        public SubscriptionToken Subscribe(Action action, ThreadOption threadOption = ThreadOption.PublisherThread, bool keepSubscriberReferenceAlive = false) =>
+        public void Subscribe(Action action, ThreadOption threadOption = ThreadOption.PublisherThread, bool keepSubscriberReferenceAlive = false) =>
             Assinar(action, threadOption, keepSubscriberReferenceAlive);
 
         public void Publish() => Publicar<Action>(acao => acao());
@@ -113,7 +102,7 @@ namespace Prism.Events
 
     public class PubSubEvent<TPayload> : EventBase
     {
-        public SubscriptionToken Subscribe(Action<TPayload> action, ThreadOption threadOption = ThreadOption.PublisherThread, bool keepSubscriberReferenceAlive = false) =>
+        public void Subscribe(Action<TPayload> action, ThreadOption threadOption = ThreadOption.PublisherThread, bool keepSubscriberReferenceAlive = false) =>
             Assinar(action, threadOption, keepSubscriberReferenceAlive);
 
         public void Publish(TPayload payload) => Publicar<Action<TPayload>>(acao => acao(payload));

@@ -26,17 +26,7 @@ namespace Prism.Navigation
 {
     public interface INavigationService
     {
-        Task<INavigationResult> GoBackAsync();
-
-        Task<INavigationResult> GoBackAsync(INavigationParameters parameters);
-
-        Task<INavigationResult> NavigateAsync(Uri uri);
-
-        Task<INavigationResult> NavigateAsync(Uri uri, INavigationParameters parameters);
-
         Task<INavigationResult> NavigateAsync(string name);
-
-        Task<INavigationResult> NavigateAsync(string name, INavigationParameters parameters);
     }
 
     public interface INavigationResult
@@ -90,17 +80,7 @@ namespace Prism.Navigation
 
         internal Page Page { get; set; }
 
-        public Task<INavigationResult> GoBackAsync() => GoBackAsync(null, null, true);
-
-        public Task<INavigationResult> GoBackAsync(INavigationParameters parameters) => GoBackAsync(parameters, null, true);
-
-        public Task<INavigationResult> NavigateAsync(Uri uri) => NavigateAsync(uri.OriginalString, null, null, true);
-
-        public Task<INavigationResult> NavigateAsync(Uri uri, INavigationParameters parameters) => NavigateAsync(uri.OriginalString, parameters, null, true);
-
         public Task<INavigationResult> NavigateAsync(string name) => NavigateAsync(name, null, null, true);
-
-        public Task<INavigationResult> NavigateAsync(string name, INavigationParameters parameters) => NavigateAsync(name, parameters, null, true);
 
         internal static PageNavigationService DaPagina(Page pagina) =>
             pagina != null && _servicos.TryGetValue(pagina, out var servico) ? servico : null;
@@ -257,9 +237,8 @@ namespace Prism.Navigation
         /// <summary>Goes back <paramref name="quantas"/> pages: the top popup, a page of a NavigationPage or a modal.</summary>
         private async Task Voltar(int quantas, NavigationParameters p, bool? modal, bool animado, bool avisar)
         {
-            var popups = PopupNavigation.Instance.PopupStack;
-            var atual = popups.Count > 0 ? popups[popups.Count - 1] : Page == null ? Topo() : Atual(Page);
-            if (atual is PopupPage popup && popups.Contains(popup))
+            var atual = Origem();
+            if (atual is PopupPage popup && PopupNavigation.Instance.PopupStack.Contains(popup))
             {
                 await PopupNavigation.Instance.RemovePageAsync(popup, animado);
             }
@@ -310,10 +289,9 @@ namespace Prism.Navigation
             var pagina = (Page)_conteiner.Resolve(registro.Vista);
             var servico = new PageNavigationService(_conteiner) { Page = pagina };
             _servicos.Add(pagina, servico);
-            var modelo = registro.Modelo ?? ModeloPorConvencao(registro.Vista);
-            if (modelo != null)
+            if (registro.Modelo != null)
             {
-                pagina.BindingContext = _conteiner.Resolve(modelo, new Dictionary<Type, object> { { typeof(INavigationService), servico } });
+                pagina.BindingContext = _conteiner.Resolve(registro.Modelo, new Dictionary<Type, object> { { typeof(INavigationService), servico } });
             }
             pagina.Appearing += (s, e) => Acionar<IPageLifecycleAware>(pagina, x => x.OnAppearing());
             pagina.Disappearing += (s, e) => Acionar<IPageLifecycleAware>(pagina, x => x.OnDisappearing());
@@ -322,13 +300,6 @@ namespace Prism.Navigation
                 navegacao.Popped += (s, e) => VoltaDoSistema(e.Page);
             }
             return pagina;
-        }
-
-        /// <summary>The app's pairing: Root.Views[.Sub].ViewX with Root.ViewModels.ViewModelX.</summary>
-        private static Type ModeloPorConvencao(Type vista)
-        {
-            var raiz = Application.Current?.GetType().Namespace ?? vista.Namespace?.Split('.')[0];
-            return vista.Name.StartsWith("View") ? vista.Assembly.GetType($"{raiz}.ViewModels.ViewModel{vista.Name.Substring(4)}") : null;
         }
 
         private string Nome(Page pagina) =>

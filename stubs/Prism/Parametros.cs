@@ -93,9 +93,7 @@ namespace Prism.Navigation
     public enum NavigationMode
     {
         Back,
-        New,
-        Forward,
-        Refresh
+        New
     }
 }
 
@@ -107,12 +105,5 @@ namespace Prism.Services.Dialogs
 
     public class DialogParameters : ParametersBase, IDialogParameters
     {
-        public DialogParameters()
-        {
-        }
-
-        public DialogParameters(string query) : base(query)
-        {
-        }
     }
 }

@@ -32,7 +32,7 @@ namespace Prism.Navigation.Xaml
             var servico = PageNavigationService.DaPagina(elemento as Page);
             if (servico != null)
             {
-                await servico.GoBackAsync();
+                await servico.GoBackAsync(null, null, true);
             }
         }
 

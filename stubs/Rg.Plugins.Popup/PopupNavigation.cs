@@ -13,8 +13,6 @@ namespace Rg.Plugins.Popup.Contracts
 
         Task PushAsync(PopupPage page, bool animate = true);
 
-        Task PopAsync(bool animate = true);
-
         Task PopAllAsync(bool animate = true);
 
         Task RemovePageAsync(PopupPage page, bool animate = true);
@@ -50,15 +48,6 @@ namespace Rg.Plugins.Popup.Services
             page.Parent = Application.Current;
             ((IPageController)page).SendAppearing();
             return Task.CompletedTask;
-        }
-
-        public Task PopAsync(bool animate = true)
-        {
-            if (_popupStack.Count == 0)
-            {
-                throw new System.IndexOutOfRangeException("No Page in PopupStack");
-            }
-            return RemovePageAsync(_popupStack.Last(), animate);
         }
 
         public async Task PopAllAsync(bool animate = true)

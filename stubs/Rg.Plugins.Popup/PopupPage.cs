@@ -5,47 +5,18 @@ using Xamarin.Forms;
 namespace Rg.Plugins.Popup.Pages
 {
     /// <summary>
-    /// A page shown above the navigation stack through PopupNavigation; a back press or a background
-    /// tap closes it unless the page handles it.
+    /// A page shown above the navigation stack through PopupNavigation; a back press closes it unless
+    /// the page handles it.
     /// </summary>
     public class PopupPage : ContentPage
     {
-        public static readonly BindableProperty CloseWhenBackgroundIsClickedProperty =
-            BindableProperty.Create(nameof(CloseWhenBackgroundIsClicked), typeof(bool), typeof(PopupPage), true);
-
-        public static readonly BindableProperty AnimationProperty =
-            BindableProperty.Create(nameof(Animation), typeof(IPopupAnimation), typeof(PopupPage), null);
-
         // false lets the hardware back button close the popup.
         protected override bool OnBackButtonPressed() => false;
 
-        public bool CloseWhenBackgroundIsClicked
-        {
-            get => (bool)GetValue(CloseWhenBackgroundIsClickedProperty);
-            set => SetValue(CloseWhenBackgroundIsClickedProperty, value);
-        }
+        /// <summary>Set by the views; the text screen has no background to tap.</summary>
+        public bool CloseWhenBackgroundIsClicked { get; set; } = true;
 
-        public IPopupAnimation Animation
-        {
-            get => (IPopupAnimation)GetValue(AnimationProperty);
-            set => SetValue(AnimationProperty, value);
-        }
-
-        /// <summary>
-        /// A tap outside the content (the screen calls it): closes the popup when
-        /// CloseWhenBackgroundIsClicked is set. Returns whether it closed.
-        /// </summary>
-        public bool SendBackgroundClick() => OnBackgroundClicked();
-
-        protected virtual bool OnBackgroundClicked()
-        {
-            if (!CloseWhenBackgroundIsClicked)
-            {
-                return false;
-            }
-            Services.PopupNavigation.Instance.RemovePageAsync(this);
-            return true;
-        }
+        public IPopupAnimation Animation { get; set; }
     }
 }
 
@@ -54,9 +25,6 @@ namespace Rg.Plugins.Popup.Enums
     public enum MoveAnimationOptions
     {
         Center,
-        Left,
-        Right,
-        Top,
         Bottom
     }
 }
@@ -72,15 +40,15 @@ namespace Rg.Plugins.Popup.Animations
     /// </summary>
     public class ScaleAnimation : IPopupAnimation
     {
-        public uint DurationIn { get; set; } = 200;
-        public uint DurationOut { get; set; } = 200;
-        public Easing EasingIn { get; set; } = Easing.Linear;
-        public Easing EasingOut { get; set; } = Easing.Linear;
+        public uint DurationIn { get; set; }
+        public uint DurationOut { get; set; }
+        public Easing EasingIn { get; set; }
+        public Easing EasingOut { get; set; }
         public Enums.MoveAnimationOptions PositionIn { get; set; }
         public Enums.MoveAnimationOptions PositionOut { get; set; }
-        public double ScaleIn { get; set; } = 0.8;
-        public double ScaleOut { get; set; } = 0.8;
-        public bool HasBackgroundAnimation { get; set; } = true;
+        public double ScaleIn { get; set; }
+        public double ScaleOut { get; set; }
+        public bool HasBackgroundAnimation { get; set; }
     }
 }
 

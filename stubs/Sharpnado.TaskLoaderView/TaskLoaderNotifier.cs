@@ -11,7 +11,6 @@ namespace Sharpnado.Presentation.Forms
     public class TaskLoaderNotifier : INotifyPropertyChanged
     {
         private bool _isRunning;
-        private bool _isCompleted;
         private Exception _error;
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -22,12 +21,6 @@ namespace Sharpnado.Presentation.Forms
             private set { Set(ref _isRunning, value); }
         }
 
-        public bool IsCompleted
-        {
-            get { return _isCompleted; }
-            private set { Set(ref _isCompleted, value); }
-        }
-
         /// <summary>What the last task threw, or null.</summary>
         public Exception Error
         {
@@ -35,18 +28,10 @@ namespace Sharpnado.Presentation.Forms
             private set { Set(ref _error, value); }
         }
 
-        public Task CurrentTask { get; private set; }
-
-        /// <summary>Starts the task and returns at once; the state properties follow it.</summary>
-        public void Load(Func<Task> taskSource)
-        {
-            CurrentTask = Run(taskSource);
-        }
-
-        private async Task Run(Func<Task> taskSource)
+        /// <summary>Starts the task and returns at once; IsRunning and Error follow it.</summary>
+        public async void Load(Func<Task> taskSource)
         {
             Error = null;
-            IsCompleted = false;
             IsRunning = true;
             try
             {
@@ -57,7 +42,6 @@ namespace Sharpnado.Presentation.Forms
                 Error = ex;
             }
             IsRunning = false;
-            IsCompleted = true;
         }
 
         private void Set<T>(ref T field, T value, [CallerMemberName] string propertyName = null)

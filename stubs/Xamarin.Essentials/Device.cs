@@ -130,18 +130,11 @@ namespace Xamarin.Essentials
 
     public static class Clipboard
     {
-        static string _text;
-
-        public static bool HasText => _text != null;
-
         public static Task SetTextAsync(string text)
         {
-            _text = text;
             DeviceHost.Show("[clipboard] " + text);
             return Task.CompletedTask;
         }
-
-        public static Task<string> GetTextAsync() => Task.FromResult(_text);
     }
 
     /// <summary>
@@ -149,19 +142,19 @@ namespace Xamarin.Essentials
     /// </summary>
     public class WebAuthenticatorResult
     {
+        readonly Dictionary<string, string> _properties = new Dictionary<string, string>();
+
         public WebAuthenticatorResult(Uri uri)
         {
             var parts = (uri.Query.TrimStart('?') + "&" + uri.Fragment.TrimStart('#')).Split('&');
             foreach (var part in parts.Where(p => p.Length > 0))
             {
                 var pair = part.Split(new[] { '=' }, 2);
-                Properties[Uri.UnescapeDataString(pair[0])] = pair.Length > 1 ? Uri.UnescapeDataString(pair[1].Replace('+', ' ')) : "";
+                _properties[Uri.UnescapeDataString(pair[0])] = pair.Length > 1 ? Uri.UnescapeDataString(pair[1].Replace('+', ' ')) : "";
             }
         }
 
-        public Dictionary<string, string> Properties { get; } = new Dictionary<string, string>();
-
-        public string Get(string key) => Properties.TryGetValue(key, out var value) ? value : null;
+        public string Get(string key) => _properties.TryGetValue(key, out var value) ? value : null;
     }
 
     /// <summary>
@@ -195,10 +188,6 @@ namespace Xamarin.Essentials
         }
 
         public string FullPath { get; }
-
-        public string FileName => Path.GetFileName(FullPath);
-
-        public Task<Stream> OpenReadAsync() => Task.FromResult<Stream>(File.OpenRead(FullPath));
     }
 
     /// <summary>

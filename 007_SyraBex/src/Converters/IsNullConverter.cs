@@ -1,19 +1,9 @@
-using System;
-using System.Globalization;
-using Xamarin.Forms;
-
 namespace SyraBex.Converters
 {
-    public class IsNullConverter : IValueConverter
+    /// <summary>
+    /// The same test as NullToBoolConverter, under the name other pages' XAML uses.
+    /// </summary>
+    public class IsNullConverter : NullToBoolConverter
     {
-        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            return value == null;
-        }
-
-        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            throw new NotImplementedException();
-        }
     }
 }

@@ -90,7 +90,7 @@ namespace SyraBex.ViewModels
             {
                 await Task.Delay(1500);
 
-                var currentUser = JsonConvert.DeserializeObject<Usuario>(await SecureStorage.GetAsync("UserObjectKey") ?? Preferences.Get("UserObjectKey", ""));
+                var currentUser = Usuario;
 
                 if (currentUser == null)
                 {

@@ -145,10 +145,9 @@ namespace SyraBex.ViewModels
 
         private void ValidateOwnerPermissions()
         {
-            // Reads the logged-in owner from secure storage (where the Usuario setter keeps it) or
-            // stored preferences; an empty entry would deserialize to null and throw below.
-            var usuario = JsonConvert.DeserializeObject<Usuario>(
-                 Task.Run(async () => await SecureStorage.GetAsync("UserObjectKey")).Result ?? Preferences.Get("UserObjectKey", ""));
+            // Reads the logged-in owner from the stored user; an empty entry would deserialize
+            // to null and throw below.
+            var usuario = Usuario;
             var bPermissaoGerenciarProdutos = false;
             if (usuario.Permissoes.Any())
             {

@@ -18,11 +18,11 @@ namespace SyraBex.Views.DataTemplateSelectors
             {
                 // TEXTO breaks out so it shares the final return with any unlisted kind; both get
                 // TextTemplate.
-                case enumTipo.Texto:                    
+                case enumTipo.TEXTO:                    
                     break;
-                case enumTipo.Cor:
+                case enumTipo.COR:
                     return ColorTemplate;
-                case enumTipo.Imagem:
+                case enumTipo.IMAGEM:
                     return ImageTemplate;                    
             }
             return TextTemplate;

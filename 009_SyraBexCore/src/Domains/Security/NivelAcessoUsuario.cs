@@ -70,8 +70,6 @@ namespace SyraBex.Core.Domains.Security
         AplicativoVendedorMenuAceitarFrete = PedidoAceitarFrete,
         AplicativoVendedorMenuCatalogoProdutos = MenuCatalogoProduto,
         CatalogoProdutos = MenuCatalogoProduto,
-        EditarProdutos = ProdutoUpdate,
-        RemoverProdutos = ProdutoDelete,
         Produtos = GerenciarProdutos,
         ModuloProduto = GerenciarProdutos,
         ManterProdutoLoja = GerenciarProdutos,
