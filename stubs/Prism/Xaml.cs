@@ -82,7 +82,7 @@ namespace Prism.Behaviors
             bindable.BindingContextChanged += AoMudarContexto;
             _evento = bindable.GetType().GetRuntimeEvent(EventName)
                 ?? throw new ArgumentException($"EventToCommandBehavior: no event '{EventName}' on {bindable.GetType().Name}.");
-            _tratador = GetType().GetTypeInfo().GetDeclaredMethod(nameof(AoDisparar)).CreateDelegate(_evento.EventHandlerType, this);
+            _tratador = typeof(EventToCommandBehavior).GetTypeInfo().GetDeclaredMethod(nameof(AoDisparar)).CreateDelegate(_evento.EventHandlerType, this);
             _evento.AddEventHandler(bindable, _tratador);
         }
 
