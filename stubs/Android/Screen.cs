@@ -1,8 +1,8 @@
 // Stand-in for the phone's display and touch (no Android here): a plain-text screen. It prints the page on top
 // (popup, modal or navigation page) with each element one can act on numbered, the notifications, what the
 // device showed, and the open alert or question; it reads typed lines: tap N, type N text, pick N item, back,
-// show, push <title> | <message> | <custom data json>, quit. Alerts are answered with ok / cancel or the button
-// text, action sheets with the option number or text, questions with the line typed.
+// scroll, show, push <title> | <message> | <custom data json>, quit. Alerts are answered with ok / cancel or the
+// button text, action sheets with the option number or text, questions with the line typed.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -32,7 +32,7 @@ namespace Android
         static readonly List<string> _notices = new List<string>();
         static readonly List<Question> _questions = new List<Question>();
         static readonly List<Target> _notifications = new List<Target>();
-        static readonly ConditionalWeakTable<ItemsView, Dictionary<object, View>> _realized = new ConditionalWeakTable<ItemsView, Dictionary<object, View>>();
+        static readonly ConditionalWeakTable<ItemsView, Tuple<object, Dictionary<object, View>>> _realized = new ConditionalWeakTable<ItemsView, Tuple<object, Dictionary<object, View>>>();
         static readonly ConditionalWeakTable<CarouselView, object> _followed = new ConditionalWeakTable<CarouselView, object>();
         static List<Target> _targets = new List<Target>();
         static Page _shown;
@@ -268,6 +268,8 @@ namespace Android
                     return null;
                 case "back":
                     return Post(Back);
+                case "scroll":
+                    return Post(Scroll);
                 case "push":
                     return Push(line.Substring(4));
                 case "tap":
@@ -294,7 +296,7 @@ namespace Android
                     }
                     return Post(action);
                 default:
-                    return "Commands: tap N, type N text, pick N item, back, show, push <title> | <message> | <custom data json>, quit.";
+                    return "Commands: tap N, type N text, pick N item, back, scroll, show, push <title> | <message> | <custom data json>, quit.";
             }
         }
 
@@ -330,6 +332,52 @@ namespace Android
             else if (main != null && !main.SendBackButtonPressed())
             {
                 Notice("[back] the app goes to the background");
+            }
+        }
+
+        /// <summary>
+        /// Scrolls each list on the page on top to its end and raises what a phone raises when the last items come
+        /// into view: Scrolled, RemainingItemsThresholdReached (when a threshold is set), a ListView's ItemAppearing.
+        /// </summary>
+        static void Scroll()
+        {
+            var app = Application.Current;
+            var page = (Page)PopupNavigation.Instance.PopupStack.LastOrDefault() ?? (app?.MainPage == null ? null : BasePage(app));
+            foreach (var list in page == null ? Enumerable.Empty<Element>() : Lists(page))
+            {
+                if (list is ItemsView items && !(items is CarouselView))
+                {
+                    var count = items.ItemsSource?.Cast<object>().Count() ?? 0;
+                    if (count == 0)
+                    {
+                        continue;
+                    }
+                    items.SendScrolled(new ItemsViewScrolledEventArgs { VerticalDelta = 1, FirstVisibleItemIndex = count - 1, CenterItemIndex = count - 1, LastVisibleItemIndex = count - 1 });
+                    if (items.RemainingItemsThreshold >= 0)
+                    {
+                        items.SendRemainingItemsThresholdReached();
+                    }
+                }
+                else if (list is ListView listView && ((ITemplatedItemsView<Cell>)listView).TemplatedItems.LastOrDefault() is Cell last)
+                {
+                    listView.SendCellAppearing(last);
+                }
+            }
+        }
+
+        static IEnumerable<Element> Lists(Element e)
+        {
+            if (e is VisualElement visual && !visual.IsVisible)
+            {
+                yield break;
+            }
+            if (e is ItemsView || e is ListView)
+            {
+                yield return e;
+            }
+            foreach (var list in ((IElementController)e).LogicalChildren.ToList().SelectMany(Lists))
+            {
+                yield return list;
             }
         }
 
@@ -704,7 +752,8 @@ namespace Android
 
             /// <summary>
             /// CollectionView/CarouselView: each item's view made from its template once and kept while the item is
-            /// in the source (a carousel prints only its current item); a tap selects it when the view selects.
+            /// in the same source list; a new ItemsSource makes every row again, as a phone's list does (a carousel
+            /// prints only its current item); a tap selects it when the view selects.
             /// </summary>
             void WalkItems(ItemsView items, int depth)
             {
@@ -715,17 +764,19 @@ namespace Android
                 {
                     Extra(items, items.EmptyView, depth);
                 }
-                var old = _realized.GetValue(items, _ => new Dictionary<object, View>(ReferenceEqualityComparer.Instance));
+                var realized = _realized.TryGetValue(items, out var known) ? known : null;
+                var old = realized?.Item2 ?? new Dictionary<object, View>(ReferenceEqualityComparer.Instance);
+                var same = realized != null && ReferenceEquals(realized.Item1, items.ItemsSource);
                 var views = new Dictionary<object, View>(ReferenceEqualityComparer.Instance);
                 foreach (var item in source.Where(i => i != null && !views.ContainsKey(i)))
                 {
-                    views[item] = old.TryGetValue(item, out var view) ? view : Realize(items, item);
+                    views[item] = same && old.TryGetValue(item, out var view) ? view : Realize(items, item);
                 }
-                foreach (var gone in old.Where(o => !views.ContainsKey(o.Key)))
+                foreach (var gone in old.Where(o => !views.TryGetValue(o.Key, out var view) || view != o.Value))
                 {
                     items.RemoveLogicalChild(gone.Value);
                 }
-                _realized.AddOrUpdate(items, views);
+                _realized.AddOrUpdate(items, Tuple.Create((object)items.ItemsSource, views));
                 var selectable = items as SelectableItemsView;
                 foreach (var item in source.Where(i => i != null && (!(items is CarouselView carousel) || i == carousel.CurrentItem)))
                 {

@@ -349,7 +349,7 @@ namespace SyraBex.Tests
             var tela = _app.Tocar("ESCOLHER CATEGORIAS");
             Assert.Contains("(ViewCategoriaLista)", tela);
             Assert.Contains("SALVAR (disabled)", tela);
-            _app.Tocar("item: Unhas");
+            Assert.Matches(@"item: Unhas\n\s+\[\d+\] checkbox: \[x\]", _app.Tocar("item: Unhas"));
             tela = _app.Tocar("button: SALVAR");
             Assert.Contains("Unhas", tela);
             _app.Tocar("button: SALVAR");
