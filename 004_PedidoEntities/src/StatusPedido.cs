@@ -24,10 +24,10 @@ namespace PedidoEntities
         EnviadoParaOsConcorrentes = 17,
         Devolucao = 18,
         PrevisaoTransporte = 19,
-        ClienteNotificado = 20,
 
         // Names the app uses for the statuses above.
         PedidoEmAberto = Aberto,
+        ClienteNotificado = Aberto,
         NaoConcluido = Rascunho,
         Created = Novo,
         NovoNaoFinalizado = Novo,

@@ -3,7 +3,9 @@
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Net.Http;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
@@ -209,6 +211,17 @@ namespace Xamarin.Forms.Platform.Android
 
         void Run()
         {
+            // The phone's language: Portuguese (Brazil), as the phones the app is written for are set, written as
+            // their culture data writes it (the app's comments show it): abbreviated names without a period
+            // ("05 março - qua"), the currency symbol right before the amount ("R$10,00"), numbers ("N") with
+            // two decimals.
+            var idioma = new CultureInfo("pt-BR");
+            idioma.DateTimeFormat.AbbreviatedDayNames = idioma.DateTimeFormat.AbbreviatedDayNames.Select(n => n.TrimEnd('.')).ToArray();
+            idioma.DateTimeFormat.AbbreviatedMonthNames = idioma.DateTimeFormat.AbbreviatedMonthNames.Select(n => n.TrimEnd('.')).ToArray();
+            idioma.DateTimeFormat.AbbreviatedMonthGenitiveNames = idioma.DateTimeFormat.AbbreviatedMonthGenitiveNames.Select(n => n.TrimEnd('.')).ToArray();
+            idioma.NumberFormat.CurrencyPositivePattern = 0;
+            idioma.NumberFormat.NumberDecimalDigits = 2;
+            CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = idioma;
             foreach (var action in _queue.GetConsumingEnumerable())
             {
                 _running = true;

@@ -28,6 +28,20 @@ namespace Backend
             }
 
             Ceps = ((JArray)Json.Ler(Recurso("ceps.json"))).OfType<JObject>().ToList();
+
+            // Os pedidos semeados foram feitos DiasAtras dias antes da partida, e dentro do mês corrente, para que o
+            // painel do mês e os extratos do dia os mostrem.
+            var agora = DateTime.Now;
+            foreach (var pedido in Lista("Pedidos").Where(p => p.V("DiasAtras") != null))
+            {
+                var data = agora.AddDays(-pedido.I("DiasAtras"));
+                if (data.Month != agora.Month)
+                    data = agora.Date.AddDays(1 - agora.Day).Add(agora.TimeOfDay);
+                pedido.Remove("DiasAtras");
+                pedido["DataHora"] = data;
+                foreach (var status in pedido["PedidoStatus"])
+                    status["DataHora"] = data;
+            }
         }
 
         public JObject Config { get; }

@@ -5,9 +5,35 @@ namespace Backend
 {
     public static partial class Program
     {
+        /// <summary>
+        /// Página de consentimento do PagSeguro (plain stand-in do serviço de fora): abri-la é o "Autorizar" do vendedor
+        /// e a confirmação do PagSeguro ao backend; grava o gateway da loja com o plano escolhido e responde com uma página curta.
+        /// </summary>
+        private static Resposta ConsentirPagSeguro(Req r)
+        {
+            var autorizacao = r.Banco.Lista("AutorizacoesPagSeguro").FirstOrDefault(a => a.S("Code") == r.Q("code"));
+            if (autorizacao == null)
+                return new Resposta { Status = 404, Tipo = "text/html; charset=utf-8", Html = "<p>Autorização não encontrada ou já usada.</p>" };
+            r.Banco.Lista("AutorizacoesPagSeguro").Remove(autorizacao);
+            var loja = autorizacao.I("IdVendedorUsuario");
+            r.Banco.Lista("GatewaysPagamento").RemoveAll(g => g.I("IdVendedorUsuario") == loja);
+            r.Banco.Inserir("GatewaysPagamento", "IdGatewayPagamento", new JObject
+            {
+                ["IdVendedorUsuario"] = loja,
+                ["CodigoAutorizacao"] = autorizacao.S("Code"),
+                ["IdPagSeguroApp"] = autorizacao.I("IdPagSeguroApp"),
+                ["Ativo"] = true,
+                ["Homologacao"] = true,
+                ["AssumirTaxasParcelas"] = false,
+                ["TotalParcelasSemJuros"] = 0
+            });
+            var plano = r.Banco.Achar("PagSeguroApps", "IdPagSeguroApp", autorizacao.I("IdPagSeguroApp"));
+            return new Resposta { Tipo = "text/html; charset=utf-8", Html = $"<p>Conta PagSeguro autorizada para a loja {loja} no plano \"{plano.S("AppId")}\". Volte ao aplicativo.</p>" };
+        }
+
         private static void RotasPagamento()
         {
-            // PagSeguro: a conta só existe depois que o PagSeguro confirma ao backend; o app apenas abre a página de consentimento.
+            // PagSeguro: a conta só existe depois que o vendedor consente na página de autorização (ConsentirPagSeguro) e o PagSeguro confirma ao backend.
             R("GET", "pagamento", r => r.Banco.Achar("GatewaysPagamento", "IdVendedorUsuario", r.Loja));
             R("POST", "pagamento/gravaconfiguracaoparcelasjuros/{assumir}/{valor}", r =>
             {
@@ -23,7 +49,7 @@ namespace Backend
             {
                 var codigo = Guid.NewGuid().ToString("N").ToUpperInvariant();
                 r.Banco.Lista("AutorizacoesPagSeguro").Add(new JObject { ["IdVendedorUsuario"] = r.Loja, ["Code"] = codigo, ["IdPagSeguroApp"] = r.Usuario.I("IdPagSeguroApp"), ["Date"] = DateTime.Now });
-                return new JObject { ["Code"] = codigo, ["Date"] = DateTime.Now, ["UrlAuthorization"] = r.Banco.Config.S("UrlAutorizacaoPagSeguro") + codigo };
+                return new JObject { ["Code"] = codigo, ["Date"] = DateTime.Now, ["UrlAuthorization"] = $"{r.Base}/pagseguro/autorizar?code={codigo}" };
             });
             R("GET", "usuario/obterpagseguroapps/{id}", r => new JArray(r.Banco.Onde("PagSeguroApps", "IdParceiroTipo", r.Banco.Achar("Parceiros", "Id", r.Usuario.I("IdParceiro")).I("ParceiroTipo"))));
             R("PUT", "usuario/atualizarpagseguroapp/{id}/{app}", r =>

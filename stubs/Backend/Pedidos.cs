@@ -259,8 +259,10 @@ namespace Backend
 
         private static JObject PedidoDaLoja(Req r, int id) => PedidosDaLoja(r).FirstOrDefault(p => p.I("IdPedido") == id);
 
-        /// <summary>Pedidos que contam como venda: nem rascunho nem cancelados.</summary>
-        private static IEnumerable<JObject> Vendas(Req r) => PedidosDaLoja(r).Where(p => p.I("IdStatusPedido") != Rascunho && p.I("IdStatusPedido") != Cancelado);
+        /// <summary>Status que contam como venda: os pedidos pagos que o extrato do dia lista (pago, enviado, entregue).</summary>
+        private static readonly int[] StatusVenda = { 2, 4, 5, 12 };
+
+        private static IEnumerable<JObject> Vendas(Req r) => PedidosDaLoja(r).Where(p => StatusVenda.Contains(p.I("IdStatusPedido")));
 
         private static string NomeStatus(Banco banco, int id) => banco.Achar("StatusPedido", "Id", id)?.S("Nome") ?? $"Status {id}";
 

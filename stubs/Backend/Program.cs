@@ -105,6 +105,7 @@ namespace Backend
             {
                 case "viacep.com.br": return ViaCep(req, segmentos);
                 case "api.ixdelio.com.br": return Ixdelio(req, string.Join("/", segmentos.Skip(1)).ToLowerInvariant());
+                case "pagseguro": return ConsentirPagSeguro(req);
                 case "conta.ixdelio.com.br": return new Resposta { Status = 302, Redirecionar = req.Q("dest") ?? "app://syrabex.ixdelio" };
                 case "imagens": return banco.Arquivos.TryGetValue(segmentos.Last(), out var bytes) ? new Resposta { Bytes = bytes, Tipo = "image/" + Path.GetExtension(segmentos.Last()).TrimStart('.') } : Falha(404, "Imagem não encontrada.");
             }

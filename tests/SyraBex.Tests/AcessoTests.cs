@@ -49,9 +49,21 @@ namespace SyraBex.Tests
             _app.Tocar("tap: Registre-se");
             _app.Executar($"type {_app.Numero("entry \"E-mail\"")} {email}");
             _app.Executar($"type {_app.Numero("entry \"Senha\"")} abc1");
-            _app.Executar($"type {_app.Numero("entry \"Telefone\"")} (11) 91234-5678");
+            DigitarTelefone("11912345678");
             _app.Tocar("checkbox");
             return _app.Tocar("button: CRIAR CONTA");
+        }
+
+        /// <summary>Types the digits into the phone entry one at a time, as a keyboard adds each to what the entry shows.</summary>
+        private string DigitarTelefone(string digitos)
+        {
+            var tela = _app.Tela;
+            foreach (var digito in digitos)
+            {
+                var texto = tela.Split('\n').First(l => l.Contains("entry \"Telefone\"")).Split(": ", 2)[1].TrimEnd();
+                tela = _app.Executar($"type {_app.Numero("entry \"Telefone\"")} {texto}{digito}");
+            }
+            return tela;
         }
 
         /// <summary>CRIAR CONTA again; the command ignores taps within 2 s of the last one.</summary>
@@ -147,6 +159,7 @@ namespace SyraBex.Tests
 
             Assert.Contains("(ViewMainMenu)", tela);
             Assert.Contains(email.Split('@')[0], tela);
+            Assert.Contains("Faça sua primeira venda!", tela);
             var usuario = Banco.Lista("Usuarios").Single(u => (string)u["Email"] == email);
             Assert.Equal("abc1", (string)usuario["Senha"]);
             Assert.Equal("(11) 91234-5678", (string)usuario["Telefone"]);
@@ -166,7 +179,8 @@ namespace SyraBex.Tests
 
             _app.Executar($"type {_app.Numero("entry \"E-mail\"")} {AppHarness.Email}");
             _app.Executar($"type {_app.Numero("entry \"Senha\"")} abc1");
-            _app.Executar($"type {_app.Numero("entry \"Telefone\"")} (11) 91234-5678");
+            _app.Executar($"type {_app.Numero("entry \"Telefone\"")} 1134567890");
+            Assert.Contains("entry \"Telefone\": (21) 98765-4321", _app.Executar($"type {_app.Numero("entry \"Telefone\"")} 21987654321"));
             Assert.Contains("é preciso aceitar as Políticas de Privacidade", CriarConta());
             _app.Executar("ok");
 
@@ -218,7 +232,8 @@ namespace SyraBex.Tests
         public void Menu_MostraPainelEAtalhos()
         {
             var tela = Menu();
-            Assert.Contains("Suas vendas em " + System.Globalization.CultureInfo.CurrentCulture.TextInfo.ToTitleCase(DateTime.Now.ToString("MMM/yyyy")), tela);
+            Assert.DoesNotContain("Faça sua primeira venda!", tela);
+            Assert.Contains($"Suas vendas em {AppHarness.Idioma.TextInfo.ToTitleCase(AppHarness.Idioma.DateTimeFormat.GetAbbreviatedMonthName(DateTime.Now.Month).TrimEnd('.'))}/{DateTime.Now.Year}", tela);
             Assert.Contains("Mensagens (", tela);
             Assert.Contains("Vendedores", tela);
 

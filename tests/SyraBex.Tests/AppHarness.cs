@@ -26,6 +26,9 @@ namespace SyraBex.Tests
 
         public const string Senha = "senha123";
 
+        /// <summary>The phone's language (the Android stand-in runs the app in pt-BR).</summary>
+        public static readonly System.Globalization.CultureInfo Idioma = new System.Globalization.CultureInfo("pt-BR");
+
         /// <summary>The first screen the program showed, before any test acted.</summary>
         public string TelaInicial { get; }
 

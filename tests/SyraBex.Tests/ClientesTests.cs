@@ -29,18 +29,6 @@ namespace SyraBex.Tests
         /// <summary>Eight random digits after "119": a mobile number with area code.</summary>
         private static string Celular() => "119" + new Random().Next(10000000, 99999999);
 
-        /// <summary>A valid CPF from nine random digits (check digits computed).</summary>
-        private static string Cpf()
-        {
-            var d = Enumerable.Range(0, 9).Select(_ => new Random().Next(10)).ToList();
-            for (var n = 9; n < 11; n++)
-            {
-                var soma = Enumerable.Range(0, n).Sum(i => d[i] * (n + 1 - i));
-                d.Add(soma % 11 < 2 ? 0 : 11 - soma % 11);
-            }
-            return string.Concat(d);
-        }
-
         /// <summary>A valid CNPJ from eight random digits and branch 0001.</summary>
         private static string Cnpj()
         {
@@ -163,7 +151,7 @@ namespace SyraBex.Tests
         [Fact]
         public void Clientes_CadastroValidacoesEDocumentoExistente()
         {
-            var existente = Inserir("Clientes", "IdCliente", new JObject { ["Nome"] = "Existente " + Unico(), ["NomeCompleto"] = "Existente", ["CNPJCPF"] = Cpf(), ["Telefone"] = Celular(), ["IdVendedorUsuario"] = 1 });
+            var existente = Banco.Achar("Clientes", "CNPJCPF", "853.174.629-91");
             AbrirCadastroCliente();
 
             Assert.Contains("Informe o nome do cliente.", _app.Tocar("button: SALVAR"));
@@ -179,11 +167,14 @@ namespace SyraBex.Tests
             Assert.Contains("Email inválido.", _app.Executar($"type {_app.Numero("entry \"E-mail\"")} fulano@"));
             _app.Executar("ok");
 
-            var tela = _app.Executar($"type {_app.Numero("CPF/CNPJ")} {existente.S("CNPJCPF")}");
+            var tela = _app.Executar($"type {_app.Numero("CPF/CNPJ")} {existente.S("CNPJCPF").Digitos()}");
             Assert.Contains("Este CPF ou CNPJ já existe. Deseja visualizar o cadastro?", tela);
             tela = _app.Executar("ok");
-            Assert.Contains(existente.S("Telefone").Substring(2, 5), tela);
+            Assert.Contains(existente.S("Telefone"), tela);
+            Assert.Contains("entry \"Complemento\": Sala 301", tela);
             Assert.DoesNotContain("Fulano", tela);
+            _app.Tocar("button: SALVAR");
+            Assert.Equal("Sala 301", existente.S("Complemento"));
         }
 
         [Fact]
@@ -264,7 +255,12 @@ namespace SyraBex.Tests
             _app.Executar($"type {_app.Numero("entry \"Telefone *\"")} 11955554444");
             _app.Executar($"type {_app.Numero("entry \"E-mail *\"")} {email}");
             _app.Tocar("tap: Permissões");
-            Assert.DoesNotContain("Aplicar Desconto", _app.Tocar("item: Catálogo de Produtos"));
+            _app.Tocar("item: Catálogo de Produtos");
+            _app.Tocar("item: Aplicar Desconto");
+            Assert.Contains("É necessário inserir um valor de desconto entre 1 e 99%", _app.Tocar("button: SALVAR"));
+            _app.Executar("ok");
+            _app.Executar($"type {_app.Numero("entry \"\"")} 15");
+            Thread.Sleep(2000); // the command ignores a tap within 2 s of the last one
 
             tela = _app.Tocar("button: SALVAR");
 
@@ -272,6 +268,7 @@ namespace SyraBex.Tests
             Assert.Contains($"{nome} | {email} | (11) 95555-4444 | Ativo", tela);
             var vendedor = Vendedor(email);
             Assert.Equal(8192, vendedor.I("NivelAcesso"));
+            Assert.Equal((true, 15m), (vendedor.B("HabilitaDesconto"), vendedor.D("Desconto")));
             Assert.Equal(1, vendedor.I("IdUsuarioProprietario"));
 
             _app.Tocar("item: " + nome);
@@ -307,21 +304,14 @@ namespace SyraBex.Tests
             Assert.Contains("(ViewVendedorCadastro)", _app.Executar("ok"));
         }
 
-        /// <summary>A paid order of today for the seeded store (the fields the backend gives an order), with its own value.</summary>
-        private JObject VendaDeHoje()
+        /// <summary>The seeded store's sales this month: the paid orders the day statement lists (2, 4, 5, 12).</summary>
+        private System.Collections.Generic.List<JObject> VendasDoMes()
         {
-            var valor = 100 + new Random().Next(100, 9999) / 100m;
-            var agora = DateTime.Now;
-            return Inserir("Pedidos", "IdPedido", new JObject
+            lock (Banco)
             {
-                ["IdVendedorUsuario"] = 1, ["IdUsuario"] = 1, ["IdPerfilUsuario"] = 1, ["IdProprietario"] = 1, ["NomeVendedor"] = "Vendedora Demo",
-                ["EmailVendedor"] = AppHarness.Email, ["NomeCliente"] = "Cliente " + Unico(), ["Cliente"] = null, ["TotalProdutos"] = valor, ["ValorEntrega"] = 0m,
-                ["Total"] = valor, ["DescontoTotalPedido"] = 0m, ["HashPedido"] = Unico(), ["DataHora"] = agora, ["UrlPedido"] = null, ["IdFrete"] = 0,
-                ["NomeFrete"] = null, ["FreteExterno"] = null, ["FormaPagamento"] = null, ["NumeroParcela"] = 0, ["OrigemPedido"] = "App",
-                ["IdStatusPedido"] = 2, ["StatusPedido"] = "Pago",
-                ["PedidoStatus"] = new JArray(new JObject { ["IdStatusPedido"] = 2, ["DataHora"] = agora, ["DescricaoStatus"] = "Pago" }),
-                ["Produtos"] = new JArray(new JObject { ["IdPedidoDetalhe"] = Banco.Proximo("IdPedidoDetalhe"), ["IdProduto"] = 1, ["Quantidade"] = 3, ["PrecoUnitario"] = valor / 3, ["PrecoTotal"] = valor })
-            });
+                return Banco.Lista("Pedidos").Where(p => p.I("IdVendedorUsuario") == 1 && new[] { 2, 4, 5, 12 }.Contains(p.I("IdStatusPedido"))
+                    && p.Data("DataHora")?.Month == DateTime.Today.Month && p.Data("DataHora")?.Year == DateTime.Today.Year).Select(p => (JObject)p.DeepClone()).ToList();
+            }
         }
 
         private string AbrirSuasVendas()
@@ -334,31 +324,35 @@ namespace SyraBex.Tests
         [Fact]
         public void SuasVendas_MesAtualComExtratoDiario()
         {
-            VendaDeHoje();
-
             var tela = AbrirSuasVendas();
 
             Assert.Contains("(ViewSuasVendas)", tela);
-            var pedidos = Banco.Lista("Pedidos").Where(p => p.I("IdVendedorUsuario") == 1 && p.I("IdStatusPedido") != 7 && p.I("IdStatusPedido") != 6
-                && p.Data("DataHora")?.Month == DateTime.Today.Month && p.Data("DataHora")?.Year == DateTime.Today.Year).ToList();
+            var pedidos = VendasDoMes();
             Assert.Contains($"Total de Pedidos\n{pedidos.Count}\n", tela);
             Assert.Contains($"Quantidade de Itens\n{pedidos.Sum(p => p["Produtos"].Sum(l => l.I("Quantidade")))}\n", tela);
             Assert.Contains("EXTRATO DE PEDIDOS PAGOS", tela);
-            Assert.Contains($"item: {DateTime.Today.Day} ", tela);
+            Assert.Contains($"item: {pedidos[0].Data("DataHora"):dd} ", tela);
         }
 
         [Fact]
         public void Extrato_PedidosPagosDoDia()
         {
-            var venda = VendaDeHoje();
-            AbrirSuasVendas();
+            var dia = VendasDoMes().Last().Data("DataHora").Value.Date;
+            var tela = AbrirSuasVendas();
+            var total = tela.Split('\n').Single(l => l.Contains($"] item: {dia:dd} ")).Split(" | ")[1];
 
-            var tela = _app.Tocar($"item: {DateTime.Today.Day} ");
+            tela = _app.Tocar($"item: {dia:dd} ");
 
             Assert.Contains("(ViewExtratoDetalhes)", tela);
-            var linha = tela.Split('\n').Single(l => l.Contains($"item: #{venda.I("IdPedido")} - "));
-            Assert.Contains(venda.S("NomeCliente"), linha);
-            Assert.Contains(venda.D("Total").ToString("0.00", System.Globalization.CultureInfo.CurrentCulture), linha);
+            var pedidos = VendasDoMes().Where(p => p.Data("DataHora").Value.Date == dia).ToList();
+            Assert.Contains($"\n{total}\n", tela);
+            Assert.Equal(pedidos.Select(p => $"item: #{p.I("IdPedido")} - ").OrderBy(l => l), tela.Split('\n').Where(l => l.StartsWith("item: #")).Select(l => l.Substring(0, l.IndexOf(" - ") + 3)).OrderBy(l => l));
+            foreach (var venda in pedidos)
+            {
+                var linha = tela.Split('\n').Single(l => l.Contains($"item: #{venda.I("IdPedido")} - "));
+                Assert.Contains(venda.S("NomeCliente"), linha);
+                Assert.EndsWith(venda.D("Total").ToString("0.00", AppHarness.Idioma), linha.TrimEnd());
+            }
         }
     }
 }

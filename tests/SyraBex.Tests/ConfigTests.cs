@@ -121,55 +121,59 @@ namespace SyraBex.Tests
         [Fact]
         public void J47_AlterarSenha_PopupTrocaESenhaNovaEntra()
         {
-            var configuracao = Banco.Achar("ConfiguracoesParceiro", "IdParceiro", 265);
-            var url = configuracao["UrlAlteracaoSenha"];
-            configuracao["UrlAlteracaoSenha"] = null;
             var nova = Unico("nova").Replace(" ", "");
             try
             {
-                foreach (var (atual, proxima) in new[] { (AppHarness.Senha, nova), (nova, AppHarness.Senha) })
-                {
-                    Configuracoes("Meus Dados");
-                    Assert.Contains("(ViewUsuarioAlterarSenha)", _app.Tocar("ALTERAR SENHA"));
-                    Digitar("entry \"Senha Atual\"", atual);
-                    Digitar("entry \"Nova Senha\"", proxima);
-                    Assert.DoesNotContain("(ViewUsuarioAlterarSenha)", _app.Tocar("TROCAR SENHA"));
-                    Assert.Equal(proxima, Dono.S("Senha"));
-                }
+                TrocarSenha(AppHarness.Senha, nova);
+                Assert.Equal(nova, Dono.S("Senha"));
+
+                Configuracoes("Sair");
+                _app.Executar("ok");
+                Assert.Contains("E-mail ou senha incorretos.", Entrar(AppHarness.Senha));
+                _app.Executar("ok");
+                System.Threading.Thread.Sleep(IntervaloEntreToques);
+                Assert.Contains("(ViewMainMenu)", Entrar(nova));
+
+                TrocarSenha(nova, AppHarness.Senha);
+                Assert.Equal(AppHarness.Senha, Dono.S("Senha"));
             }
             finally
             {
-                configuracao["UrlAlteracaoSenha"] = url;
                 Dono["Senha"] = AppHarness.Senha;
             }
         }
 
         [Fact]
-        public void J47_AlterarSenha_UrlDoParceiroSenhaErradaECampoVazio()
+        public void J47_AlterarSenha_SenhaErradaECampoVazio()
         {
             Configuracoes("Meus Dados");
-            Assert.Contains("[browser] https://app.salon-demo.example/alterar-senha", _app.Tocar("ALTERAR SENHA"));
+            _app.Tocar("ALTERAR SENHA");
+            Assert.Contains("A senha atual é obrigatório", _app.Tocar("TROCAR SENHA"));
+            _app.Executar("ok");
+            Digitar("entry \"Senha Atual\"", "errada");
+            Digitar("entry \"Nova Senha\"", "outra123");
+            System.Threading.Thread.Sleep(IntervaloEntreToques);
+            _app.Tocar("TROCAR SENHA");
+            Assert.Contains("A senha atual não confere.", Esperar("A senha atual não confere."));
+            _app.Executar("ok");
+            Assert.Equal(AppHarness.Senha, Dono.S("Senha"));
+        }
 
-            var configuracao = Banco.Achar("ConfiguracoesParceiro", "IdParceiro", 265);
-            var url = configuracao["UrlAlteracaoSenha"];
-            configuracao["UrlAlteracaoSenha"] = null;
-            try
-            {
-                _app.Tocar("ALTERAR SENHA");
-                Assert.Contains("A senha atual é obrigatório", _app.Tocar("TROCAR SENHA"));
-                _app.Executar("ok");
-                Digitar("entry \"Senha Atual\"", "errada");
-                Digitar("entry \"Nova Senha\"", "outra123");
-                System.Threading.Thread.Sleep(IntervaloEntreToques);
-                _app.Tocar("TROCAR SENHA");
-                Assert.Contains("A senha atual não confere.", Esperar("A senha atual não confere."));
-                _app.Executar("ok");
-                Assert.Equal(AppHarness.Senha, Dono.S("Senha"));
-            }
-            finally
-            {
-                configuracao["UrlAlteracaoSenha"] = url;
-            }
+        /// <summary>"ALTERAR SENHA" on Meus Dados: the popup, both passwords, "TROCAR SENHA".</summary>
+        private void TrocarSenha(string atual, string nova)
+        {
+            Configuracoes("Meus Dados");
+            Assert.Contains("(ViewUsuarioAlterarSenha)", _app.Tocar("ALTERAR SENHA"));
+            Digitar("entry \"Senha Atual\"", atual);
+            Digitar("entry \"Nova Senha\"", nova);
+            Assert.Contains("[snackbar] Senha alterada com sucesso.", _app.Tocar("TROCAR SENHA"));
+        }
+
+        private string Entrar(string senha)
+        {
+            Digitar("entry \"E-mail\"", AppHarness.Email);
+            Digitar("entry \"Senha\"", senha);
+            return _app.Tocar("button: LOGIN");
         }
 
         [Fact]
@@ -208,37 +212,31 @@ namespace SyraBex.Tests
         [Fact]
         public void J49_MeiosDePagamento_SoUmAtivoForaOOffline()
         {
-            Banco.Lista("GatewaysMercadoPago").Add(new JObject { ["IdVendedorUsuario"] = 1, ["Ativo"] = true, ["Code"] = "teste" });
             try
             {
-                Assert.Contains("Mercado Pago | Receba pelo Mercado Pago | Ativo", Configuracoes("Meios de Pagamento"));
+                VincularPagSeguro();
+                Assert.Contains("PagSeguro | Cartão de crédito, boleto e Pix pelo PagSeguro | Ativo", Configuracoes("Meios de Pagamento"));
                 Assert.Contains("Você já possui um meio de pagamento ativo.", _app.Tocar("item: PayPal"));
                 _app.Executar("ok");
                 Assert.Contains("(ViewPagamentoOfflineLista)", _app.Tocar("item: Pagamento offline"));
             }
             finally
             {
-                Banco.Lista("GatewaysMercadoPago").RemoveAll(g => g.S("Code") == "teste");
+                Banco.Lista("GatewaysPagamento").RemoveAll(g => g.I("IdVendedorUsuario") == 1);
             }
         }
 
         [Fact]
         public void J50_PagSeguro_EscolhePlanoAutorizaERemoveConta()
         {
-            Configuracoes("Meios de Pagamento");
-            _app.Tocar("item: PagSeguro");
-            _app.Tocar("3,79%");
-            var tela = _app.Tocar("Autorizar");
-
-            var autorizacao = Banco.Lista("AutorizacoesPagSeguro").Last();
-            Assert.Contains("[browser] https://sandbox.pagseguro.example/v2/authorization/request.jhtml?code=" + autorizacao.S("Code"), tela);
-            Assert.Equal(2, Dono.I("IdPagSeguroApp"));
-            Assert.Equal(2, autorizacao.I("IdPagSeguroApp"));
-
-            // PagSeguro confirms the authorization to the backend, never to the app: the linked account is seeded here.
-            Banco.Lista("GatewaysPagamento").Add(new JObject { ["IdGatewayPagamento"] = 900, ["IdVendedorUsuario"] = 1, ["Ativo"] = true, ["CodigoAutorizacao"] = autorizacao.S("Code") });
             try
             {
+                Configuracoes("Meios de Pagamento");
+                _app.Tocar("item: PagSeguro");
+                _app.Tocar("3,79%");
+                Assert.Contains("Conta PagSeguro autorizada para a loja 1 no plano \"Receba em 14 dias\"", Autorizar());
+                Assert.Equal(2, Dono.I("IdPagSeguroApp"));
+
                 _app.Executar("back");
                 _app.Tocar("item: PagSeguro");
                 Assert.Contains("Tem certeza que deseja remover a sua conta?", _app.Tocar("REMOVER CONTA"));
@@ -247,18 +245,16 @@ namespace SyraBex.Tests
             }
             finally
             {
-                Banco.Lista("GatewaysPagamento").RemoveAll(g => g.I("IdGatewayPagamento") == 900);
+                Banco.Lista("GatewaysPagamento").RemoveAll(g => g.I("IdVendedorUsuario") == 1);
             }
         }
 
         [Fact]
         public void J51_PagSeguroConfiguracoes_AssumeTaxaAteAParcela()
         {
-            var gateway = new JObject { ["IdGatewayPagamento"] = 901, ["IdVendedorUsuario"] = 1, ["Ativo"] = true, ["AssumirTaxasParcelas"] = false, ["TotalParcelasSemJuros"] = 0 };
-            Banco.Lista("GatewaysPagamento").Add(gateway);
             try
             {
-                Configuracoes("Meios de Pagamento");
+                VincularPagSeguro();
                 _app.Tocar("item: PagSeguro");
                 Assert.Contains("(ViewPagSeguroConfiguracoes)", _app.Tocar("CONFIGURAÇÕES"));
                 _app.Tocar("Assumir");
@@ -269,13 +265,37 @@ namespace SyraBex.Tests
                 Assert.Contains("Você deseja assumir a taxa de parcelamento até a 4º Parcela?", _app.Tocar("SALVAR"));
                 Assert.DoesNotContain("(ViewPagSeguroConfiguracoes)", _app.Executar("ok"));
 
+                var gateway = Banco.Achar("GatewaysPagamento", "IdVendedorUsuario", 1);
                 Assert.True(gateway.B("AssumirTaxasParcelas"));
                 Assert.Equal(4, gateway.I("TotalParcelasSemJuros"));
+                System.Threading.Thread.Sleep(IntervaloEntreToques);
+                var tela = _app.Tocar("CONFIGURAÇÕES");
+                Assert.Contains("switch: on", tela);
+                Assert.Contains("picker \"Selecione uma parcela\": 4º Parcela", tela);
             }
             finally
             {
-                Banco.Lista("GatewaysPagamento").Remove(gateway);
+                Banco.Lista("GatewaysPagamento").RemoveAll(g => g.I("IdVendedorUsuario") == 1);
             }
+        }
+
+        /// <summary>"Autorizar" on the PagSeguro page, then the seller's browser opens the consent address it shows.</summary>
+        private string Autorizar()
+        {
+            var tela = _app.Tocar("Autorizar");
+            var endereco = tela.Split('\n').Single(l => l.StartsWith("> [browser] ")).Substring("> [browser] ".Length).Trim();
+            Assert.StartsWith(Backend.Program.UrlBase(_app.Servidor) + "/pagseguro/", endereco);
+            using var http = new System.Net.Http.HttpClient();
+            return http.GetStringAsync(endereco).Result;
+        }
+
+        /// <summary>Links PagSeguro from the start as a seller does; back on the payment methods list.</summary>
+        private void VincularPagSeguro()
+        {
+            Configuracoes("Meios de Pagamento");
+            _app.Tocar("item: PagSeguro");
+            Autorizar();
+            _app.Executar("back");
         }
 
         [Fact]
@@ -451,7 +471,7 @@ namespace SyraBex.Tests
             _app.Executar("ok");
             Digitar("entry", novoNome);
             _app.Tocar("Valor do frete");
-            Digitar("R$ 9.90", "15,00");
+            Digitar("R$ 9,90", "15,00");
             var tela = _app.Tocar("SALVAR");
 
             Assert.Contains(novoNome, tela);

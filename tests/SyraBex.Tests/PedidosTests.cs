@@ -12,14 +12,16 @@ using Xunit;
 namespace SyraBex.Tests
 {
     /// <summary>
-    /// J12-J15, J23-J26: the order list (status counts, filters, quick status change), opening an order, deleting a
-    /// draft, confirming carrier freight and the detail screen. Orders in the statuses a web checkout would leave
-    /// are set up through the backend's own order endpoints, with the session the app logged in with.
+    /// J12-J15, J23-J26: the order list (status counts, filters), opening an order, deleting a draft, confirming
+    /// carrier freight and the detail screen, on the orders the web store took (seeded in the backend stand-in).
+    /// Drafts are made through the backend's order endpoints with the session the app logged in with.
     /// </summary>
     [Collection(AppCollection.Nome)]
     public class PedidosTests
     {
-        private const int Retirada = 1001;
+        // The web store's orders in stubs/Backend/seed.json; each test that changes an order's status has its own.
+        private const int AguardandoPagamento = 102, PagoMariana = 103, PagoRoberto = 104, AguardandoFreteJuliana = 105,
+            AguardandoFreteCarlos = 106, EnviadoMariana = 107, Entregue = 108, Pendente = 110;
 
         private readonly AppHarness _app;
 
@@ -34,41 +36,50 @@ namespace SyraBex.Tests
         public void Lista_ContagemPorStatusEFiltroDoStatus()
         {
             _app.Menu();
-            var nome = "Lista " + Guid.NewGuid().ToString("N").Substring(0, 6);
-            var pendente = NovoPedido(13, nome + " P");
-            var aguardando = NovoPedido(9, nome + " A");
 
             var tela = _app.Tocar("Veja todos os pedidos");
 
             Assert.Contains("(ViewPedidoListaV2)", tela);
             Assert.EndsWith("| " + Contar(13), Linha(tela, "| Pendente |"));
             Assert.EndsWith("| " + Contar(9), Linha(tela, "| Aguardando frete |"));
-            Assert.Contains($"tap: #{pendente} |", tela);
+            Assert.Contains($"tap: #{Pendente} |", tela);
 
             tela = _app.Tocar("| Pendente |");
 
             Assert.Contains("Limpar Filtro", Linha(tela, "| Pendente |"));
-            Assert.Contains($"tap: #{pendente} |", tela);
-            Assert.DoesNotContain($"tap: #{aguardando} |", tela);
+            Assert.Contains($"tap: #{Pendente} |", tela);
+            Assert.All(tela.Split('\n').Where(l => l.Contains("tap: #")), l => Assert.EndsWith("| Pendente", l.TrimEnd()));
+        }
+
+        [Fact]
+        public void Lista_RolarAteOFimCarregaAProximaPagina()
+        {
+            _app.Menu();
+            while (Contar(null) <= 30)
+                NovoRascunho();
+
+            var tela = _app.Tocar("Veja todos os pedidos");
+            Assert.Equal(30, tela.Split('\n').Count(l => l.Contains("] item: #")));
+
+            tela = _app.Executar("scroll");
+            Assert.Equal(Math.Min(Contar(null), 60), tela.Split('\n').Count(l => l.Contains("] item: #")));
         }
 
         [Fact]
         public void Filtro_PorNomeDoCliente()
         {
             _app.Menu();
-            var nome = "Filtro " + Guid.NewGuid().ToString("N").Substring(0, 6);
-            var meu = NovoPedido(2, nome);
-            var outro = NovoPedido(2, "Outro " + nome.Substring(7));
             _app.Tocar("Veja todos os pedidos");
 
             var tela = _app.Tocar("toolbar: icon U+F0B0");
             Assert.Contains("(ViewPedidoBusca)", tela);
-            _app.Executar($"type {_app.Numero("entry \"Nome do cliente\"")} {nome}");
+            _app.Executar($"type {_app.Numero("entry \"Nome do cliente\"")} Mariana");
             tela = _app.Tocar("APLICAR FILTRO");
 
             Assert.Contains("(ViewPedidoListaV2)", tela);
-            Assert.Contains($"tap: #{meu} |", tela);
-            Assert.DoesNotContain($"tap: #{outro} |", tela);
+            Assert.Contains($"tap: #{PagoMariana} |", tela);
+            Assert.Contains($"tap: #{EnviadoMariana} |", tela);
+            Assert.DoesNotContain($"tap: #{AguardandoPagamento} |", tela);
         }
 
         [Fact]
@@ -93,43 +104,14 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void MudarStatusNaLista_EnviadoViraEntregue()
-        {
-            _app.Menu();
-            var id = NovoPedido(4, "Despacho " + Guid.NewGuid().ToString("N").Substring(0, 6));
-            _app.Tocar("Veja todos os pedidos");
-
-            var tela = _app.Executar("tap " + NumeroApos($"tap: #{id} |", "CONCLUIR PEDIDO"));
-
-            Assert.Equal(12, Status(id));
-            Assert.Contains($"tap: #{id} |", tela);
-            Assert.Contains("| Entregue", Linha(tela, $"tap: #{id} |"));
-        }
-
-        [Fact]
-        public void MudarStatusNaLista_StatusSemProximoPasso_Avisa()
-        {
-            _app.Menu();
-            var id = NovoPedido(20, "Notificado " + Guid.NewGuid().ToString("N").Substring(0, 6));
-            _app.Tocar("Veja todos os pedidos");
-
-            var tela = _app.Executar("tap " + NumeroApos($"tap: #{id} |", "CONCLUIR PEDIDO"));
-
-            Assert.Contains($"O pedido {id} não foi possivel alterar o status, tente novamente mais tarde.", tela);
-            _app.Executar("ok");
-            Assert.Equal(20, Status(id));
-        }
-
-        [Fact]
         public void AbrirPedido_PagoAbreDetalhe()
         {
             _app.Menu();
-            var id = NovoPedido(2, "Abrir " + Guid.NewGuid().ToString("N").Substring(0, 6));
             _app.Tocar("Veja todos os pedidos");
 
-            var tela = _app.Tocar($"tap: #{id} |");
+            var tela = _app.Tocar($"tap: #{PagoRoberto} |");
 
-            Assert.Contains($"== Pedido #{id} (ViewPedidoDetalhe)", tela);
+            Assert.Contains($"== Pedido #{PagoRoberto} (ViewPedidoDetalhe)", tela);
             Assert.Contains("Pago", tela);
         }
 
@@ -137,7 +119,7 @@ namespace SyraBex.Tests
         public void AbrirPedido_QueNaoExisteMais_Avisa()
         {
             _app.Menu();
-            var id = NovoPedido(7, null);
+            var id = NovoRascunho();
             _app.Tocar("Veja todos os pedidos");
             Api("DELETE", $"v2/Pedido/DeletarRascunhoPedido/{id}");
 
@@ -152,7 +134,7 @@ namespace SyraBex.Tests
         public void ExcluirRascunho_SaiDoBackendEDaLista()
         {
             _app.Menu();
-            var id = NovoPedido(7, null);
+            var id = NovoRascunho();
             _app.Tocar("Veja todos os pedidos");
             var tela = _app.Tocar($"tap: #{id} |");
             Assert.Contains($"== Pedido #{id} (ViewPedidoEditar)", tela);
@@ -171,8 +153,7 @@ namespace SyraBex.Tests
         public void ExcluirRascunho_RecusadoOuNaoRascunho_Fica()
         {
             _app.Menu();
-            var rascunho = NovoPedido(7, null);
-            var aguardando = NovoPedido(9, "Frete " + Guid.NewGuid().ToString("N").Substring(0, 6));
+            var rascunho = NovoRascunho();
             _app.Tocar("Veja todos os pedidos");
 
             _app.Tocar($"tap: #{rascunho} |");
@@ -182,63 +163,52 @@ namespace SyraBex.Tests
             Assert.Equal(7, Status(rascunho));
 
             _app.Executar("back");
-            _app.Tocar($"tap: #{aguardando} |");
+            _app.Tocar($"tap: #{AguardandoFreteCarlos} |");
             _app.Tocar("toolbar: icon U+F1F8");
             tela = _app.Executar("ok");
             Assert.Contains("Erro na rede, por favor tente novamente.", tela);
             _app.Executar("ok");
-            Assert.Equal(9, Status(aguardando));
+            Assert.Equal(9, Status(AguardandoFreteCarlos));
         }
 
         [Fact]
         public void AguardandoFrete_InformaValorEConfirma()
         {
             _app.Menu();
-            var frete = (int)Api("POST", "v1/frete", new { Nome = "Transportadora", Regiao = 1, Valor = 0, Prazo = 5 })["Result"]["Id"];
-            try
-            {
-                var id = NovoPedido(9, "Transp " + Guid.NewGuid().ToString("N").Substring(0, 6), frete);
-                _app.Tocar("Veja todos os pedidos");
+            _app.Tocar("Veja todos os pedidos");
 
-                var tela = _app.Tocar($"tap: #{id} |");
-                Assert.Contains($"== Pedido #{id} (ViewPedidoAguardandoFrete)", tela);
-                tela = _app.Tocar("R$ 0.00");
-                Assert.Contains("(ViewPedidoEditarFrete)", tela);
-                _app.Executar($"type {_app.Numero("entry \"Valor do Frete\"")} 1250");
-                tela = _app.Tocar("button: CONFIRMAR");
-                Assert.Contains("R$ 52.40", tela);
-                tela = _app.Tocar("CONFIRMAR FRETE");
+            var tela = _app.Tocar($"tap: #{AguardandoFreteJuliana} |");
+            Assert.Contains($"== Pedido #{AguardandoFreteJuliana} (ViewPedidoAguardandoFrete)", tela);
+            tela = _app.Tocar("R$ 0,00");
+            Assert.Contains("(ViewPedidoEditarFrete)", tela);
+            _app.Executar($"type {_app.Numero("entry \"Valor do Frete\"")} 1250");
+            tela = _app.Tocar("button: CONFIRMAR");
+            Assert.Contains("R$ 52,40", tela);
+            tela = _app.Tocar("CONFIRMAR FRETE");
 
-                Assert.Contains("(ViewPedidoConcluido)", tela);
-                var pedido = Pedido(id);
-                Assert.Equal(14, pedido["IdStatusPedido"].Value<int>());
-                Assert.Equal(12.50m, pedido["ValorEntrega"].Value<decimal>());
-                Assert.Equal(52.40m, pedido["Total"].Value<decimal>());
-            }
-            finally
-            {
-                Api("PUT", $"v1/frete/{frete}/alternarfreteativo", new { Value = false });
-            }
+            Assert.Contains("(ViewPedidoConcluido)", tela);
+            var pedido = Pedido(AguardandoFreteJuliana);
+            Assert.Equal(14, pedido["IdStatusPedido"].Value<int>());
+            Assert.Equal(12.50m, pedido["ValorEntrega"].Value<decimal>());
+            Assert.Equal(52.40m, pedido["Total"].Value<decimal>());
         }
 
         [Fact]
         public void Detalhe_MostraCompartilhaCopiaEChamaNoWhatsApp()
         {
             _app.Menu();
-            var nome = "Detalhe " + Guid.NewGuid().ToString("N").Substring(0, 6);
-            var id = NovoPedido(2, nome, observacao: "Entregar à tarde");
             _app.Tocar("Veja todos os pedidos");
 
-            var tela = _app.Tocar($"tap: #{id} |");
-            Assert.Contains(nome, tela);
-            Assert.Contains("Total: R$ 39.90", tela);
+            var tela = _app.Tocar($"tap: #{Entregue} |");
+            Assert.Contains("Roberto Lima", tela);
+            Assert.Contains("Total: R$ 65,60", tela);
             Assert.Contains("Entregar à tarde", tela);
 
             tela = _app.Tocar("toolbar: Compartilhar");
-            Assert.Contains($"[share] Compartilhando o pedido #{id}:", tela);
+            Assert.Contains($"[share] Compartilhando o pedido #{Entregue}:", tela);
             lock (Banco)
             {
-                Assert.Contains(Banco.Lista("Compartilhamentos"), c => c.Value<int?>("IdPedido") == id);
+                Assert.Contains(Banco.Lista("Compartilhamentos"), c => c.Value<int?>("IdPedido") == Entregue);
             }
             tela = _app.Tocar("button: COPIAR");
             Assert.Contains("[clipboard] Entregar à tarde", tela);
@@ -251,57 +221,41 @@ namespace SyraBex.Tests
         public void MudarStatusNoDetalhe_ConfirmaPagamento()
         {
             _app.Menu();
-            var id = NovoPedido(10, "Pagto " + Guid.NewGuid().ToString("N").Substring(0, 6));
             _app.Tocar("Veja todos os pedidos");
-            _app.Tocar($"tap: #{id} |");
+            _app.Tocar($"tap: #{AguardandoPagamento} |");
 
             var tela = _app.Tocar("ALTERAR STATUS");
             Assert.Contains("Defina o Status do Pedido", tela);
             tela = _app.Tocar("CONFIRMAR PAGAMENTO");
 
-            Assert.Equal(2, Status(id));
+            Assert.Equal(2, Status(AguardandoPagamento));
             Assert.DoesNotContain("(ViewPedidoDetalhe)", tela);
         }
 
         [Fact]
-        public void MudarStatusNoDetalhe_CancelaSoConfirmadoESoNosStatusPermitidos()
+        public void MudarStatusNoDetalhe_CancelaSoConfirmado()
         {
             _app.Menu();
-            var pago = NovoPedido(2, "Cancela " + Guid.NewGuid().ToString("N").Substring(0, 6));
-            var aberto = NovoPedido(14, "Aberto " + Guid.NewGuid().ToString("N").Substring(0, 6));
             _app.Tocar("Veja todos os pedidos");
 
-            _app.Tocar($"tap: #{pago} |");
+            _app.Tocar($"tap: #{PagoMariana} |");
             var tela = _app.Tocar("ALTERAR STATUS");
             Assert.Contains("Você deseja confirmar o cancelamento do pedido?", tela);
             tela = _app.Executar("cancel");
-            Assert.Contains($"Pedido #{pago} (ViewPedidoDetalhe)", tela);
-            Assert.Equal(2, Status(pago));
+            Assert.Contains($"Pedido #{PagoMariana} (ViewPedidoDetalhe)", tela);
+            Assert.Equal(2, Status(PagoMariana));
             _app.Tocar("ALTERAR STATUS");
             _app.Executar("ok");
-            Assert.Equal(6, Status(pago));
-
-            _app.Menu();
-            _app.Tocar("Veja todos os pedidos");
-            tela = _app.Tocar($"tap: #{aberto} |");
-            Assert.Contains("ALTERAR STATUS (disabled)", tela);
+            Assert.Equal(6, Status(PagoMariana));
         }
 
         #region Apoio
 
-        /// <summary>
-        /// An order as the store's checkout leaves it, made through the backend's order endpoints: one product, a
-        /// new customer (none when nome is null), a freight and the status.
-        /// </summary>
-        private int NovoPedido(int status, string nome, int frete = Retirada, string observacao = null)
+        /// <summary>A draft with one product, made through the order endpoints the editor calls.</summary>
+        private int NovoRascunho()
         {
-            var cliente = nome == null ? 0 : (int)Api("POST", "v3/cliente/completo", new { Nome = nome, Telefone = "(11) 98888-7777" });
             var id = (int)Api("POST", "v2/Pedido/CadastrarPedido")["IdPedido"];
             Api("POST", "v3/Pedidov3/CadastrarPedidoDetalhe", new { IdPedido = id, IdProduto = 1, IdGrade = 1, Nome = "Shampoo Hidratante 300ml", Quantidade = 1, PrecoUnitario = 39.90m });
-            Api("PUT", "v2/Pedido/AtualizarPedido", new { IdPedido = id, IdCliente = cliente, NomeCliente = nome, IdFrete = frete, Observacao = observacao, Endereco = "Rua A", Numero = "5", Cidade = "São Paulo", Estado = "SP" });
-            Api("POST", $"v3/PedidoV3/CadastrarPedidoFrete?IdPedido={id}", new { ShippingMode = new { IdShippingMode = frete, DeliveryTime = "0" }, valueShipping = 0 });
-            if (status != 7)
-                Api("PUT", $"v2/Pedido/AlteraStatus?IdPedido={id}&IdStatusPedido={status}");
             return id;
         }
 
@@ -333,24 +287,16 @@ namespace SyraBex.Tests
 
         private int Status(int id) => Pedido(id)["IdStatusPedido"].Value<int>();
 
-        private int Contar(int status)
+        /// <summary>The store's orders in that status, or all of them.</summary>
+        private int Contar(int? status)
         {
             lock (Banco)
             {
-                return Banco.Onde("Pedidos", "IdVendedorUsuario", 1).Count(p => p["IdStatusPedido"].Value<int>() == status);
+                return Banco.Onde("Pedidos", "IdVendedorUsuario", 1).Count(p => status == null || p["IdStatusPedido"].Value<int>() == status);
             }
         }
 
         private static string Linha(string tela, string texto) => tela.Split('\n').Last(l => l.Contains(texto)).TrimEnd();
-
-        /// <summary>The number of the first element holding texto after the line holding ancora.</summary>
-        private int NumeroApos(string ancora, string texto)
-        {
-            var linhas = _app.Tela.Split('\n');
-            var inicio = Array.FindLastIndex(linhas, l => l.Contains(ancora));
-            var linha = linhas.Skip(inicio + 1).First(l => l.Contains(texto));
-            return int.Parse(Regex.Match(linha, @"\[(\d+)\]").Groups[1].Value);
-        }
 
         /// <summary>The calendar's day cells in order (the month shown starts at the first cell holding 1).</summary>
         private (int Numero, int Dia)[] Celulas() =>

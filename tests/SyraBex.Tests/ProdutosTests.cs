@@ -149,7 +149,7 @@ namespace SyraBex.Tests
 
             AbrirProduto(produto.S("Nome"));
             _app.Executar($"type {_app.Numero("entry \"Nome do produto *\"")} {novoNome}");
-            _app.Executar($"type {_app.Numero("R$ 10.00")} 2590");
+            _app.Executar($"type {_app.Numero("R$ 10,00")} 2590");
             var tela = _app.Tocar("button: SALVAR");
 
             Assert.Contains("(ViewProdutoLista)", tela);
@@ -307,6 +307,8 @@ namespace SyraBex.Tests
             Assert.True(catalogo.B("SelecionarTodos"));
             Assert.True(catalogo.B("Status"));
 
+            // After a pull to refresh the list still reloads when the edit page returns.
+            _app.Tocar("refresh");
             _app.Tocar(nome);
             _app.Executar($"type {_app.Numero("Nome do catálogo")} {novoNome}");
             _app.Executar($"tap {_app.Numero("switch: on")}");
@@ -389,7 +391,7 @@ namespace SyraBex.Tests
 
         #region Auxiliares
 
-        /// <summary>A product of the seeded shop stored as the backend stores one: one grade at R$ 10.00, some pictures.</summary>
+        /// <summary>A product of the seeded shop stored as the backend stores one: one grade at R$ 10,00, some pictures.</summary>
         private JObject NovoProduto(string nome, int fotos)
         {
             var produto = Banco.Inserir("Produtos", "IdProduto", new JObject

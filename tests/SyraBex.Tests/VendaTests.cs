@@ -55,14 +55,17 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void Pedido_AdicionaProduto()
+        public void Pedido_NomeDigitadoEAdicionaProduto()
         {
             var produto = NovoProduto(25.50m, 5);
             AbrirNovoPedido();
 
+            // The name typed first (its unfocus saves) is kept until the first product creates the order.
+            Assert.DoesNotContain("crash", _app.Executar($"type {_app.Numero("entry \"Nome do cliente\"")} Cliente Balcão"));
             var tela = AdicionarProduto(produto);
 
             var pedido = PedidoNaTela();
+            Assert.Equal("Cliente Balcão", pedido.S("NomeCliente"));
             Assert.Contains(produto.S("Nome"), tela);
             Assert.Contains($"== Pedido #{pedido.I("IdPedido")} (ViewPedidoEditar)", tela);
             var item = Assert.Single(pedido["Produtos"]);
@@ -157,7 +160,7 @@ namespace SyraBex.Tests
             _app.Executar("tap " + DepoisDe("Frete:", 1));
             _app.Executar($"type {_app.Numero("entry \"Valor do Frete\"")} 8,00");
             tela = _app.Tocar("button: CONFIRMAR");
-            Assert.Contains("R$ 38.00", tela);
+            Assert.Contains("R$ 38,00", tela);
             Assert.Equal(8m, pedido.D("ValorEntrega"));
             Assert.Equal(8m, pedido.V("FreteExterno").D("Valor"));
         }
@@ -185,32 +188,21 @@ namespace SyraBex.Tests
         public void Pedido_AplicaDesconto()
         {
             var produto = NovoProduto(50m, 5);
-            var usuario = Banco.Achar("Usuarios", "IdUsuario", Loja);
-            usuario["HabilitaDesconto"] = true;
-            try
-            {
-                Relogar();
-                AbrirNovoPedido();
-                AdicionarProduto(produto);
-                var pedido = PedidoNaTela();
+            AbrirNovoPedido();
+            AdicionarProduto(produto);
+            var pedido = PedidoNaTela();
 
-                _app.Executar("tap " + DepoisDe("Aplicar Desconto:", 1));
-                Assert.Contains("(ViewPedidoAplicarDesconto)", _app.Tela);
-                _app.Executar($"type {_app.Numero("entry")} 50,00");
-                Assert.Contains("O valor total do pedido deve ser maior que R$1,00", _app.Tocar("button: Aplicar Desconto"));
+            _app.Executar("tap " + DepoisDe("Aplicar Desconto:", 1));
+            Assert.Contains("(ViewPedidoAplicarDesconto)", _app.Tela);
+            _app.Executar($"type {_app.Numero("entry")} 50,00");
+            Assert.Contains("O valor total do pedido deve ser maior que R$1,00", _app.Tocar("button: Aplicar Desconto"));
 
-                _app.Executar($"type {_app.Numero("entry")} 10,00");
-                var tela = _app.Tocar("button: Aplicar Desconto");
+            _app.Executar($"type {_app.Numero("entry")} 10,00");
+            var tela = _app.Tocar("button: Aplicar Desconto");
 
-                Assert.Contains("(ViewPedidoEditar)", tela);
-                Assert.Equal(10m, pedido.D("DescontoTotalPedido"));
-                Assert.Equal(40m, pedido.D("Total"));
-            }
-            finally
-            {
-                usuario["HabilitaDesconto"] = false;
-                Relogar();
-            }
+            Assert.Contains("(ViewPedidoEditar)", tela);
+            Assert.Equal(10m, pedido.D("DescontoTotalPedido"));
+            Assert.Equal(40m, pedido.D("Total"));
         }
 
         [Fact]
@@ -237,6 +229,44 @@ namespace SyraBex.Tests
             Assert.Contains($"[share] {pedido.I("IdPedido")}: Loja Demo - Pedido {pedido.S("UrlPedido")}", tela);
             Assert.Contains(Banco.Lista("Compartilhamentos"), c => c.I("IdPedido") == pedido.I("IdPedido"));
             Assert.DoesNotContain("(ViewPedidoConcluido)", _app.Tocar("Voltar aos Pedidos"));
+
+            // A pickup order goes from "Em aberto" straight to delivered on the list's button.
+            _app.Menu();
+            _app.Tocar("Veja todos os pedidos");
+            var linha = $"tap: #{pedido.I("IdPedido")} |";
+            Assert.Matches(@"\| Em aberto \|.*\| CONCLUIR PEDIDO$", _app.Tela.Split('\n').First(l => l.Contains(linha)).TrimEnd());
+            _app.Executar("tap " + DepoisDe(linha, 1));
+            Assert.Equal(12, pedido.I("IdStatusPedido"));
+        }
+
+        [Fact]
+        public void Pedido_ConcluidoComEntregaDespachaEConclui()
+        {
+            var produto = NovoProduto(22m, 5);
+            AbrirNovoPedido();
+            AdicionarProduto(produto);
+            _app.Executar("tap " + DepoisDe("entry \"Nome do cliente\"", 1));
+            _app.Executar($"type {_app.Numero("search")} Roberto Lima");
+            _app.Tocar("item: Roberto Lima");
+            _app.Tocar("SELECIONAR FORMA DE ENTREGA");
+            _app.Tocar("tap: Entregar");
+            _app.Executar("type " + DepoisDe("Informe o valor do frete", 1) + " 5,00");
+            _app.Tocar("button: CONFIRMAR");
+            var pedido = PedidoNaTela();
+            Concluir();
+            _app.Menu();
+            _app.Tocar("Veja todos os pedidos");
+
+            var linha = $"tap: #{pedido.I("IdPedido")} |";
+            Assert.Contains("ALTERAR STATUS (disabled)", _app.Tocar(linha));
+            _app.Executar("back");
+            Assert.Matches(@"\| Em aberto \|.*\| DESPACHAR$", _app.Tela.Split('\n').First(l => l.Contains(linha)).TrimEnd());
+            _app.Executar("tap " + DepoisDe(linha, 1));
+            Assert.Equal(4, pedido.I("IdStatusPedido"));
+            Assert.Matches(@"\| Enviado \|.*\| CONCLUIR PEDIDO$", _app.Tela.Split('\n').First(l => l.Contains(linha)).TrimEnd());
+            System.Threading.Thread.Sleep(2000);
+            _app.Executar("tap " + DepoisDe(linha, 1));
+            Assert.Equal(12, pedido.I("IdStatusPedido"));
         }
 
         [Fact]
@@ -347,15 +377,6 @@ namespace SyraBex.Tests
         {
             _app.Executar("tap " + _app.Numero("U+F002"));
             _app.Executar($"type {_app.Numero("search")} {nome}");
-        }
-
-        private void Relogar()
-        {
-            _app.Menu();
-            _app.Tocar("| Configurações |");
-            _app.Tocar("tap: Sair");
-            _app.Executar("ok");
-            _app.Menu();
         }
 
         /// <summary>The number of the n-th numbered element after the first line holding the text.</summary>

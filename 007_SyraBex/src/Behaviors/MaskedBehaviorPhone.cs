@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Text;
 using Xamarin.Forms;
 
@@ -41,7 +42,16 @@ namespace SyraBex.Behaviors
 
         private void OnEntryTextChanged(object sender, TextChangedEventArgs e)
         {
-            AplicarMascara((Entry)sender);
+            var entry = (Entry)sender;
+            // More digits than the mask holds: the entry's own TextChanged handler, which runs
+            // after this one, may still switch to a longer mask (ExtendedEntryWithOutLine does for
+            // mobile numbers), so the extra digits are dropped only once the event is over.
+            if (_mask.Length > 0 && !string.IsNullOrEmpty(entry.Text) && entry.Text.ClearNumber().Length > _mask.Count(c => c == 'X'))
+            {
+                Device.BeginInvokeOnMainThread(() => AplicarMascara(entry));
+                return;
+            }
+            AplicarMascara(entry);
         }
 
         private void AplicarMascara(Entry entry)

@@ -327,6 +327,7 @@ namespace SyraBex.ViewModels
                             MainObject.Email = cliente.Email;
                             MainObject.Endereco = cliente.Endereco;
                             MainObject.Numero = cliente.Numero;
+                            MainObject.Complemento = cliente.Complemento;
                             MainObject.Bairro = cliente.Bairro;
                             MainObject.Estado = cliente.Estado;
                             MainObject.Cidade = cliente.Cidade;

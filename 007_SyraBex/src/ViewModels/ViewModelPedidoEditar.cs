@@ -989,6 +989,12 @@ namespace SyraBex.ViewModels
         }
         async Task SavePedido()
         {
+            // Until the first product creates the order there is nothing to save; a name typed
+            // before that stays in CustomerName and is saved on the created order.
+            if (MainObject == null)
+            {
+                return;
+            }
             PedidoAlteracao _pedido = new PedidoAlteracao
             {
                 IdVendedorUsuario = MainObject.IdVendedorUsuario,
