@@ -23,7 +23,7 @@ namespace Backend
                 ["CodigoAutorizacao"] = autorizacao.S("Code"),
                 ["IdPagSeguroApp"] = autorizacao.I("IdPagSeguroApp"),
                 ["Ativo"] = true,
-                ["Homologacao"] = true,
+                ["Homologacao"] = !r.Banco.Achar("MeiosPagamento", "IdMultiPagamento", 1).B("Producao"),
                 ["AssumirTaxasParcelas"] = false,
                 ["TotalParcelasSemJuros"] = 0
             });

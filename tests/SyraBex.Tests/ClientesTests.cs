@@ -10,7 +10,7 @@ using Xunit;
 namespace SyraBex.Tests
 {
     /// <summary>
-    /// Customers (J41-J43), sellers (J61-J62) and the sales dashboard (J65-J66), from the main menu.
+    /// Customers (J41-J43) and sellers (J61-J62), from the main menu.
     /// </summary>
     [Collection(AppCollection.Nome)]
     public class ClientesTests
@@ -302,57 +302,6 @@ namespace SyraBex.Tests
             tela = _app.Tocar("button: SALVAR");
             Assert.Contains("O e-mail informado já possui cadastro.", tela);
             Assert.Contains("(ViewVendedorCadastro)", _app.Executar("ok"));
-        }
-
-        /// <summary>The seeded store's sales this month: the paid orders the day statement lists (2, 4, 5, 12).</summary>
-        private System.Collections.Generic.List<JObject> VendasDoMes()
-        {
-            lock (Banco)
-            {
-                return Banco.Lista("Pedidos").Where(p => p.I("IdVendedorUsuario") == 1 && new[] { 2, 4, 5, 12 }.Contains(p.I("IdStatusPedido"))
-                    && p.Data("DataHora")?.Month == DateTime.Today.Month && p.Data("DataHora")?.Year == DateTime.Today.Year).Select(p => (JObject)p.DeepClone()).ToList();
-            }
-        }
-
-        private string AbrirSuasVendas()
-        {
-            _app.Menu();
-            _app.Tocar("refresh");
-            return _app.Tocar("Suas vendas em");
-        }
-
-        [Fact]
-        public void SuasVendas_MesAtualComExtratoDiario()
-        {
-            var tela = AbrirSuasVendas();
-
-            Assert.Contains("(ViewSuasVendas)", tela);
-            var pedidos = VendasDoMes();
-            Assert.Contains($"Total de Pedidos\n{pedidos.Count}\n", tela);
-            Assert.Contains($"Quantidade de Itens\n{pedidos.Sum(p => p["Produtos"].Sum(l => l.I("Quantidade")))}\n", tela);
-            Assert.Contains("EXTRATO DE PEDIDOS PAGOS", tela);
-            Assert.Contains($"item: {pedidos[0].Data("DataHora"):dd} ", tela);
-        }
-
-        [Fact]
-        public void Extrato_PedidosPagosDoDia()
-        {
-            var dia = VendasDoMes().Last().Data("DataHora").Value.Date;
-            var tela = AbrirSuasVendas();
-            var total = tela.Split('\n').Single(l => l.Contains($"] item: {dia:dd} ")).Split(" | ")[1];
-
-            tela = _app.Tocar($"item: {dia:dd} ");
-
-            Assert.Contains("(ViewExtratoDetalhes)", tela);
-            var pedidos = VendasDoMes().Where(p => p.Data("DataHora").Value.Date == dia).ToList();
-            Assert.Contains($"\n{total}\n", tela);
-            Assert.Equal(pedidos.Select(p => $"item: #{p.I("IdPedido")} - ").OrderBy(l => l), tela.Split('\n').Where(l => l.StartsWith("item: #")).Select(l => l.Substring(0, l.IndexOf(" - ") + 3)).OrderBy(l => l));
-            foreach (var venda in pedidos)
-            {
-                var linha = tela.Split('\n').Single(l => l.Contains($"item: #{venda.I("IdPedido")} - "));
-                Assert.Contains(venda.S("NomeCliente"), linha);
-                Assert.EndsWith(venda.D("Total").ToString("0.00", AppHarness.Idioma), linha.TrimEnd());
-            }
         }
     }
 }

@@ -48,10 +48,7 @@ namespace SyraBex.Tests
         [Fact]
         public void J28_Filtro_PorCategoria()
         {
-            _app.Menu();
-            _app.Tocar("Gestão de Produtos");
-            _app.Tocar("icon U+F0B0");
-            Esperar("APLICAR FILTRO");
+            AbrirFiltro();
 
             var tela = _app.Tocar("| Todos");
             Assert.Contains("?? Categorias", tela);
@@ -66,10 +63,7 @@ namespace SyraBex.Tests
         [Fact]
         public void J28_Filtro_PrecoMaximoMenorQueMinimo()
         {
-            _app.Menu();
-            _app.Tocar("Gestão de Produtos");
-            _app.Tocar("icon U+F0B0");
-            Esperar("APLICAR FILTRO");
+            AbrirFiltro();
             _app.Tocar("Faixa de Preço");
             _app.Executar($"type {_app.Numero("entry \"Mínimo\"")} 99900");
 
@@ -415,6 +409,15 @@ namespace SyraBex.Tests
             _app.Tocar("Gestão de Produtos");
             _app.Tocar("icon U+F002");
             _app.Executar($"type {_app.Numero("search \"Nome ou CódigoSKU")} {nome}");
+        }
+
+        /// <summary>The product filter from the products list (the page holds its content back for a second).</summary>
+        private void AbrirFiltro()
+        {
+            _app.Menu();
+            _app.Tocar("Gestão de Produtos");
+            _app.Tocar("icon U+F0B0");
+            Esperar("APLICAR FILTRO");
         }
 
         private void AbrirProduto(string nome)

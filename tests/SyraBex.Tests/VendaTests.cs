@@ -118,9 +118,7 @@ namespace SyraBex.Tests
             var cliente = NovoCliente();
             AbrirNovoPedido();
 
-            _app.Executar("tap " + DepoisDe("entry \"Nome do cliente\"", 1));
-            _app.Executar($"type {_app.Numero("search")} {cliente.S("Nome")}");
-            var tela = _app.Tocar("item: " + cliente.S("Nome"));
+            var tela = SelecionarCliente(cliente.S("Nome"));
 
             var pedido = PedidoNaTela();
             Assert.Contains(cliente.S("Nome"), tela);
@@ -212,9 +210,7 @@ namespace SyraBex.Tests
             var cliente = NovoCliente();
             AbrirNovoPedido();
             AdicionarProduto(produto);
-            _app.Executar("tap " + DepoisDe("entry \"Nome do cliente\"", 1));
-            _app.Executar($"type {_app.Numero("search")} {cliente.S("Nome")}");
-            _app.Tocar("item: " + cliente.S("Nome"));
+            SelecionarCliente(cliente.S("Nome"));
             _app.Tocar("SELECIONAR FORMA DE ENTREGA");
             _app.Tocar("tap: Retirada na loja");
             _app.Tocar("button: CONFIRMAR");
@@ -234,7 +230,7 @@ namespace SyraBex.Tests
             _app.Menu();
             _app.Tocar("Veja todos os pedidos");
             var linha = $"tap: #{pedido.I("IdPedido")} |";
-            Assert.Matches(@"\| Em aberto \|.*\| CONCLUIR PEDIDO$", _app.Tela.Split('\n').First(l => l.Contains(linha)).TrimEnd());
+            Assert.Matches(@"\| Em aberto \|.*\| CONCLUIR PEDIDO$", Linha(linha));
             _app.Executar("tap " + DepoisDe(linha, 1));
             Assert.Equal(12, pedido.I("IdStatusPedido"));
         }
@@ -245,9 +241,7 @@ namespace SyraBex.Tests
             var produto = NovoProduto(22m, 5);
             AbrirNovoPedido();
             AdicionarProduto(produto);
-            _app.Executar("tap " + DepoisDe("entry \"Nome do cliente\"", 1));
-            _app.Executar($"type {_app.Numero("search")} Roberto Lima");
-            _app.Tocar("item: Roberto Lima");
+            SelecionarCliente("Roberto Lima");
             _app.Tocar("SELECIONAR FORMA DE ENTREGA");
             _app.Tocar("tap: Entregar");
             _app.Executar("type " + DepoisDe("Informe o valor do frete", 1) + " 5,00");
@@ -260,10 +254,10 @@ namespace SyraBex.Tests
             var linha = $"tap: #{pedido.I("IdPedido")} |";
             Assert.Contains("ALTERAR STATUS (disabled)", _app.Tocar(linha));
             _app.Executar("back");
-            Assert.Matches(@"\| Em aberto \|.*\| DESPACHAR$", _app.Tela.Split('\n').First(l => l.Contains(linha)).TrimEnd());
+            Assert.Matches(@"\| Em aberto \|.*\| DESPACHAR$", Linha(linha));
             _app.Executar("tap " + DepoisDe(linha, 1));
             Assert.Equal(4, pedido.I("IdStatusPedido"));
-            Assert.Matches(@"\| Enviado \|.*\| CONCLUIR PEDIDO$", _app.Tela.Split('\n').First(l => l.Contains(linha)).TrimEnd());
+            Assert.Matches(@"\| Enviado \|.*\| CONCLUIR PEDIDO$", Linha(linha));
             System.Threading.Thread.Sleep(2000);
             _app.Executar("tap " + DepoisDe(linha, 1));
             Assert.Equal(12, pedido.I("IdStatusPedido"));
@@ -281,9 +275,7 @@ namespace SyraBex.Tests
             Assert.Contains("!! Informe um nome ou selecione um cliente.", Concluir());
             _app.Executar("ok");
 
-            _app.Executar("tap " + DepoisDe("entry \"Nome do cliente\"", 1));
-            _app.Executar($"type {_app.Numero("search")} {cliente.S("Nome")}");
-            _app.Tocar("item: " + cliente.S("Nome"));
+            SelecionarCliente(cliente.S("Nome"));
             Assert.Contains("!! Não é possível concluir o pedido sem uma forma de entrega selecionada!", Concluir());
             _app.Executar("ok");
 
@@ -344,6 +336,17 @@ namespace SyraBex.Tests
             GarantirPagamento();
             _app.Tocar("| Vender |");
         }
+
+        /// <summary>From the order editor: the search next to the name, the customer's name, the customer.</summary>
+        private string SelecionarCliente(string nome)
+        {
+            _app.Executar("tap " + DepoisDe("entry \"Nome do cliente\"", 1));
+            _app.Executar($"type {_app.Numero("search")} {nome}");
+            return _app.Tocar("item: " + nome);
+        }
+
+        /// <summary>The first line of the screen that holds the text.</summary>
+        private string Linha(string texto) => _app.Tela.Split('\n').First(l => l.Contains(texto)).TrimEnd();
 
         private void GarantirPagamento()
         {
