@@ -161,9 +161,9 @@ namespace UsuarioEntities
             get
             {
                 var nivels = NivelAcesso;
-                // A level of 0 is reported as read-only access (Consultar) rather than as an empty
-                // set.
-                if (nivels == 0)
+                // A level of 0 or below (-1 marks nothing selected) is reported as read-only access
+                // (Consultar) rather than as an empty set.
+                if (nivels <= 0)
                     return new[] { NivelAcessoUsuario.Consultar };
                 // Enum.GetValues returns the values sorted by magnitude, so LastOrDefault below
                 // picks the largest flag that still fits.

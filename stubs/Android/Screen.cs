@@ -236,6 +236,22 @@ namespace Android
             };
         }
 
+        /// <summary>
+        /// A touch passes through an InputTransparent element to what lies under it, and through all that a layout so
+        /// marked holds unless it stops the cascade: such an element gets no number.
+        /// </summary>
+        static bool PassesThrough(Element element)
+        {
+            for (var at = element; at != null; at = at.Parent)
+            {
+                if (at is VisualElement visual && visual.InputTransparent && (at == element || !(at is Layout layout) || layout.CascadeInputTransparent))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
         static bool Disabled(object element) => element is VisualElement visual ? !visual.IsEnabled : element is MenuItem item && !item.IsEnabled;
 
         static bool Is(string line, params string[] names) => names.Any(n => n != null && string.Equals(line, n.Trim(), StringComparison.OrdinalIgnoreCase));
@@ -592,6 +608,10 @@ namespace Android
             public void Line(int depth, string text, Target target = null)
             {
                 Text.Append(new string(' ', depth * 2));
+                if (target != null && PassesThrough(target.Element as Element))
+                {
+                    target = null;
+                }
                 if (target != null)
                 {
                     Targets.Add(target);

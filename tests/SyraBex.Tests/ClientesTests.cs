@@ -5,6 +5,7 @@ using System.Threading;
 using Backend;
 using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json.Linq;
+using SyraBex.Core.Domains.Security;
 using Xunit;
 
 namespace SyraBex.Tests
@@ -274,10 +275,20 @@ namespace SyraBex.Tests
             _app.Tocar("item: " + nome);
             _app.Executar($"type {_app.Numero("entry \"Nome *\"")} {nome} Dois");
             _app.Tocar("switch: on");
+            _app.Tocar("tap: Permissões");
+            _app.Tocar("item: Catálogo de Produtos");
+            _app.Tocar("item: Aplicar Desconto");
             tela = _app.Tocar("button: SALVAR");
 
             Assert.Contains($"{nome} Dois | {email} | (11) 95555-4444 | Inativo", tela);
-            Assert.False(Vendedor(email).B("Ativo"));
+            Assert.Equal((false, -1), (Vendedor(email).B("Ativo"), Vendedor(email).I("NivelAcesso")));
+
+            // Saved with nothing ticked, the seller opens again and is given a permission.
+            _app.Tocar("item: " + nome);
+            Assert.DoesNotContain("switch: on", _app.Tocar("tap: Permissões"));
+            _app.Tocar("item: Gerenciar Produtos");
+            Assert.Contains("(ViewVendedorLista)", _app.Tocar("button: SALVAR"));
+            Assert.Equal((int)NivelAcessoUsuario.GerenciarProdutos, Vendedor(email).I("NivelAcesso"));
         }
 
         [Fact]

@@ -464,6 +464,7 @@ namespace SyraBex.Tests
             });
             Configuracoes("Configurações de Entrega");
             _app.Tocar("Personalizadas");
+            _app.Tocar("refresh");
             Assert.Contains("(ViewFreteEdicao)", _app.Tocar("tap: " + nome));
             _app.Tocar("Nome da Entrega");
             Digitar("entry", "");

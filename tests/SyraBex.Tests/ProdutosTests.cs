@@ -293,8 +293,9 @@ namespace SyraBex.Tests
             var nome = Unico("Catalogo");
             var novoNome = Unico("Renomeado");
 
+            // The row takes the tap: its box lets a touch through and gets no number.
             NovoCatalogo(nome);
-            _app.Tocar("Todos os produtos");
+            Assert.Matches(@"Todos os produtos\n\s+checkbox: \[x\]", _app.Tocar("Todos os produtos"));
             var tela = _app.Tocar("button: SALVAR");
             Assert.Contains(nome, tela);
             var catalogo = Banco.Onde("Catalogos", "Nome", nome).Single();
@@ -374,6 +375,7 @@ namespace SyraBex.Tests
             tela = _app.Tocar("ESCOLHER PRODUTOS");
             Assert.Contains("(ViewCatalogoProdutosItens)", tela);
             Assert.Contains(produto.S("Nome"), tela);
+            _app.Tocar("refresh");
             Assert.Contains("Confirma a exclusão do item do catálogo?", _app.Executar($"tap {_app.Numero("refresh") + 1}"));
             tela = _app.Executar("ok");
 

@@ -206,11 +206,11 @@ namespace SyraBex.Tests
         [Fact]
         public void Pedido_ConcluiECompartilha()
         {
+            // The customer is only a typed name.
             var produto = NovoProduto(19.90m, 5);
-            var cliente = NovoCliente();
             AbrirNovoPedido();
+            _app.Executar($"type {_app.Numero("entry \"Nome do cliente\"")} Helena Vasconcelos");
             AdicionarProduto(produto);
-            SelecionarCliente(cliente.S("Nome"));
             _app.Tocar("SELECIONAR FORMA DE ENTREGA");
             _app.Tocar("tap: Retirada na loja");
             _app.Tocar("button: CONFIRMAR");
@@ -220,7 +220,7 @@ namespace SyraBex.Tests
 
             Assert.Contains("(ViewPedidoConcluido)", tela);
             Assert.Contains("Pedido gerado com sucesso!", tela);
-            Assert.Equal(14, pedido.I("IdStatusPedido"));
+            Assert.Equal((14, "Helena Vasconcelos"), (pedido.I("IdStatusPedido"), pedido.S("NomeCliente")));
             tela = _app.Tocar("Compartilhar Pedido");
             Assert.Contains($"[share] {pedido.I("IdPedido")}: Loja Demo - Pedido {pedido.S("UrlPedido")}", tela);
             Assert.Contains(Banco.Lista("Compartilhamentos"), c => c.I("IdPedido") == pedido.I("IdPedido"));

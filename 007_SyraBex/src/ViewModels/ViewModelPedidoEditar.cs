@@ -510,11 +510,6 @@ namespace SyraBex.ViewModels
         /// </summary>
         async Task<bool> ValidaConcluir()
         {
-            if (MainObject.Cliente == null)
-            {
-                await AlertService.DisplayAlertAsync("Informe um nome ou selecione um cliente.");
-                return false;
-            }
             if (MainObject.NomeCliente.IsNullOrEmpty())
             {
                 await AlertService.DisplayAlertAsync("Informe um nome ou selecione um cliente.");
