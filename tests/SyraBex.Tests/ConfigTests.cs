@@ -416,6 +416,7 @@ namespace SyraBex.Tests
             var tela = _app.Tocar("Finalizar");
 
             Assert.Contains("(ViewFreteConfiguracoes)", tela);
+            Assert.DoesNotContain("[snackbar]", tela);
             Assert.Contains(nome, tela);
             var frete = Banco.Lista("Fretes").Single(f => f.S("Nome") == nome);
             Assert.Equal((5, 3, 1), (frete.I("Tipo"), frete.I("Regiao"), frete.I("IdEstado")));

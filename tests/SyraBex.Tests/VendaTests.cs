@@ -269,6 +269,10 @@ namespace SyraBex.Tests
             var produto = NovoProduto(15m, 5);
             var cliente = NovoCliente();
             AbrirNovoPedido();
+            Assert.Contains("!! Adicione um produto no pedido.", Concluir());
+            _app.Executar("ok");
+            Assert.Contains("!! Adicione um produto no pedido.", _app.Executar("tap " + DepoisDe("Aplicar Desconto:", 1)));
+            _app.Executar("ok");
             AdicionarProduto(produto);
             var pedido = PedidoNaTela();
 

@@ -658,15 +658,14 @@ namespace SyraBex.ViewModels
 
             bool _valid = await validation();
 
-            if (_valid)
+            if (_valid && Position < 4)
             {
                 string nextView = $"ViewFreteNovoStep{Position + 1}";
 
                 await NavigationService.TryNavigateAsync(nextView, GetNextParameters());
             }
 
-            // This block runs only after the navigation above has been awaited. The rule is built
-            // from this instance's fields, so the step 4 page must have kept them all until here.
+            // The last step opens no further page: it saves the rule built from this instance's fields.
             if (Position == 4 && _valid)
             {
                 var frete = new CriarFrete()

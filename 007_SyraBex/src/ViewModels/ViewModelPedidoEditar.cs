@@ -544,8 +544,25 @@ namespace SyraBex.ViewModels
         }
         public override NivelAcessoUsuario[] GetPermissoesModel()
      => new NivelAcessoUsuario[] { NivelAcessoUsuario.ManterPedidoProprio, NivelAcessoUsuario.ManterPedidoLoja };
+        /// <summary>
+        /// The order is created only with its first product or customer. Until then the buttons
+        /// that need it give ValidaConcluir's answer for an order without products.
+        /// </summary>
+        async Task<bool> SemPedido()
+        {
+            if (MainObject != null)
+            {
+                return false;
+            }
+            await AlertService.DisplayAlertAsync("Adicione um produto no pedido.");
+            return true;
+        }
         async Task ConcluirPedido()
         {
+            if (await SemPedido())
+            {
+                return;
+            }
             // A name typed before any customer was linked is only kept in CustomerName, so it is
             // copied in before validation checks NomeCliente.
             if (MainObject.NomeCliente == null)
@@ -672,6 +689,10 @@ namespace SyraBex.ViewModels
         }
         async Task AplicarDeconto()
         {
+            if (await SemPedido())
+            {
+                return;
+            }
             await NavigationService.TryNavigateAsync("ViewPedidoAplicarDesconto", ("pedidoCompleto", MainObject), ("desconto", MainObject.DescontoTotalPedido), ("tipoDesconto", TipoDescontoSelecionado));
         }
         #region CustomerName
