@@ -13,14 +13,16 @@ namespace PedidoEntities.Filtros
         public DateTime? Inicial { get; set; }
         /// <summary>
         /// Setting a value snaps it to 23:59:59 of that day, so a date includes the whole day.
-        /// Assigning null throws, because the setter reads value.Value.
+        /// Assigning null stores no end date.
         /// </summary>
         public DateTime? Final
         {
             get { return _final; }
             set
             {
-                _final = new DateTime(value.Value.Year, value.Value.Month, value.Value.Day, 23, 59, 59);
+                _final = value.HasValue
+                    ? new DateTime(value.Value.Year, value.Value.Month, value.Value.Day, 23, 59, 59)
+                    : (DateTime?)null;
             }
         }       
         public List<int> Lojas { get; set; }
