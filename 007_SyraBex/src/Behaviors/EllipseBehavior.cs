@@ -46,7 +46,7 @@ namespace SyraBex.Behaviors
             return (Color)view.GetValue(StrokeColorProperty);
         }
 
-        public static void SetStrokeColor(BindableObject view, bool value)
+        public static void SetStrokeColor(BindableObject view, Color value)
         {
             view.SetValue(StrokeColorProperty, value);
         }
@@ -56,7 +56,7 @@ namespace SyraBex.Behaviors
             return (Color)view.GetValue(FillColorProperty);
         }
 
-        public static void SetFillColor(BindableObject view, bool value)
+        public static void SetFillColor(BindableObject view, Color value)
         {
             view.SetValue(FillColorProperty, value);
         }
