@@ -10,13 +10,12 @@ namespace SyraBex.Converters
         {
             var parms = parameter as string;
                
-            // Parameter is "trueValue|falseValue"; both parts are needed, since a false value
-            // reads index 1 and a parameter with no '|' has only index 0.
+            // Parameter is "trueValue|falseValue"; a false value with no '|' part gives "Red".
             if (!string.IsNullOrEmpty(parms) && parms.Split('|') is var parametros
                 && parametros != null && parametros.Length > 0)
             {
                 if (!(bool)value)
-                    return parametros[1];
+                    return parametros.Length > 1 ? parametros[1] : "Red";
                 return parametros[0];                
             }
             // With no parameter the result is "Red" whatever the value.
