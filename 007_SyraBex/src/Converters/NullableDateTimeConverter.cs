@@ -27,10 +27,11 @@ namespace SyraBex.Converters
             // Needs day, month and a four-digit year part; shorter years return null.
             if (array.Length >= 3 && array[2].Length >= 4)
             {
-                // Non-numeric parts throw a FormatException here, outside the try block.
-                int year = System.Convert.ToInt32(array[2]);
-                int month = System.Convert.ToInt32(array[1]);
-                int day = System.Convert.ToInt32(array[0]);
+                // Non-numeric parts return null.
+                if (!int.TryParse(array[2], out int year)
+                    || !int.TryParse(array[1], out int month)
+                    || !int.TryParse(array[0], out int day))
+                    return null;
                 try
                 {
                     return new DateTime(year, month, day);
