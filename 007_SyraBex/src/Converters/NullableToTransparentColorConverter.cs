@@ -7,9 +7,9 @@ namespace SyraBex.Converters
     public class NullableToTransparentColorConverter : IValueConverter
     {
         /// <summary>
-        /// White with a zero alpha byte in #RRGGBBAA order.
+        /// White with a zero alpha byte in #AARRGGBB order.
         /// </summary>
-        private const string TransparentColorHex = "#ffffff00";
+        private const string TransparentColorHex = "#00ffffff";
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
