@@ -11,7 +11,7 @@ namespace SyraBex.Converters
             // The value must be null or a boxed int, or this unboxing cast throws.
             var number = (int?)value;
 
-            return number == 0 ? new int?(0) : (int?)value;
+            return number == 0 ? (int?)null : (int?)value;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
