@@ -69,16 +69,23 @@ namespace SyraBex.CustomControls
                 OnPropertyChanged();
             }
         }
+        private bool m_CompletedBehaviorAdded;
+
         private void ExtendedEntry_BindingContextChanged(object sender, EventArgs e)
         {
+            var previousPage = Page;
             Page = this.GetPage();
-            // Registration happens on every binding-context change that finds a page; each one
-            // adds another EntryCompletedBehavior.
-            if (Page != null)
+            // Registration happens when a binding-context change finds a different page; the
+            // EntryCompletedBehavior is added only once.
+            if (Page != null && !Object.Equals(Page, previousPage))
             {
                 Page.AddView(this);
 
-                Behaviors.Add(new EntryCompletedBehavior());
+                if (!m_CompletedBehaviorAdded)
+                {
+                    Behaviors.Add(new EntryCompletedBehavior());
+                    m_CompletedBehaviorAdded = true;
+                }
             }
         }
 
