@@ -283,7 +283,8 @@ namespace SyraBex.CustomControls
                 return;
 
             //Check if the month changed
-            bool initializeMonth = currentDate.Value.Date.Month != m_CurrentDate.Date.Month;
+            bool initializeMonth = currentDate.Value.Date.Month != m_CurrentDate.Date.Month
+                || currentDate.Value.Date.Year != m_CurrentDate.Date.Year;
 
             //Setting the new currentDate
             m_CurrentDate = currentDate.Value;
@@ -342,10 +343,13 @@ namespace SyraBex.CustomControls
 
         private void GetAndChangeCalendarDay(DateTime date)
         {
-            // Compares the full DateTime including time, so an event with a time part matches no
-            // grid day. Also, HasEvent is not updated here.
-            CalendarDay calendarDay = this.FirstOrDefault(cd => cd.Day == date);
-            calendarDay?.ModifyButtonAppearance();
+            // Compares the calendar day only and refreshes HasEvent from DaysWithEvents.
+            CalendarDay calendarDay = this.FirstOrDefault(cd => cd.Day.Date == date.Date);
+            if (calendarDay != null)
+            {
+                calendarDay.HasEvent = GetEventForDay(date);
+                calendarDay.ModifyButtonAppearance();
+            }
         }
     }
 }
