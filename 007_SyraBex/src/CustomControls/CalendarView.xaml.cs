@@ -45,6 +45,7 @@ namespace SyraBex.CustomControls
             // their defaults here. Later changes reach it only through the Set* methods called
             // from each property's change callback.
             m_Adapter = new CalendarMonth(current, events ?? new List<DateTime>(), SelectedColor, SelectedTextColor, MakeOldDaysGrayed, HighlightCurrentDay, OnlyPreviousDays);
+            SelectedDate = current;
 
             // The order matters. SelectedDate is set first so the header text in ChangeDisplays
             // shows the new date. DaySelected is set next, and its change callback pushes the date
