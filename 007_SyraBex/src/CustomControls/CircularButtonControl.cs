@@ -94,12 +94,14 @@ namespace SyraBex.CustomControls
         }
 
         /// <summary>
-        /// 0.7 alpha while pressed. The alpha is reset to 1 using the current colour, so a colour
-        /// set during the tap is kept.
+        /// 0.7 alpha while pressed, unless the colour is still the default. The alpha is reset to 1
+        /// using the current colour, so a colour set during the tap is kept.
         /// </summary>
         private void SetBackgroundAlfa(bool state)
         {
             Color currentColor = BackgroundColor;
+            if (currentColor.IsDefault)
+                return;
             BackgroundColor = Color.FromRgba(currentColor.R, currentColor.G, currentColor.B, state ? 0.7 : 1);
         }
     }
