@@ -118,11 +118,15 @@ namespace SyraBex.CustomControls
             var dataInformada = ((control.Text.IsNullOrEmpty()) ? "" : control.Text).ToString().Split('/', ' ', ':');
             if (dataInformada.Length >= 3 && dataInformada[2].Length >= 4)
             {
-                // Convert.ToInt32 is outside the try, so a non-numeric part throws a
-                // FormatException straight out of this async void handler.
-                int year = Convert.ToInt32(dataInformada[2]);
-                int month = Convert.ToInt32(dataInformada[1]);
-                int day = Convert.ToInt32(dataInformada[0]);
+                // A non-numeric part clears the field and notifies, like an impossible date.
+                if (!int.TryParse(dataInformada[2], out int year) ||
+                    !int.TryParse(dataInformada[1], out int month) ||
+                    !int.TryParse(dataInformada[0], out int day))
+                {
+                    control.Text = ("");
+                    SnackBarService.Notify("Data infomada inválida!", SnackBarDuration.Short);
+                    return;
+                }
                 DateTime date = default;
                 bool any = false;
                 try
