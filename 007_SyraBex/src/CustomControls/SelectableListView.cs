@@ -33,7 +33,7 @@ namespace SyraBex.CustomControls
         }
         internal void SetScrollToItem(Object value)
         {
-            Task.Factory.StartNew(async () =>
+            Device.BeginInvokeOnMainThread(async () =>
             {
                 // The flag is raised before the null checks, so it goes true even when there is
                 // nothing to scroll to; this class clears it only in the Scrolled handler.
@@ -68,7 +68,7 @@ namespace SyraBex.CustomControls
         void SelectableListView_Scrolled(object sender, ScrolledEventArgs e)
         {
             
-            Task.Factory.StartNew(async () =>
+            Device.BeginInvokeOnMainThread(async () =>
             {
                 await Task.Delay(2000);
                 IsScrolling = false;
