@@ -262,9 +262,8 @@ namespace SyraBex.CustomControls
         }
 
         /// <summary>
-        /// Setting the value runs UnselectItems whichever way it changes, so setting false still
-        /// selects this tab and reports its index. The property callback then applies SetIsSelected
-        /// with the new value.
+        /// Setting the value to true runs UnselectItems, which selects this tab and reports its
+        /// index. The property callback then applies SetIsSelected with the new value.
         /// </summary>
         public bool IsSelected
         {
@@ -278,7 +277,10 @@ namespace SyraBex.CustomControls
 
                 SetValue(IsSelectedProperty, value);
 
-                UnselectItems();
+                if (value)
+                {
+                    UnselectItems();
+                }
 
                 OnPropertyChanged(nameof(IsSelected));
             }
