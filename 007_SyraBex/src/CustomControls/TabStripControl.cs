@@ -160,7 +160,12 @@ namespace SyraBex.CustomControls
                 {
                     return;
                 }
+                if (gas != null)
+                    gas.CollectionChanged -= Children_CollectionChanged;
                 gas = value;
+                if (gas != null)
+                    gas.CollectionChanged += Children_CollectionChanged;
+                RebuildTabs();
                 this.OnPropertyChanged();
             }
         }
@@ -173,8 +178,7 @@ namespace SyraBex.CustomControls
             HorizontalOptions = LayoutOptions.FillAndExpand;
             Spacing = 0;
 
-            // Only this first collection is watched. Replacing TabViews through its setter swaps
-            // in a collection whose changes never reach the carousel or buttons.
+            // The setter moves this subscription to any collection later assigned to TabViews.
             TabViews.CollectionChanged += Children_CollectionChanged;
 
             m_TabButtons = new ScrollView() { HorizontalOptions = LayoutOptions.FillAndExpand };
@@ -239,8 +243,8 @@ namespace SyraBex.CustomControls
 
         /// <summary>
         /// Mirrors edits to TabViews into the carousel items and the button row, so all three must
-        /// stay in the same order. Only Add and Remove are handled; Replace, Move and Reset leave
-        /// the carousel and buttons unchanged.
+        /// stay in the same order. Add and Remove are mirrored directly; Replace, Move and Reset
+        /// rebuild the carousel and buttons.
         /// </summary>
         private void Children_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
@@ -254,7 +258,7 @@ namespace SyraBex.CustomControls
                     // The index is the insertion position. Views already after it keep their old
                     // Index values when inserting in the middle.
                     tabView.Index = index;
-                    (m_TabViews.ItemsSource as ObservableCollection<TabView>).Add(tabView);
+                    (m_TabViews.ItemsSource as ObservableCollection<TabView>).Insert(index, tabView);
 
                     // The button shows the view's own label, so later TabTitle changes appear on
                     // the tab without any extra wiring.
@@ -272,15 +276,24 @@ namespace SyraBex.CustomControls
                     // through the Set methods below.
                     button.SetIsSelected(index == TabPosition);
                     button.HeightRequest = TabHeight;
-                    this.m_TabStack.Children.Add(button);
+                    this.m_TabStack.Children.Insert(index, button);
                     break;
                 case NotifyCollectionChangedAction.Remove:
                     (m_TabViews.ItemsSource as ObservableCollection<TabView>).RemoveAt(e.OldStartingIndex);
                     this.m_TabStack.Children.RemoveAt(e.OldStartingIndex);
                     break;
                 default:
+                    RebuildTabs();
                     break;
             }
+        }
+
+        private void RebuildTabs()
+        {
+            (m_TabViews.ItemsSource as ObservableCollection<TabView>).Clear();
+            this.m_TabStack.Children.Clear();
+            for (int i = 0; TabViews != null && i < TabViews.Count; i++)
+                Children_CollectionChanged(TabViews, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, TabViews[i], i));
         }
 
         /// <summary>
