@@ -38,7 +38,7 @@ namespace SyraBex
             var navigationResult = await navigationService.NavigateAsync(uri, parameters, false, false);
             // The Uri overloads log the requested Uri as the current path instead of asking the
             // service for it.
-            HandleNavigationResult(navigationResult, currentNavigationPath: uri?.AbsoluteUri);
+            HandleNavigationResult(navigationResult, currentNavigationPath: uri?.OriginalString);
         }
 
         public async static Task TryNavigateAsync(this INavigationService navigationService, string path, INavigationParameters parameters = null)
@@ -83,7 +83,7 @@ namespace SyraBex
         public async static Task TryNavigateModallyAsync(this INavigationService navigationService, Uri uri, INavigationParameters parameters = null)
         {
             var navigationResult = await navigationService.NavigateAsync(uri, parameters, true, true);
-            HandleNavigationResult(navigationResult, currentNavigationPath: uri?.AbsoluteUri);
+            HandleNavigationResult(navigationResult, currentNavigationPath: uri?.OriginalString);
         }
 
         public async static Task TryNavigateModallyAsync(this INavigationService navigationService, string path, INavigationParameters parameters = null)
