@@ -12,8 +12,8 @@ namespace SyraBex.Models
 
         public string Message
         {
-            // Assigning null makes this getter throw, since Replace is called on the stored field.
-            get => m_Message.Replace("<br/>", "\r\n");
+            // Replace is called on the stored field, which may be null; null is returned as is.
+            get => m_Message?.Replace("<br/>", "\r\n");
             set
             {
                 // The comparison uses the raw text, so setting the already-converted value back
