@@ -98,8 +98,19 @@ namespace SyraBex.Services
 
                 if(obj is null)
 				{
-                    Task.Run(async () => await SetCampanhaVinculo()).Wait();
-                    obj = JsonConvert.DeserializeObject<CampanhaVinculo>(Preferences.Get("CampanhaVinculoKey", ""));
+                    if (Xamarin.Essentials.MainThread.IsMainThread)
+                    {
+                        Task.Run(async () =>
+                        {
+                            await SetCampanhaVinculo();
+                            Xamarin.Essentials.MainThread.BeginInvokeOnMainThread(() => OnPropertyChanged(nameof(CampanhaVinculo)));
+                        });
+                    }
+                    else
+                    {
+                        Task.Run(async () => await SetCampanhaVinculo()).Wait();
+                        obj = JsonConvert.DeserializeObject<CampanhaVinculo>(Preferences.Get("CampanhaVinculoKey", ""));
+                    }
                 }
 
                 var retorno = obj;
@@ -508,12 +519,16 @@ namespace SyraBex.Services
                             Email = email,
                             DeviceAppVersion = AppInfo.Version.GetFormattedPlatformVersion()
                         };
-                        await Post(SharedFunction.GetUrlApi(UrlApiBase.Configuracao, 2),
-                                    $"mensagem/registerdevice",
+                        if (!VerifyConnection())
+                            return;
+
+                        var deviceApi = new FlurlCalls(SharedFunction.GetUrlApi(UrlApiBase.Configuracao, 2), 30);
+                        deviceApi.AddHeader("Authorization", $"Bearer {this.Token}");
+                        await deviceApi.PostAsync($"mensagem/registerdevice",
                                     pushObj,
-                                    null,
                                     retryCount: 3,
-                                    secondsTimeout: DefaultApiTimeoutSeconds);
+                                    secondsTimeout: DefaultApiTimeoutSeconds,
+                                    callerMemberName: nameof(GetNewToken));
                     });
 
                     th.Start();
