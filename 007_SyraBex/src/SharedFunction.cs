@@ -284,6 +284,12 @@ namespace SyraBex
 
                         var _serviceResultResult = await model.Post<ServiceResponseResult<int>>(GetUrlApi(UrlApiBase.Produto, 1), $"catalogo/item/cadastrar", _catalogoItem);
 
+                        if (_serviceResultResult == null)
+                        {
+                            _itemsOk = false;
+                            continue;
+                        }
+
                         if (_serviceResultResult.Code != ServiceResponseCode.Ok)
                         {
                             _itemsOk = false;
