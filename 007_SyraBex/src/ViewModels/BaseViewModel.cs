@@ -325,12 +325,17 @@ namespace SyraBex.ViewModels
                     CanRunCommand = false;
                     _command.RaiseCanExecuteChanged();
 
-                    // If the task throws, CanRunCommand is not set back to true and every command
-                    // of this view model stays disabled.
-                    task.Invoke().Await();
-
-                    CanRunCommand = true;
-                    _command.RaiseCanExecuteChanged();
+                    // CanRunCommand is set back to true even if the task throws, so the commands
+                    // of this view model are enabled again.
+                    try
+                    {
+                        task.Invoke().Await();
+                    }
+                    finally
+                    {
+                        CanRunCommand = true;
+                        _command.RaiseCanExecuteChanged();
+                    }
 
                     _lastTap = now;
                 }
@@ -361,10 +366,15 @@ namespace SyraBex.ViewModels
                     CanRunCommand = false;
                     _command.RaiseCanExecuteChanged();
 
-                    task.Invoke(parameter).Await();
-
-                    CanRunCommand = true;
-                    _command.RaiseCanExecuteChanged();
+                    try
+                    {
+                        task.Invoke(parameter).Await();
+                    }
+                    finally
+                    {
+                        CanRunCommand = true;
+                        _command.RaiseCanExecuteChanged();
+                    }
 
                     _lastTap = now;
                 }
@@ -460,8 +470,8 @@ namespace SyraBex.ViewModels
             string _url = "https://wa.me/" + phoneNumber;
             if (!message.IsNullOrEmpty())
             {
-                // The message is appended as it is, without URL encoding.
-                _url += $"?text={message}";
+                // The message is URL encoded before it is appended.
+                _url += $"?text={Uri.EscapeDataString(message)}";
             }
 
             await Browser.OpenAsync(_url);
