@@ -290,12 +290,12 @@ namespace SyraBex.ViewModels
                 {
                     if (!string.IsNullOrEmpty(Filter.Nome))
                     {
-                        route = $"{route}&Nome={Filter.Nome}";
+                        route = $"{route}&Nome={Uri.EscapeDataString(Filter.Nome)}";
                     }
 
                     if (!string.IsNullOrEmpty(Filter.Descricao))
                     {
-                        route = $"{route}&Descricao={Filter.Descricao}";
+                        route = $"{route}&Descricao={Uri.EscapeDataString(Filter.Descricao)}";
                     }
 
                     if (Filter.IdCategoria != null)
@@ -334,7 +334,7 @@ namespace SyraBex.ViewModels
 
                     if (!string.IsNullOrEmpty(Filter.CodigoSKU))
                     {
-                        route = $"{route}&CodigoSKU={Filter.CodigoSKU}";
+                        route = $"{route}&CodigoSKU={Uri.EscapeDataString(Filter.CodigoSKU)}";
                     }
                 }
 
@@ -440,7 +440,7 @@ namespace SyraBex.ViewModels
                     {
                         foreach (var product in Products)
                         {
-                            if (product.Selecionado)
+                            if (product.Selecionado && !SelectedProducts.Contains(product))
                             {
                                 SelectedProducts.Add(product);
                                 IdsProdutosCatalogo.Add(product.IdGrade);
@@ -471,7 +471,7 @@ namespace SyraBex.ViewModels
             CanExecuteCommand = false;
             try
             {
-                SelectedProducts.AddRange(Products.Where(x => x.Selecionado).ToList());
+                SelectedProducts.AddRange(Products.Where(x => x.Selecionado && !SelectedProducts.Contains(x)).ToList());
 
                 await NavigationService.GoBackResultAsync(this, true,
                     ("produtosSelecionados", SelectedProducts));
