@@ -347,12 +347,15 @@ namespace SyraBex.Tests
             Assert.Contains("(ViewCategoriaLista)", tela);
             Assert.Contains("SALVAR (disabled)", tela);
             Assert.Matches(@"item: Unhas\n\s+\[\d+\] checkbox: \[x\]", _app.Tocar("item: Unhas"));
+            // A ticked category that the search hides is kept.
+            _app.Executar($"type {_app.Numero("search")} Cab");
+            _app.Tocar("item: Cabelos");
             tela = _app.Tocar("button: SALVAR");
             Assert.Contains("Unhas", tela);
             _app.Tocar("button: SALVAR");
 
             var catalogo = Banco.Onde("Catalogos", "Nome", nome).Single();
-            Assert.Equal(new[] { 2 }, catalogo["Categorias"].Select(c => (int)c));
+            Assert.Equal(new[] { 1, 2 }, catalogo["Categorias"].Select(c => (int)c).OrderBy(c => c));
         }
 
         [Fact]

@@ -226,9 +226,9 @@ namespace SyraBex.ViewModels
         private async Task Salvar()
         {
             var param = new NavigationParameters();
-            // Only ticked items in the current filtered view are returned, so a ticked category
-            // hidden by the filter is left out of "categoriasSelecionadas".
-            param.Add("categoriasSelecionadas", this.Categorias.Where(c => c.Selecionado).ToList());
+            // Ticked items are taken from the full list, so a ticked category hidden by the filter
+            // is still included in "categoriasSelecionadas".
+            param.Add("categoriasSelecionadas", (_categorias ?? this.Categorias.ToList()).Where(c => c.Selecionado).ToList());
             await NavigationService.GoBackResultAsync(this, false, parameters: param);
         }
 
