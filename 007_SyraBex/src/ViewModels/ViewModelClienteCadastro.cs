@@ -334,6 +334,7 @@ namespace SyraBex.ViewModels
                             MainObject.CEP = cliente.CEP;
                             MainObject.IdCliente = cliente.IdCliente;
                             MainObject.InscricaoEstadual = cliente.InscricaoEstadual;
+                            MainObject.DataNascimento = cliente.DataNascimento;
                         }
                         else
                         {
