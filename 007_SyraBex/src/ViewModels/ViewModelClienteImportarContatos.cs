@@ -42,7 +42,7 @@ namespace SyraBex.ViewModels
         public ICommand ItemTappedCommand { get; }
         public ICommand SelectAllCommand { get; }
 
-        private ObservableCollection<UserContact> contacts;
+        private ObservableCollection<UserContact> contacts = new ObservableCollection<UserContact>();
         public ObservableCollection<UserContact> Contacts
         {
             get => contacts;
