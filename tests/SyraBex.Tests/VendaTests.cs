@@ -118,7 +118,15 @@ namespace SyraBex.Tests
             var cliente = NovoCliente();
             AbrirNovoPedido();
 
-            var tela = SelecionarCliente(cliente.S("Nome"));
+            // A search that finds nobody empties the list it had shown.
+            _app.Executar("tap " + DepoisDe("entry \"Nome do cliente\"", 1));
+            _app.Executar($"type {_app.Numero("search")} {cliente.S("Nome")}");
+            var busca = _app.Executar($"type {_app.Numero("search")} Ninguem Cadastrado");
+            Assert.Contains("Não há clientes cadastrados", busca);
+            Assert.DoesNotContain(cliente.S("Nome"), busca);
+            _app.Executar($"type {_app.Numero("search")} {cliente.S("Nome")}");
+
+            var tela = _app.Tocar("item: " + cliente.S("Nome"));
 
             var pedido = PedidoNaTela();
             Assert.Contains(cliente.S("Nome"), tela);

@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using SyraBex.Core.Domains;
 using SyraBex.Services;
@@ -21,6 +22,8 @@ namespace SyraBex.ViewModels
     /// </summary>
     public class ViewModelClienteListaSearch : BaseViewModel
     {
+        readonly SemaphoreSlim _fetchLock = new SemaphoreSlim(1, 1);
+
         ObservableCollection<Cliente> _customers = new ObservableCollection<Cliente>();
         public ObservableCollection<Cliente> Customers
         {
@@ -174,6 +177,7 @@ namespace SyraBex.ViewModels
         public async Task ReloadDataAsync()
         {
             IsBusy = true;
+            await _fetchLock.WaitAsync();
             ShouldLoadMore = true;
             CurrentPage = 1;
 
@@ -181,13 +185,10 @@ namespace SyraBex.ViewModels
             {
                 var Customers = await GetCustomersAsync();
 
-                // An empty result leaves the current list on screen rather than clearing it, so
-                // ShowEmptyView only turns on when nothing was ever loaded.
-                if (Customers.Count > 0)
-                {
-                    this.Customers.Clear();
-                    this.Customers.AddRange(Customers);
-                }
+                // The list is replaced with the new result, so ShowEmptyView turns on whenever
+                // the search finds nothing.
+                this.Customers.Clear();
+                this.Customers.AddRange(Customers);
 
                 ShowEmptyView = this.Customers.Count() == 0;
             }
@@ -198,6 +199,7 @@ namespace SyraBex.ViewModels
             finally
             {
                 IsBusy = false;
+                _fetchLock.Release();
             }
         }
 
@@ -206,6 +208,11 @@ namespace SyraBex.ViewModels
             // Guards against overlapping fetches. A load-more during a reload, or two load-mores
             // at once, would read the same CurrentPage and add the same page twice.
             if (IsLoadingMore || IsBusy || !ShouldLoadMore)
+            {
+                return;
+            }
+
+            if (!_fetchLock.Wait(0))
             {
                 return;
             }
@@ -225,6 +232,7 @@ namespace SyraBex.ViewModels
             finally
             {
                 IsLoadingMore = false;
+                _fetchLock.Release();
             }
         }
 
