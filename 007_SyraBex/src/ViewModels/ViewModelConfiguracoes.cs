@@ -135,6 +135,8 @@ namespace SyraBex.ViewModels
         /// </summary>
         public override async void Initialize(INavigationParameters parameters)
         {
+            _retirarComVendedorIsToggled = Usuario.HabilitarRetirarNaLoja;
+            base.OnPropertyChanged(nameof(RetirarComVendedorIsToggled));
             CompraOnlineIsToggled = Usuario.HabilitarCompraOnLine;
             RetirarComVendedorIsToggled = Usuario.HabilitarRetirarNaLoja;
             HabilitarManutencaoEstoque = Usuario.HabilitarManutencaoEstoque;
