@@ -190,11 +190,11 @@ namespace SyraBex.ViewModels
                         message = "Houve um problema ao cadastrar suas informações, tente novamente.";
                 }
             }
-            catch (Exception e) { }
+            catch (Exception e) { message = "Houve um problema ao processar sua operação, tente novamente."; }
             finally
             {
                 // Runs even after an exception: re-enables the commands, closes the loading popup
-                // and shows the message, which stays empty if the request threw.
+                // and shows the message, which reports a failure if the request threw.
                 CanExecuteCommand = true;
                 await NavigationService.TryClearPopupStackAsync();
                 await AlertService.DisplayAlertAsync(message);
