@@ -31,7 +31,7 @@ namespace SyraBex.ViewModels
                 snackBarService,
                 pushWooshService)
         {
-            NavigateToEditShareTextCommand = new DelegateCommand<Models.MenuTextoCompartilhamento>(NavigateTo)
+            NavigateToEditShareTextCommand = new DelegateCommand<Models.MenuTextoCompartilhamento>(NavigateTo, _ => CanExecuteCommand)
                 .ObservesProperty(() => CanExecuteCommand);
         }
 
@@ -49,17 +49,21 @@ namespace SyraBex.ViewModels
         public ICommand NavigateToEditShareTextCommand { get; }
 
         /// <summary>
-        /// The returned async lambda is started but not awaited, so CanExecuteCommand turns true
-        /// again before the navigation finishes; it only blocks re-entry during the synchronous
-        /// part.
+        /// The navigation is awaited, so CanExecuteCommand stays false until the navigation
+        /// finishes and re-entry is blocked for the whole navigation.
         /// </summary>
-        public void NavigateTo(Models.MenuTextoCompartilhamento item)
+        public async void NavigateTo(Models.MenuTextoCompartilhamento item)
         {
             CanExecuteCommand = false;
 
-            NavigateToViewTextoCompartilharEditar(item).Invoke();
-
-            CanExecuteCommand = true;
+            try
+            {
+                await NavigateToViewTextoCompartilharEditar(item).Invoke();
+            }
+            finally
+            {
+                CanExecuteCommand = true;
+            }
         }
 
         /// <summary>
@@ -94,7 +98,7 @@ namespace SyraBex.ViewModels
         /// Parameters are built now and captured by the lambda; the edit page reads the item under
         /// the "MenuTextoCompartilhamento" key.
         /// </summary>
-        private System.Action NavigateToViewTextoCompartilharEditar(Models.MenuTextoCompartilhamento menuTextoCompartilhamento)
+        private System.Func<System.Threading.Tasks.Task> NavigateToViewTextoCompartilharEditar(Models.MenuTextoCompartilhamento menuTextoCompartilhamento)
         {
             var navigationParamemters = new NavigationParameters
             {
