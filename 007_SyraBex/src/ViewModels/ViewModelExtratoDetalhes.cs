@@ -107,13 +107,13 @@ namespace SyraBex.ViewModels
         }
 
         /// <summary>
-        /// Ignored while IsBusy, so overlapping reloads cannot interleave pages. Resetting the page
-        /// and ShouldLoadMore before the fetch lets a reload restart paging after the last page was
-        /// reached.
+        /// Ignored while IsBusy or IsLoadingMore, so overlapping loads cannot interleave pages.
+        /// Resetting the page and ShouldLoadMore before the fetch lets a reload restart paging after
+        /// the last page was reached.
         /// </summary>
         public async Task ReloadDataAsync()
         {
-            if (IsBusy)
+            if (IsBusy || IsLoadingMore)
             {
                 return;
             }
@@ -197,7 +197,7 @@ namespace SyraBex.ViewModels
                 // A full page means more may follow; a short or empty page, or a missing result,
                 // ends paging. With PageSize 20, a page of 20 moves to page 2, and a page of 7
                 // stops.
-                if (apiResult?.Result.Extrato?.Count == PageSize)
+                if (apiResult?.Result?.Extrato?.Count == PageSize)
                 {
                     CurrentPage++;
                 }
