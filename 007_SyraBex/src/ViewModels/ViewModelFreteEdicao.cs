@@ -78,7 +78,7 @@ namespace SyraBex.ViewModels
 
 			// Matches by Id against the loaded states; an unloaded or unmatched state counts as
 			// none selected.
-			var estadoSelecionado = Estados!.FirstOrDefault(e => e.Id == MainObject!.Estado?.Id);
+			var estadoSelecionado = Estados?.FirstOrDefault(e => e.Id == MainObject!.Estado?.Id);
 
 			if (estadoSelecionado == null)
 			{
@@ -136,8 +136,7 @@ namespace SyraBex.ViewModels
 				}
 
 				var response = await Put<ServiceResponse>(SharedFunction.GetUrlApi(UrlApiBase.Frete), $"frete/{MainObject.Id}",
-						objeto, Result, true)
-					.ConfigureAwait(false);
+						objeto, Result, true);
 
 				if (response != null)
 				{
