@@ -442,6 +442,15 @@ namespace SyraBex.Tests
             _app.Executar("ok");
             Assert.Contains("Você precisa incluir uma ou mais cidades na lista!", _app.Tocar("CONTINUAR"));
             _app.Executar("ok");
+            // Picking another state empties the cities chosen in the first.
+            _app.Tocar("tap: Estado");
+            _app.Tocar("São Paulo");
+            _app.Tocar("Adicione a Cidade");
+            _app.Tocar("Campinas");
+            _app.Tocar("tap: São Paulo");
+            _app.Tocar("Minas Gerais");
+            Assert.Contains("Você precisa incluir uma ou mais cidades na lista!", _app.Tocar("CONTINUAR"));
+            _app.Executar("ok");
             _app.Executar("tap 1");
             _app.Tocar("item: Todo o país");
             _app.Tocar("CONTINUAR");

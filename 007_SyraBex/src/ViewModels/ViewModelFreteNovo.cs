@@ -165,14 +165,14 @@ namespace SyraBex.ViewModels
             // Every command observes CanRunCommand. Each handler sets it to false while it runs
             // and back to true at the end, which disables the buttons and blocks double taps
             // during awaits.
-            ProximoCommand = new DelegateCommand(Proximo).ObservesProperty(() => CanRunCommand);
+            ProximoCommand = new DelegateCommand(Proximo).ObservesCanExecute(() => CanRunCommand);
 
-            ShowRegioesCommand = new DelegateCommand(ShowRegioes).ObservesProperty(() => CanRunCommand);
-            ShowEstadosCommand = new DelegateCommand(ShowEstados).ObservesProperty(() => CanRunCommand);
-            ShowCidadesCommand = new DelegateCommand(ShowCidades).ObservesProperty(() => CanRunCommand);
+            ShowRegioesCommand = new DelegateCommand(ShowRegioes).ObservesCanExecute(() => CanRunCommand);
+            ShowEstadosCommand = new DelegateCommand(ShowEstados).ObservesCanExecute(() => CanRunCommand);
+            ShowCidadesCommand = new DelegateCommand(ShowCidades).ObservesCanExecute(() => CanRunCommand);
 
-            AdicionaCidadeCommand = new DelegateCommand(AdicionaCidade).ObservesProperty(() => CanRunCommand);
-            RemoveCidadeCommand = new DelegateCommand<Cidade>(RemoveCidade).ObservesProperty(() => CanRunCommand);
+            AdicionaCidadeCommand = new DelegateCommand(AdicionaCidade).ObservesCanExecute(() => CanRunCommand);
+            RemoveCidadeCommand = new DelegateCommand<Cidade>(RemoveCidade).ObservesCanExecute(() => CanRunCommand);
         }
         
         public ICommand ShowRegioesCommand { get; }
@@ -230,6 +230,9 @@ namespace SyraBex.ViewModels
         /// </summary>
         private void AdicionaCidade()
         {
+            if (CidadeSelecionada == null)
+                return;
+
             Cidades.Add(CidadeSelecionada);
             CidadeSelecionada = null;
 
@@ -540,6 +543,8 @@ namespace SyraBex.ViewModels
                 FreteGratis = parameters.GetValue<bool>("fretegratis");
             }
 
+            var estadoAnterior = EstadoSelecionado;
+
             if (parameters.ContainsKey("estadoselecionado"))
             {
                 EstadoSelecionado = parameters.GetValue<Estado>("estadoselecionado");
@@ -579,7 +584,7 @@ namespace SyraBex.ViewModels
                     // A new state empties the city selection and list, because those cities belong
                     // to the old state. ClearType.Estado does not touch EstadoSelecionado, so the
                     // new state set afterwards stays.
-                    if (EstadoSelecionado != estado)
+                    if (estadoAnterior != estado)
                     {
                         ClearRegiaoEstadoCidade(ClearType.Estado);
                         EstadoSelecionado = estado;
