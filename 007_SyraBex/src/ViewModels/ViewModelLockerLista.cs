@@ -381,23 +381,19 @@ namespace SyraBex.ViewModels
 
                 foreach (var item in LockersCollection)
                 {
-                    foreach (var sl in SelectedLockersCollectionBckp)
+                    if (item.IsSelected
+
+                        && !SelectedLockersCollectionBckp.Any(i => i.IdCliqueRetireEbox == item.IdCliqueRetireEbox))
                     {
-                        if (item.IdCliqueRetireEbox == sl.IdCliqueRetireEbox && item.IsSelected
+                        eboxesId.Add(item.IdCliqueRetireEbox);
+                    }
+                    else if (!item.IsSelected
 
-                            && !SelectedLockersCollectionBckp.Any(i => i.IdCliqueRetireEbox == sl.IdCliqueRetireEbox))
-                        {
-                            eboxesId.Add(item.IdCliqueRetireEbox);
-                        }
-                        else if (item.IdCliqueRetireEbox == sl.IdCliqueRetireEbox && !item.IsSelected
-
-                            && SelectedLockersCollectionBckp.Any(i => i.IdCliqueRetireEbox == sl.IdCliqueRetireEbox))
-                        {
-                            eboxesId.Add(item.IdCliqueRetireEbox);
-                        }
+                        && SelectedLockersCollectionBckp.Any(i => i.IdCliqueRetireEbox == item.IdCliqueRetireEbox))
+                    {
+                        eboxesId.Add(item.IdCliqueRetireEbox);
                     }
                 }
-                eboxesId.AddRange(LockersCollection.Where(l => l.IsSelected && !SelectedLockersCollectionBckp.Any(i => i.IdCliqueRetireEbox == l.IdCliqueRetireEbox)).Select(l => l.IdCliqueRetireEbox));
 
                 var param = eboxesId;
 
