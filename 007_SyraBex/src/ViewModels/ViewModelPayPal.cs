@@ -198,6 +198,8 @@ namespace SyraBex.ViewModels
             try
             {
                 IsBusy = true;
+                CanConfigure = true;
+                ShowWarning = false;
 
                 // Order matters. GetGateWayPayPal may already set the e-mail warning, and the tax
                 // ID check below can replace HandleMessage when it runs.
