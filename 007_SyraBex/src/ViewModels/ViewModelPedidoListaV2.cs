@@ -29,6 +29,7 @@ namespace SyraBex.ViewModels
         private ObservableCollection<ConsolidacaoExtratoPedido> orders = new ObservableCollection<ConsolidacaoExtratoPedido>();
         private ConsolidacaoPedidoFiltroApp filtros = new ConsolidacaoPedidoFiltroApp();
         private EnumParceiroTipo parceiroTipo;
+        private Task loadMoreTask = Task.CompletedTask;
 
         public ICommand LoadMoreCommand { get; }
         public ICommand ChangeStatusCommand { get; }
@@ -125,6 +126,8 @@ namespace SyraBex.ViewModels
                 return;
 
             IsBusy = true;
+            // Lets a page request already in flight finish before the list is reset.
+            await loadMoreTask;
             // Reset paging before fetching so the first request asks for page 1 and LoadMore is
             // allowed again.
             ShouldLoadMore = true;
@@ -163,6 +166,8 @@ namespace SyraBex.ViewModels
                 return;
 
             IsLoadingMore = true;
+            var pending = new TaskCompletionSource<bool>();
+            loadMoreTask = pending.Task;
 
             try
             {
@@ -175,6 +180,7 @@ namespace SyraBex.ViewModels
             finally
             {
                 IsLoadingMore = false;
+                pending.SetResult(true);
             }
         }
 
@@ -353,6 +359,8 @@ namespace SyraBex.ViewModels
         {
             // Toggles the status chip, then reloads; the reload keeps the toggled flag when it
             // rebuilds the status list.
+            if (IsBusy)
+                return;
             item.FiltroAplicado = !item.FiltroAplicado;
             await ReloadDataAsync();
         }
