@@ -401,7 +401,9 @@ namespace SyraBex.ViewModels
                     MainObject.Imagens[_index].Ordem = _index;
                     // The entry is replaced by the server's version of the image, and firing
                     // CollectionChanged renumbers the list.
-                    MainObject.Imagens[_index] = await SaveImagesOnServer(MainObject.Imagens[_index]);
+                    var _saved = await SaveImagesOnServer(MainObject.Imagens[_index]);
+                    if (_saved == null) break;
+                    MainObject.Imagens[_index] = _saved;
                     _index++;
                 }
             }
