@@ -297,15 +297,14 @@ namespace SyraBex.ViewModels
                         if (currentProductInList != null)
                         {
                             currentProductInList.Ativo = editedProduct.Ativo;
-                            // Only the first variant of the edited product is read; a null variant
-                            // list keeps the row's previous values, but an empty list would throw
-                            // and abort the patch.
-                            currentProductInList.GradeAtivo = editedProduct.Grades?[0].Ativo ?? currentProductInList.GradeAtivo;
-                            currentProductInList.PrecoGrade = editedProduct.Grades?[0].Preco ?? currentProductInList.PrecoGrade;
+                            // Only the first variant of the edited product is read; a null or empty
+                            // variant list keeps the row's previous values.
+                            currentProductInList.GradeAtivo = editedProduct.Grades?.FirstOrDefault()?.Ativo ?? currentProductInList.GradeAtivo;
+                            currentProductInList.PrecoGrade = editedProduct.Grades?.FirstOrDefault()?.Preco ?? currentProductInList.PrecoGrade;
                             // Preco falls back to PrecoGrade, not to the old Preco, when no
                             // variant data came back.
-                            currentProductInList.Preco = editedProduct.Grades?[0].Preco ?? currentProductInList.PrecoGrade;
-                            currentProductInList.PrecoPromocional = editedProduct.Grades?[0].PrecoPromocional ?? currentProductInList.PrecoPromocional;
+                            currentProductInList.Preco = editedProduct.Grades?.FirstOrDefault()?.Preco ?? currentProductInList.PrecoGrade;
+                            currentProductInList.PrecoPromocional = editedProduct.Grades?.FirstOrDefault()?.PrecoPromocional ?? currentProductInList.PrecoPromocional;
                             currentProductInList.Nome = editedProduct.Nome;
                             currentProductInList.Descricao = editedProduct.Descricao;
                         }
