@@ -127,26 +127,22 @@ namespace SyraBex.ViewModels
         /// </summary>
         private async Task Previous()
         {
-            // The year change runs on a worker thread, so the property change is raised off the UI
-            // thread.
-            await Task.Run(() =>
-            {
-                --CurrentYear;
-                if (CurrentYear <= 2018)
-                    CurrentYear = 2018;
-            });
+            // The year change runs on the calling UI thread, so the property change is raised on the
+            // UI thread.
+            --CurrentYear;
+            if (CurrentYear <= 2018)
+                CurrentYear = 2018;
+            await Task.CompletedTask;
         }
         /// <summary>
         /// Moves forward one year, capped at 2050, e.g. 2050 steps to 2051 and is set back to 2050.
         /// </summary>
         private async Task Next()
         {
-            await Task.Run(() =>
-            {
-                ++CurrentYear;
-                if (CurrentYear > 2050)
-                    CurrentYear = 2050;
-            });
+            ++CurrentYear;
+            if (CurrentYear > 2050)
+                CurrentYear = 2050;
+            await Task.CompletedTask;
         }
         private async Task Cancel()
         {
