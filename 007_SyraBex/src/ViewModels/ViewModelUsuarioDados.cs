@@ -264,7 +264,7 @@ namespace SyraBex.ViewModels
         private async Task FindAddress()
         {
 
-            string cep = MainObject.CEP;
+            string cep = MainObject?.CEP;
 
             if (!string.IsNullOrEmpty(cep) && cep.Length == 9)
             {
@@ -464,12 +464,15 @@ namespace SyraBex.ViewModels
                 }
                 else
                 {
+                    MainObject.Foto = this.UsuarioImagemLogomarca;
                     await AlertService.DisplayAlertAsync("Seus dados não foram alterados.");
                 }
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.Message);
+                MainObject.Foto = this.UsuarioImagemLogomarca;
+                m_Saved = false;
+                await AlertService.DisplayAlertAsync("Seus dados não foram alterados.");
             }
         }
 
@@ -570,11 +573,11 @@ namespace SyraBex.ViewModels
         /// <summary>
         /// Turns a local photo path into base64 content plus the extension without its dot; for
         /// example, photo.jpg gives FotoExt "jpg". A photo that starts with http, in any case, or a
-        /// null logo image is sent as a null Foto.
+        /// null or empty logo image is sent as a null Foto.
         /// </summary>
         private void ProcessAndSetUserImage()
         {
-            if (UsuarioImagemLogomarca == null || MainObject.Foto.ToLower().StartsWith("http"))
+            if (string.IsNullOrEmpty(UsuarioImagemLogomarca) || MainObject.Foto.ToLower().StartsWith("http"))
             {
                 MainObject.Foto = null;
                 return;
