@@ -268,6 +268,8 @@ namespace SyraBex.ViewModels
             }
             catch (Exception ex)
             {
+                await NavigationService.TryClearPopupStackAsync();
+                await AlertService.DisplayAlertAsync("Houve um problema ao realizar a autenticação, por favor entre em contato com o suporte.");
                 return;
             }
             finally
@@ -323,6 +325,8 @@ namespace SyraBex.ViewModels
             }
             catch (Exception ex)
             {
+                await NavigationService.TryNavigateBackAsync();
+                await AlertService.DisplayAlertAsync("Houve um problema ao realizar a autenticação, por favor entre em contato com o suporte.");
                 return;
             }
             finally
