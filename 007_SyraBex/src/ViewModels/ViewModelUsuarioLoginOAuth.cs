@@ -108,8 +108,8 @@ namespace SyraBex.ViewModels
                         IsTokenoAuthValid = response;
                         if (IsTokenoAuthValid.HasValue)
                         {
-                            if (IsTokenoAuthValid.Value)
-                                await NavigationService.NavigateToMasterDetailPageAsync();
+                            if (!IsTokenoAuthValid.Value)
+                                return;
                         }
                     }
                 }
