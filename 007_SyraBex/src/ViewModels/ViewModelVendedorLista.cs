@@ -144,6 +144,7 @@ namespace SyraBex.ViewModels
             if (string.IsNullOrEmpty(SellerKey))
             {
                 Sellers.AddRange(_sellers);
+                ShowEmptyView = !Sellers.Any();
                 return;
             }
 
