@@ -74,10 +74,10 @@ namespace SyraBex
                         return true;
 
                     if (sslPolicy == SslPolicyErrors.RemoteCertificateNameMismatch && IsHostOf(sender.RequestUri, "syrabex.example"))
-                        return true;
+                        return false;
 
                     if (sslPolicy == SslPolicyErrors.RemoteCertificateNameMismatch && IsHostOf(sender.RequestUri, "devhost.example"))
-                        return true;
+                        return false;
 
                     return false;
                 };
