@@ -146,6 +146,8 @@ namespace Android.Database
         int GetColumnIndex(string columnName);
 
         string GetString(int columnIndex);
+
+        void Close();
     }
 
     public class MatrixCursor : ICursor
@@ -174,6 +176,8 @@ namespace Android.Database
         public int GetColumnIndex(string columnName) => Array.IndexOf(_columns, columnName);
 
         public string GetString(int columnIndex) => _rows[_position][columnIndex];
+
+        public void Close() => _rows.Clear();
     }
 }
 

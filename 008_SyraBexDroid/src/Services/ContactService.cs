@@ -46,6 +46,7 @@ ContactsContract.CommonDataKinds.Phone.InterfaceConsts.Data1
                 } while (cursor.MoveToNext());
             }
 
+            cursor.Close();
             return contactList;
         }
     }
