@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel.DataAnnotations;
 using SyraBex.Core.Domain.Util;
 
@@ -14,9 +15,16 @@ namespace SyraBex.Core.Domains.Security.Filters
                 return true;
             bool retorno = false;
             // ValidaCNPJ throws on non-digit characters other than the removed separators.
-            if (Util.ValidaCNPJ(value.ToString()))
+            try
             {
-                retorno = true;
+                if (Util.ValidaCNPJ(value.ToString()))
+                {
+                    retorno = true;
+                }
+            }
+            catch (FormatException)
+            {
+                retorno = false;
             }
             return retorno;
         }
