@@ -194,7 +194,7 @@ namespace SyraBex.ViewModels
                 
                 if (!string.IsNullOrEmpty(ProductKey))
                 {
-                    route = $"{route}&Nome={ProductKey}";
+                    route = $"{route}&Nome={Uri.EscapeDataString(ProductKey)}";
                 }
 
                 var result = await Get<ServiceResponseResult<ResultadoCatalogoItemLista>>(

@@ -274,7 +274,7 @@ namespace SyraBex.ViewModels
             {
                 if (!string.IsNullOrEmpty(Filter.Nome))
                 {
-                    filtroQueryString += $"&Nome={Filter.Nome}";
+                    filtroQueryString += $"&Nome={Uri.EscapeDataString(Filter.Nome)}";
                 }
 
                 if (!string.IsNullOrEmpty(Filter.CNPJCPF))
@@ -289,7 +289,7 @@ namespace SyraBex.ViewModels
 
                 if (!string.IsNullOrEmpty(Filter.Email))
                 {
-                    filtroQueryString += $"&Email={Filter.Email}";
+                    filtroQueryString += $"&Email={Uri.EscapeDataString(Filter.Email)}";
                 }
 
                 if (!string.IsNullOrEmpty(Filter.InscricaoEstadual))

@@ -252,9 +252,8 @@ namespace SyraBex.ViewModels
 
                 if (!string.IsNullOrEmpty(CustomerName))
                 {
-                    // The name goes into the query string without encoding, so spaces or '&' in it
-                    // reach the server as typed.
-                    Url += $"&nome={CustomerName}";
+                    // The name is URL encoded, so spaces or '&' in it reach the server as typed.
+                    Url += $"&nome={Uri.EscapeDataString(CustomerName)}";
                 }
 
                 var result = await Get<ResultadoClienteV2>(SharedFunction.GetUrlApi(UrlApiBase.Cliente, 3), Url);

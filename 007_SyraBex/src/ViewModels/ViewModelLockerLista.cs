@@ -249,7 +249,7 @@ namespace SyraBex.ViewModels
             {
                 var param = $"cliqueretire/listarebox?IdUsuario={Usuario.IdUsuario}&quantidade={PageSize}&pagina={CurrentPage}";
                 if (!string.IsNullOrEmpty(param))
-                    param += $"&filtro={Filter}";
+                    param += $"&filtro={Uri.EscapeDataString(Filter ?? "")}";
 
                 var itens = await Get<ServiceResponseResult<CalbeMex.Entities.CliqueRetire.CliqueRetireConsolidado>>(
                     SharedFunction.GetUrlApi(UrlApiBase.Frete), param, null, true, 3, 15, "GetEboxesAsync");

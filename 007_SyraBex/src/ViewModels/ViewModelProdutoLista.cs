@@ -401,17 +401,16 @@ namespace SyraBex.ViewModels
                 string routerApi = $"produto?Page={CurrentPage}&PageSize={PageSize}";
 
                 bool useFilter = false;
-                // Values are appended without URL encoding, so a search term holding & or = would
-                // split into extra query parameters.
+                // Typed text is URL encoded, so a search term holding & or = stays one value.
                 if (!string.IsNullOrEmpty(ProdutoFiltrado))
-                    routerApi = AddUrlRouteParams(routerApi, $"NomeOuCodigoSKU={ProdutoFiltrado}", out useFilter);
+                    routerApi = AddUrlRouteParams(routerApi, $"NomeOuCodigoSKU={Uri.EscapeDataString(ProdutoFiltrado)}", out useFilter);
 
                 if (Filter != null)
                 {
                     if (!string.IsNullOrEmpty(Filter.Descricao))
-                        routerApi = AddUrlRouteParams(routerApi, $"Descricao={Filter.Descricao}", out useFilter);
+                        routerApi = AddUrlRouteParams(routerApi, $"Descricao={Uri.EscapeDataString(Filter.Descricao)}", out useFilter);
                     if (!string.IsNullOrEmpty(Filter.Nome))
-                        routerApi = AddUrlRouteParams(routerApi, $"Nome={Filter.Nome}", out useFilter);
+                        routerApi = AddUrlRouteParams(routerApi, $"Nome={Uri.EscapeDataString(Filter.Nome)}", out useFilter);
 
                     if (Filter.IdCategoria.HasValue)
                         routerApi = AddUrlRouteParams(routerApi, $"IdCategoria={Filter.IdCategoria}", out useFilter);
@@ -450,7 +449,7 @@ namespace SyraBex.ViewModels
                     }
 
                     if (!string.IsNullOrEmpty(Filter.CodigoSKU))
-                        routerApi = AddUrlRouteParams(routerApi, $"CodigoSKU={Filter.CodigoSKU}", out useFilter);
+                        routerApi = AddUrlRouteParams(routerApi, $"CodigoSKU={Uri.EscapeDataString(Filter.CodigoSKU)}", out useFilter);
                 }
                 else
                 {
