@@ -693,7 +693,7 @@ namespace SyraBex.ViewModels
                 {
                     // Only response code 1001 leaves the wizard. Any other non-null response
                     // leaves the user on this step with no message.
-                    if ((int)response.Code == 1001)
+                    if (response.Code == ServiceResponseCode.Ok)
                     {
                         // This goes back four pages at once with a true result, which closes every
                         // wizard step and returns to the page that opened the wizard.

@@ -177,7 +177,7 @@ namespace SyraBex.ViewModels
 
             // A null response or any code other than 1001 leaves PayPal_Links unchanged and sets
             // the CreatePartnerReferral error.
-            if (linkResult != null && (int)linkResult.Code == 1001)
+            if (linkResult != null && linkResult.Code == ServiceResponseCode.Ok)
             {
                 PayPal_Links = linkResult.Result;
                 Error = false;
@@ -269,7 +269,7 @@ namespace SyraBex.ViewModels
                                                                                             retryCount: 3,
                                                                                             callerMemberName: nameof(ConfigurePayPal));
                     // A null response counts as failure. Only Code 1001 counts as success.
-                    bool status = result2 == null ? false : (int)result2.Code == 1001;
+                    bool status = result2 == null ? false : result2.Code == ServiceResponseCode.Ok;
                     if (status)
                     {
                         Error = false;
@@ -347,7 +347,7 @@ namespace SyraBex.ViewModels
                                                 callerMemberName: nameof(RemovePayPal));
 
                 // On failure IsConfigured keeps its value.
-                if (result == null ? false : (int)result.Code == 1001)
+                if (result == null ? false : result.Code == ServiceResponseCode.Ok)
                 {
                     IsConfigured = false;
                 }
@@ -373,7 +373,7 @@ namespace SyraBex.ViewModels
 
             // A record must exist, report 1001 and be Ativo to count as configured. An inactive
             // record returns false.
-            if (result != null && (int)result.Code == 1001 && result?.Result?.Ativo == true)
+            if (result != null && result.Code == ServiceResponseCode.Ok && result?.Result?.Ativo == true)
             {
                 //Se o email não estiver confirmado
                 if(result?.Result?.IsEmailConfirmed == false)
@@ -384,7 +384,7 @@ namespace SyraBex.ViewModels
                                                                                                      retryCount: 3,
                                                                                                      callerMemberName: nameof(GetGateWayPayPal));
 
-                    if(resultConfirmEmail != null && (int)resultConfirmEmail.Code == 1001)
+                    if(resultConfirmEmail != null && resultConfirmEmail.Code == ServiceResponseCode.Ok)
                     {
                         // The warning appears only when the API explicitly reports false. A null
                         // result or a failed call shows nothing, and the stored flag is not

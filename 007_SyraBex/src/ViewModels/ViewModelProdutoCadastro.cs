@@ -359,7 +359,7 @@ namespace SyraBex.ViewModels
                             MainObject);
 
                     // Only response code 1001 counts as a successful edit.
-                    if (_resultEdit == null || (int)_resultEdit.Code != 1001)
+                    if (_resultEdit == null || _resultEdit.Code != ServiceResponseCode.Ok)
                     {
                         await NavigationService.ClearPopupStackAsync();
                         await AlertService.DisplayAlertAsync("Houve um problema ao editar o produto. Por favor, tente novamente em alguns instantes.");

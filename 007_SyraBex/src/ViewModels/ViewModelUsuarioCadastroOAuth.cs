@@ -293,7 +293,7 @@ namespace SyraBex.ViewModels
 
                                 var result3 = await Post<ServiceResponseResult<int>>(SharedFunction.GetUrlApi(UrlApiBase.Usuario), "ixdelio/InsereVinculoIXDELIO", UserIXDELIO, ErrorCallback2, true);
 
-                                if (result3 is not null && (int)result3.Code == 1001)
+                                if (result3 is not null && result3.Code == ServiceResponseCode.Ok)
                                     await NavigationService.NavigateToMasterDetailPageAsync();
                             }
 

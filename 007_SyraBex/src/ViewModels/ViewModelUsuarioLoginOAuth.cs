@@ -226,7 +226,7 @@ namespace SyraBex.ViewModels
                     await AlertService.DisplayAlertAsync("Houve um problema ao processar a resposta do servidor de autorização!");
                     return;
                 }
-                if ((int)sr.Code == 1001) //SUCESSO
+                if (sr.Code == ServiceResponseCode.Ok) //SUCESSO
                 {
                     var baseurl = $"https://{IpIxdelio}/";
 
@@ -287,7 +287,7 @@ namespace SyraBex.ViewModels
                                         return;
                                     }
 
-                                    if ((int)responseVerifyUser.Code != 1001)
+                                    if (responseVerifyUser.Code != ServiceResponseCode.Ok)
                                     {
                                         await NavigationService.TryNavigateAsync("/ViewUsuarioCadastroOAuth", ("publicid", response1.Result.Client.PublicId), ("token", token.Result.AccessToken), ("refreshtoken", token.Result.RefreshToken));
                                     }
