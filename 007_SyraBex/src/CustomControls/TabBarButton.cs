@@ -21,9 +21,9 @@ namespace SyraBex.CustomControls
                    {
                        // Each callback writes the new value back through the property and then
                        // applies it; the equality check in the setter keeps this from recursing.
-                       var colorPicker = (TabBarButton)bindable;
-                       colorPicker.TextColor = (Color)newValue;
-                       colorPicker.SetTextColor(colorPicker.TextColor);
+                       var tabBarButton = (TabBarButton)bindable;
+                       tabBarButton.TextColor = (Color)newValue;
+                       tabBarButton.SetTextColor(tabBarButton.TextColor);
                    });
 
         /// <summary>
@@ -57,9 +57,9 @@ namespace SyraBex.CustomControls
                    BindingMode.OneWay,
                    propertyChanged: (bindable, oldValue, newValue) =>
                    {
-                       var colorPicker = (TabBarButton)bindable;
-                       colorPicker.IndicatorColor = (Color)newValue;
-                       colorPicker.SetIndicatorColor(colorPicker.IndicatorColor);
+                       var tabBarButton = (TabBarButton)bindable;
+                       tabBarButton.IndicatorColor = (Color)newValue;
+                       tabBarButton.SetIndicatorColor(tabBarButton.IndicatorColor);
                    });
 
         internal void SetIndicatorColor(Color value)
@@ -93,9 +93,9 @@ namespace SyraBex.CustomControls
                    BindingMode.TwoWay,
                    propertyChanged: (bindable, oldValue, newValue) =>
                    {
-                       var colorPicker = (TabBarButton)bindable;
-                       colorPicker.ButtonText = (string)newValue;
-                       colorPicker.SetButtonText(colorPicker.ButtonText);
+                       var tabBarButton = (TabBarButton)bindable;
+                       tabBarButton.ButtonText = (string)newValue;
+                       tabBarButton.SetButtonText(tabBarButton.ButtonText);
                    });
 
         public CustomStackLayoutEx TabBarButtonContainer { get; }
@@ -130,9 +130,9 @@ namespace SyraBex.CustomControls
                    BindingMode.OneWay,
                    propertyChanged: (bindable, oldValue, newValue) =>
                    {
-                       var colorPicker = (TabBarButton)bindable;
-                       colorPicker.SelectedColor = (Color)newValue;
-                       colorPicker.SetSelectedColor(colorPicker.SelectedColor);
+                       var tabBarButton = (TabBarButton)bindable;
+                       tabBarButton.SelectedColor = (Color)newValue;
+                       tabBarButton.SetSelectedColor(tabBarButton.SelectedColor);
                    });
 
         /// <summary>
@@ -167,9 +167,9 @@ namespace SyraBex.CustomControls
                    BindingMode.OneWay,
                    propertyChanged: (bindable, oldValue, newValue) =>
                    {
-                       var colorPicker = (TabBarButton)bindable;
-                       colorPicker.FontSize = (double)newValue;
-                       colorPicker.SetFontSize(colorPicker.FontSize);
+                       var tabBarButton = (TabBarButton)bindable;
+                       tabBarButton.FontSize = (double)newValue;
+                       tabBarButton.SetFontSize(tabBarButton.FontSize);
                    });
 
         /// <summary>
@@ -203,9 +203,9 @@ namespace SyraBex.CustomControls
                    BindingMode.OneWay,
                    propertyChanged: (bindable, oldValue, newValue) =>
                    {
-                       var colorPicker = (TabBarButton)bindable;
-                       colorPicker.FontFamily = (string)newValue;
-                       colorPicker.SetFontFamily(colorPicker.FontFamily);
+                       var tabBarButton = (TabBarButton)bindable;
+                       tabBarButton.FontFamily = (string)newValue;
+                       tabBarButton.SetFontFamily(tabBarButton.FontFamily);
                    });
 
         internal void SetFontFamily(string value)
@@ -236,9 +236,9 @@ namespace SyraBex.CustomControls
                    BindingMode.OneWay,
                    propertyChanged: (bindable, oldValue, newValue) =>
                    {
-                       var colorPicker = (TabBarButton)bindable;
-                       colorPicker.IsSelected = (bool)newValue;
-                       colorPicker.SetIsSelected(colorPicker.IsSelected);
+                       var tabBarButton = (TabBarButton)bindable;
+                       tabBarButton.IsSelected = (bool)newValue;
+                       tabBarButton.SetIsSelected(tabBarButton.IsSelected);
                    });
 
         /// <summary>

@@ -150,21 +150,21 @@ namespace SyraBex.CustomControls
         /// <summary>
         /// Starts as an empty collection, so the control works without assigning TabViews.
         /// </summary>
-        private ObservableCollection<TabView> gas = new ObservableCollection<TabView>();
+        private ObservableCollection<TabView> m_TabViewCollection = new ObservableCollection<TabView>();
         public ObservableCollection<TabView> TabViews
         {
-            get { return gas; }
+            get { return m_TabViewCollection; }
             set
             {
                 if (object.Equals(this.TabViews, value))
                 {
                     return;
                 }
-                if (gas != null)
-                    gas.CollectionChanged -= Children_CollectionChanged;
-                gas = value;
-                if (gas != null)
-                    gas.CollectionChanged += Children_CollectionChanged;
+                if (m_TabViewCollection != null)
+                    m_TabViewCollection.CollectionChanged -= Children_CollectionChanged;
+                m_TabViewCollection = value;
+                if (m_TabViewCollection != null)
+                    m_TabViewCollection.CollectionChanged += Children_CollectionChanged;
                 RebuildTabs();
                 this.OnPropertyChanged();
             }
