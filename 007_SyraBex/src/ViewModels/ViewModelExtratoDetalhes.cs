@@ -187,8 +187,6 @@ namespace SyraBex.ViewModels
                     ListaIdStatusPedido = listaStatus.Count > 0 ? listaStatus : null
                 };
 
-                var json = JsonConvert.SerializeObject(filtro);
-
                 var apiResult = await Post<ServiceResponseResult<ResultadoConsolidacaoExtratoPedido>>(SharedFunction.GetUrlApi(UrlApiBase.Pedido, 3), "PedidoV3/Consolidacao/Extrato", filtro);
 
                 if (apiResult?.Result?.Extrato != null)

@@ -313,8 +313,6 @@ namespace SyraBex.ViewModels
                     MainObject.Estoque = MainObject.Grades?.FirstOrDefault()?.Estoque > 0
                         ? MainObject.Grades.FirstOrDefault().Estoque.Value : 0;
 
-                    var jsonObtnainie = JsonConvert.SerializeObject(MainObject, Formatting.Indented);
-
                     var _createResult = await Post<SyraBex.Core.Domain.ServiceResponseResult<ProdutoGradeLista>>(
                         SharedFunction.GetUrlApi(UrlApiBase.Produto, 4),
                         "produto/cadastrar/comretorno",
