@@ -7,7 +7,7 @@ using Xunit;
 namespace SyraBex.Tests
 {
     /// <summary>
-    /// Access and session (J02-J06, J09, J10), the home dashboard (J11) and push messages (J63, J64), run on the
+    /// Access and session, the home dashboard and push messages, run on the
     /// screen as a user does.
     /// </summary>
     [Collection(AppCollection.Nome)]

@@ -11,7 +11,7 @@ using Xunit;
 namespace SyraBex.Tests
 {
     /// <summary>
-    /// Customers (J41-J43) and sellers (J61-J62), from the main menu.
+    /// Customers and sellers, from the main menu.
     /// </summary>
     [Collection(AppCollection.Nome)]
     public class ClientesTests

@@ -10,7 +10,7 @@ using Xunit;
 namespace SyraBex.Tests
 {
     /// <summary>
-    /// J45-J60: the settings menu, my data and password, the shop switches, payment gateways, delivery rules,
+    /// The settings menu, my data and password, the shop switches, payment gateways, delivery rules,
     /// Clique Retire lockers and share texts, driven from the main menu's "Configurações" tile.
     /// </summary>
     [Collection(AppCollection.Nome)]
@@ -61,10 +61,10 @@ namespace SyraBex.Tests
 
         private string Digitar(string campo, string texto) => _app.Executar($"type {_app.Numero(campo)} {texto}");
 
-        #region J45-J48: menu, meus dados, senha, chaves
+        #region menu, meus dados, senha, chaves
 
         [Fact]
-        public void J45_MenuConfiguracoes_MostraAsOpcoesDoDono()
+        public void MenuConfiguracoes_MostraAsOpcoesDoDono()
         {
             var tela = Configuracoes();
 
@@ -74,7 +74,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J46_MeusDados_GravaEnderecoEFotoRecortada()
+        public void MeusDados_GravaEnderecoEFotoRecortada()
         {
             var complemento = Unico("Sala");
             var foto = Path.Combine(_app.Pasta, "logo.png");
@@ -100,7 +100,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J46_MeusDados_ValidaCampos()
+        public void MeusDados_ValidaCampos()
         {
             Configuracoes("Meus Dados");
 
@@ -119,7 +119,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J47_AlterarSenha_PopupTrocaESenhaNovaEntra()
+        public void AlterarSenha_PopupTrocaESenhaNovaEntra()
         {
             var nova = Unico("nova").Replace(" ", "");
             try
@@ -144,7 +144,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J47_AlterarSenha_SenhaErradaECampoVazio()
+        public void AlterarSenha_SenhaErradaECampoVazio()
         {
             Configuracoes("Meus Dados");
             _app.Tocar("ALTERAR SENHA");
@@ -177,7 +177,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J48_ChavesDaLoja_GravamNoUsuario()
+        public void ChavesDaLoja_GravamNoUsuario()
         {
             Configuracoes();
             var estoque = Dono.B("HabilitarManutencaoEstoque");
@@ -196,10 +196,10 @@ namespace SyraBex.Tests
 
         #endregion
 
-        #region J49-J54: meios de pagamento
+        #region meios de pagamento
 
         [Fact]
-        public void J49_MeiosDePagamento_ListaEAbreOGateway()
+        public void MeiosDePagamento_ListaEAbreOGateway()
         {
             var tela = Configuracoes("Meios de Pagamento");
 
@@ -210,7 +210,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J49_MeiosDePagamento_SoUmAtivoForaOOffline()
+        public void MeiosDePagamento_SoUmAtivoForaOOffline()
         {
             try
             {
@@ -227,7 +227,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J50_PagSeguro_EscolhePlanoAutorizaERemoveConta()
+        public void PagSeguro_EscolhePlanoAutorizaERemoveConta()
         {
             try
             {
@@ -250,7 +250,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J51_PagSeguroConfiguracoes_AssumeTaxaAteAParcela()
+        public void PagSeguroConfiguracoes_AssumeTaxaAteAParcela()
         {
             try
             {
@@ -299,7 +299,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J52_MercadoPago_VinculaComOCodigoERemove()
+        public void MercadoPago_VinculaComOCodigoERemove()
         {
             Configuracoes("Meios de Pagamento");
             _app.Tocar("item: Mercado Pago");
@@ -314,7 +314,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J52_MercadoPago_NavegadorFechado()
+        public void MercadoPago_NavegadorFechado()
         {
             Configuracoes("Meios de Pagamento");
             _app.Tocar("item: Mercado Pago");
@@ -325,7 +325,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J53_PayPal_VinculaERemove()
+        public void PayPal_VinculaERemove()
         {
             Configuracoes("Meios de Pagamento");
             _app.Tocar("item: PayPal");
@@ -341,7 +341,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J53_PayPal_ContaNaoBusinessEDepoisTenteNovamente()
+        public void PayPal_ContaNaoBusinessEDepoisTenteNovamente()
         {
             Configuracoes("Meios de Pagamento");
             _app.Tocar("item: PayPal");
@@ -354,7 +354,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J54_PagamentoOffline_CadastraEditaExclui()
+        public void PagamentoOffline_CadastraEditaExclui()
         {
             var nome = Unico("Pix");
             var novoNome = Unico("Dinheiro");
@@ -376,10 +376,10 @@ namespace SyraBex.Tests
 
         #endregion
 
-        #region J55-J59: entrega e Clique Retire
+        #region entrega e Clique Retire
 
         [Fact]
-        public void J55_TiposDeFrete_AlternaAtivo()
+        public void TiposDeFrete_AlternaAtivo()
         {
             var combinar = Banco.Achar("Fretes", "Id", 1003);
             var ativo = combinar.B("Ativo");
@@ -392,7 +392,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J56_NovoFrete_AssistenteGravaRegraPorCidade()
+        public void NovoFrete_AssistenteGravaRegraPorCidade()
         {
             var nome = Unico("Motoboy");
             Configuracoes("Configurações de Entrega");
@@ -425,7 +425,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J56_NovoFrete_CadaPassoExigeSeuDado()
+        public void NovoFrete_CadaPassoExigeSeuDado()
         {
             Configuracoes("Configurações de Entrega");
             _app.Tocar("Personalizadas");
@@ -463,7 +463,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J57_EditarFrete_RenomeiaEMudaValor()
+        public void EditarFrete_RenomeiaEMudaValor()
         {
             var nome = Unico("Entrega");
             var novoNome = Unico("Entrega");
@@ -491,7 +491,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J58_CliqueRetire_GravaValorERemoveArmario()
+        public void CliqueRetire_GravaValorERemoveArmario()
         {
             Banco.Lista("EboxesZerados").RemoveAll(z => z.I("IdUsuario") == 1);
             Banco.Lista("EboxesZerados").Add(new JObject { ["IdUsuario"] = 1, ["IdCliqueRetireEbox"] = 3 });
@@ -510,7 +510,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J59_Armarios_MarcaEDesmarca()
+        public void Armarios_MarcaEDesmarca()
         {
             Banco.Lista("EboxesZerados").RemoveAll(z => z.I("IdUsuario") == 1);
             Configuracoes("Configurações de Entrega");
@@ -530,7 +530,7 @@ namespace SyraBex.Tests
         #endregion
 
         [Fact]
-        public void J60_TextoCompartilhamento_CopiaMarcadorEGravaTexto()
+        public void TextoCompartilhamento_CopiaMarcadorEGravaTexto()
         {
             var texto = Unico("Seu pedido") + " [LINK_DO_PEDIDO]";
             Configuracoes("Texto de Compartilhamento");

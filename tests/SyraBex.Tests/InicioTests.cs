@@ -3,7 +3,7 @@ using Xunit;
 namespace SyraBex.Tests
 {
     /// <summary>
-    /// J01: the program starts through MainActivity and routes a user with no session to the login screen.
+    /// The program starts through MainActivity and routes a user with no session to the login screen.
     /// </summary>
     [Collection(AppCollection.Nome)]
     public class InicioTests

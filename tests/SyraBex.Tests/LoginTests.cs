@@ -3,7 +3,7 @@ using Xunit;
 namespace SyraBex.Tests
 {
     /// <summary>
-    /// J02: log in with e-mail and password; the app's ApiServiceModel signs in against the backend stand-in.
+    /// Log in with e-mail and password; the app's ApiServiceModel signs in against the backend stand-in.
     /// </summary>
     [Collection(AppCollection.Nome)]
     public class LoginTests

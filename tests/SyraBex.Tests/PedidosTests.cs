@@ -12,7 +12,7 @@ using Xunit;
 namespace SyraBex.Tests
 {
     /// <summary>
-    /// J12-J15, J23-J26: the order list (status counts, filters), opening an order, deleting a draft, confirming
+    /// The order list (status counts, filters), opening an order, deleting a draft, confirming
     /// carrier freight and the detail screen, on the orders the web store took (seeded in the backend stand-in).
     /// Drafts are made through the backend's order endpoints with the session the app logged in with.
     /// </summary>

@@ -11,7 +11,7 @@ using Xunit;
 namespace SyraBex.Tests
 {
     /// <summary>
-    /// J27-J35, J37-J40: products (list, filter, register with photo and category, edit, photos, delete, categories,
+    /// Products (list, filter, register with photo and category, edit, photos, delete, categories,
     /// sharing) and catalogues (share, create/edit/delete, categories, products), from the main menu.
     /// </summary>
     [Collection(AppCollection.Nome)]
@@ -31,7 +31,7 @@ namespace SyraBex.Tests
         #region Produtos
 
         [Fact]
-        public void J27_ListaEBusca_PorNomeOuSku()
+        public void ListaEBusca_PorNomeOuSku()
         {
             _app.Menu();
             var tela = _app.Tocar("Gestão de Produtos");
@@ -46,7 +46,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J28_Filtro_PorCategoria()
+        public void Filtro_PorCategoria()
         {
             AbrirFiltro();
 
@@ -61,7 +61,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J28_Filtro_PrecoMaximoMenorQueMinimo()
+        public void Filtro_PrecoMaximoMenorQueMinimo()
         {
             AbrirFiltro();
             _app.Tocar("Faixa de Preço");
@@ -74,7 +74,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J29_NovoProduto_ComFotoRecortadaENovaCategoria()
+        public void NovoProduto_ComFotoRecortadaENovaCategoria()
         {
             var nome = Unico("Creme");
             var categoria = Unico("Cat");
@@ -112,7 +112,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J29_J31_Produto_RegrasDeValidacao()
+        public void Produto_RegrasDeValidacao()
         {
             _app.Menu();
             _app.Tocar("Gestão de Produtos");
@@ -136,7 +136,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J30_EditarProduto_SalvaNomeEPreco()
+        public void EditarProduto_SalvaNomeEPreco()
         {
             var produto = NovoProduto(Unico("Editar"), 1);
             var novoNome = Unico("Editado");
@@ -153,7 +153,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J31_RemoverFoto_DoProdutoSalvo()
+        public void RemoverFoto_DoProdutoSalvo()
         {
             var produto = NovoProduto(Unico("Fotos"), 2);
             var primeira = produto["Imagens"][0].S("ImagemUrl");
@@ -171,7 +171,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J32_ExcluirProduto()
+        public void ExcluirProduto()
         {
             var produto = NovoProduto(Unico("Excluir"), 1);
 
@@ -185,7 +185,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J33_Categorias_EditarEExcluir()
+        public void Categorias_EditarEExcluir()
         {
             var nome = Unico("Categoria");
             var categoria = Banco.Inserir("Categorias", "IdCategoria", new JObject { ["Nome"] = nome, ["IdVendedorUsuario"] = 1 });
@@ -211,7 +211,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J33_Categorias_NomeVazioEVinculadaAProduto()
+        public void Categorias_NomeVazioEVinculadaAProduto()
         {
             _app.Menu();
             _app.Tocar("Gestão de Produtos");
@@ -231,7 +231,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J34_CompartilharUmProduto()
+        public void CompartilharUmProduto()
         {
             var produto = NovoProduto(Unico("Partilha"), 1);
             var antes = Banco.Lista("Compartilhamentos").Count(c => c.I("IdProduto") == produto.I("IdProduto"));
@@ -246,7 +246,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J35_CompartilharVariosProdutos()
+        public void CompartilharVariosProdutos()
         {
             var marca = Unico("Kit");
             var a = NovoProduto(marca + " A", 1);
@@ -271,7 +271,7 @@ namespace SyraBex.Tests
         #region Catálogos
 
         [Fact]
-        public void J37_Catalogos_CompartilharLink()
+        public void Catalogos_CompartilharLink()
         {
             var nome = Unico("Vitrine");
             var catalogo = Banco.Inserir("Catalogos", "IdCatalogo", new JObject
@@ -288,7 +288,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J38_Catalogo_CriarEditarExcluir()
+        public void Catalogo_CriarEditarExcluir()
         {
             var nome = Unico("Catalogo");
             var novoNome = Unico("Renomeado");
@@ -322,7 +322,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J38_Catalogo_SemNomeOuValidadeVazia()
+        public void Catalogo_SemNomeOuValidadeVazia()
         {
             NovoCatalogo("");
             _app.Tocar("Todos os produtos");
@@ -337,7 +337,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J39_Catalogo_EscolherCategorias()
+        public void Catalogo_EscolherCategorias()
         {
             var nome = Unico("PorCategoria");
 
@@ -359,7 +359,7 @@ namespace SyraBex.Tests
         }
 
         [Fact]
-        public void J40_Catalogo_EscolherEManterProdutos()
+        public void Catalogo_EscolherEManterProdutos()
         {
             var nome = Unico("PorProduto");
             var produto = NovoProduto(Unico("0Item"), 1);

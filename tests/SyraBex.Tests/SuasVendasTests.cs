@@ -9,7 +9,7 @@ using Xunit;
 namespace SyraBex.Tests
 {
     /// <summary>
-    /// The sales dashboard (J65) on the seeded sales, its month switch and the day statement (J66).
+    /// The sales dashboard on the seeded sales, its month switch and the day statement.
     /// </summary>
     [Collection(AppCollection.Nome)]
     public class SuasVendasTests

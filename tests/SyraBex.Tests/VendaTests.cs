@@ -9,7 +9,7 @@ using Xunit;
 namespace SyraBex.Tests
 {
     /// <summary>
-    /// J16-J22, J36, J44: selling. The order editor (ViewModelPedidoEditar) from "Vender", the product list and the
+    /// Selling. The order editor (ViewModelPedidoEditar) from "Vender", the product list and the
     /// customer list, against the orders the backend stand-in keeps.
     /// </summary>
     [Collection(AppCollection.Nome)]
@@ -341,7 +341,7 @@ namespace SyraBex.Tests
             Assert.Equal(cliente.I("IdCliente"), PedidoNaTela().V("Cliente").I("IdCliente"));
         }
 
-        /// <summary>Menu, an offline payment method (J54, through the app) when the store has none, then "Vender".</summary>
+        /// <summary>Menu, an offline payment method (through the app) when the store has none, then "Vender".</summary>
         private void AbrirNovoPedido()
         {
             _app.Menu();
