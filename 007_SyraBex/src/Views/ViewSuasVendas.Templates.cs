@@ -5,7 +5,7 @@ namespace SyraBex.Views
 {
     /// <summary>
     /// The two item templates the code-built InitializeComponent loads: a period of the slider and
-    /// a day of the month statement (the layouts of ViewSuasVendas.xaml and ViewSuasVendas.2.xaml).
+    /// a day of the month statement (the layouts of ViewSuasVendas.xaml and ViewSuasVendas.ExtratoCard.xaml).
     /// </summary>
     public partial class ViewSuasVendas
     {

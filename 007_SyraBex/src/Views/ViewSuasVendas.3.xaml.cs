@@ -1,8 +1,0 @@
-using Xamarin.Forms.Xaml;
-
-namespace SyraBex.Views
-{
-    public partial class ViewSuasVendas : BaseContentPage
-    {
-    }
-}
