@@ -183,7 +183,7 @@ namespace SyraBex.Views
             ExpanderCidades.ContentTemplate = templateCidades;
 
             var templatePrazo = new DataTemplate();
-            var loaderPrazo = new db
+            var loaderPrazo = new PrazoTemplateLoader
             {
                 parentValues = new object[] { templatePrazo, expanderPrazo, framePrazo, stackSteps, ScrollViewExpanders, stackRoot, this },
                 root = this

@@ -13,7 +13,7 @@ namespace SyraBex.Views
 {
 	public partial class ViewFreteEdicao : BaseContentPage
 	{
-		private sealed partial class db
+		private sealed partial class PrazoTemplateLoader
 		{
 			internal object LoadDataTemplate()
 			{
@@ -119,7 +119,7 @@ namespace SyraBex.Views
 			}
 		}
 
-		private sealed partial class db
+		private sealed partial class PrazoTemplateLoader
 		{
 			internal object[] parentValues;
 			internal ViewFreteEdicao root;

@@ -7,7 +7,7 @@ namespace SyraBex.Views
 {
     public partial class ViewPedidoDetalhe : global::SyraBex.Views.BaseContentPage
     {
-        private sealed partial class ds
+        private sealed partial class ClienteInfoTemplateLoader
         {
             internal object LoadDataTemplate()
             {

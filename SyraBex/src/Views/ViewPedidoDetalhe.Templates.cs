@@ -5,16 +5,16 @@ namespace SyraBex.Views
     public partial class ViewPedidoDetalhe
     {
         /// <summary>
-        /// The customer address panel the layout's expander reads once, loaded by ds.
+        /// The customer address panel the layout's expander reads once, loaded by ClienteInfoTemplateLoader.
         /// </summary>
-        public DataTemplate TemplateClienteInfo => new DataTemplate(new ds { parentValues = new object[] { this }, root = this }.LoadDataTemplate);
+        public DataTemplate TemplateClienteInfo => new DataTemplate(new ClienteInfoTemplateLoader { parentValues = new object[] { this }, root = this }.LoadDataTemplate);
 
         /// <summary>
         /// The product row template the layout's list reads once.
         /// </summary>
         public DataTemplate TemplateProduto => LoadDataTemplate();
 
-        private sealed partial class ds
+        private sealed partial class ClienteInfoTemplateLoader
         {
             internal object[] parentValues;
             internal ViewPedidoDetalhe root;

@@ -7,16 +7,16 @@ namespace SyraBex.Views.CustomViews.Produto
     {
         /// <summary>
         /// The variation chips of the card, read once by the layout: text and colour from this
-        /// view's templates, image from the fb loader.
+        /// view's templates, image from ImageTemplateLoader.
         /// </summary>
         public DataTemplateSelector SeletorVariacoes => new VariacoesProdutoDataTemplateSelector
         {
             TextTemplate = CriarTemplateVariacaoTexto(),
             ColorTemplate = CriarTemplateVariacaoCor(),
-            ImageTemplate = new DataTemplate(new fb { parentValues = new object[] { this }, root = this }.LoadDataTemplate)
+            ImageTemplate = new DataTemplate(new ImageTemplateLoader { parentValues = new object[] { this }, root = this }.LoadDataTemplate)
         };
 
-        private sealed partial class fb
+        private sealed partial class ImageTemplateLoader
         {
             internal object[] parentValues;
             internal ViewProdutoItem root;

@@ -12,7 +12,7 @@ namespace SyraBex.Views.CustomViews.Produto
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewProdutoItem : ContentView
     {
-        private sealed partial class fb
+        private sealed partial class ImageTemplateLoader
         {
             internal object LoadDataTemplate()
             {
