@@ -315,13 +315,13 @@ namespace SyraBex.Services
             }
             else
             {
-                var cpeMock = new CampanhaVinculo()
+                var semVinculo = new CampanhaVinculo()
                 {
                     IdVinculo = 0,
                     IdParceiro = 0,
                     IdEmpresa = 0
                 };
-                var json = JsonConvert.SerializeObject(cpeMock);
+                var json = JsonConvert.SerializeObject(semVinculo);
                 Preferences.Set("CampanhaVinculoKey", json);
             }
         }

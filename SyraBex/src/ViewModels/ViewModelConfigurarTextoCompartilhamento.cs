@@ -100,12 +100,12 @@ namespace SyraBex.ViewModels
         /// </summary>
         private System.Func<System.Threading.Tasks.Task> NavigateToViewTextoCompartilharEditar(Models.MenuTextoCompartilhamento menuTextoCompartilhamento)
         {
-            var navigationParamemters = new NavigationParameters
+            var navigationParameters = new NavigationParameters
             {
                 { "MenuTextoCompartilhamento", menuTextoCompartilhamento }
             };
 
-            return async () => await NavigationService.TryNavigateAsync("ViewTextoCompartilhamentoEditar", navigationParamemters);
+            return async () => await NavigationService.TryNavigateAsync("ViewTextoCompartilhamentoEditar", navigationParameters);
         }
     }
 }
