@@ -370,6 +370,9 @@ namespace SyraBex.Tests
             Assert.Contains("(ViewCatalogoProdutosItensSelecao)", tela);
             _app.Tocar("item: " + produto.S("Nome"));
             _app.Tocar("button: SALVAR");
+            // Answering "Não" to "all products" keeps the chosen products.
+            Assert.Contains("Você deseja excluir a seleção de produtos?", _app.Tocar("Todos os produtos"));
+            _app.Tocar("button: Não");
             _app.Tocar("button: SALVAR");
             var catalogo = Banco.Onde("Catalogos", "Nome", nome).Single();
             Assert.Equal(produto.I("IdProduto"), catalogo["Itens"].Single().I("IdProduto"));

@@ -335,7 +335,7 @@ namespace SyraBex.ViewModels
             {
                 if (parameters.GetPreviousModelName() == "ViewModelCatalogoProdutosItens")
                 {
-                    var retorno = await RetornoProdutos().ConfigureAwait(false);
+                    var retorno = await RetornoProdutos();
                     _produtosEdicao = retorno;
                     ProdutosCatalogo = new List<ProdutoGradeLista>();
 
@@ -402,13 +402,13 @@ namespace SyraBex.ViewModels
                     {
                         switch (parameters.GetValue<string>("origem"))
                         {
-                            // Confirmed switch to "all products". The product counter and the
-                            // category list are cleared first. Items already stored on the server
-                            // are reconciled before the flag is set, so the stored items are
-                            // removed while EscolherProdutosHabilitado still reflects the earlier
-                            // choice.
+                            // Confirmed switch to "all products". The product counter, the
+                            // product choice and the category list are cleared first. Items
+                            // already stored on the server are reconciled before the flag is set,
+                            // so the stored items are removed.
                             case "SelecaoTodosProdutos":
                                 MainObject.ContadorProduto = 0;
+                                EscolherProdutosHabilitado = false;
                                 CategoriasCatalogo = new List<Models.Catalogo.RetornoCategoria>();
 
                                 // Reconciliation runs only when the catalogue held items at load
@@ -457,14 +457,13 @@ namespace SyraBex.ViewModels
         #region MÉTODOS
         /// <summary>
         /// Entry point for toggling "all products". When confirmation is needed, the question
-        /// dialog opens and the product toggle is set back. The real change happens later in
-        /// NavigatedTo under the "SelecaoTodosProdutos" case.
+        /// dialog opens and the product and category choices stay as they are. The real change
+        /// happens later in NavigatedTo under the "SelecaoTodosProdutos" case.
         /// </summary>
         private async Task ExecutaSelecaoTodosProdutos(bool value)
         {
             if(!await ValidaSelecaoTodosProduto(value))
             {
-                EscolherProdutosHabilitado = !value;
                 return;
             }
 
@@ -763,7 +762,7 @@ namespace SyraBex.ViewModels
                 else
                     result = await this.Put<ServiceResponseResult<int>>(SharedFunction.GetUrlApi(UrlApiBase.Produto), "catalogo/editar", MainObject, null, true, 3, 15, "SalvarDados", true);
 
-                if (result.Code == ServiceResponseCode.Ok)
+                if (result?.Code == ServiceResponseCode.Ok)
                 {
                     // A new catalogue is recognised by id 0. The returned id is stored so that a
                     // second save becomes an edit through PUT.
@@ -780,7 +779,7 @@ namespace SyraBex.ViewModels
                         await NavigationService.GoBackResultAsync(this);
                 }
                 else
-                    await AlertService.DisplayAlertAsync(result.Message);
+                    await AlertService.DisplayAlertAsync(result?.Message ?? "Houve um problema ao salvar o catálogo. Tente novamente em alguns segundos");
             }
         }
 
@@ -828,6 +827,9 @@ namespace SyraBex.ViewModels
 
             if (categoriasARemover.Count() > 0)
                 retornoRemocao = await RemoveCategoriasCatalogo(categoriasARemover);
+
+            // Reloaded after the changes so that a second save compares with the stored state.
+            _categoriasEdicao = await RetornoCategoria();
 
             // An empty addition or removal set counts as success.
             return (retornoAdicao == true && retornoRemocao == true);
@@ -1052,15 +1054,14 @@ namespace SyraBex.ViewModels
         }
 
         /// <summary>
-        /// With a null response the result is an empty list. A non-null response with a null Result
-        /// is not guarded.
+        /// A missing response, a missing Result or a null category list all give an empty list.
         /// </summary>
         private async Task<List<CategoriaCatalogo>> RetornoCategoria()
         {
             var categorias = new List<CategoriaCatalogo>();
             var result = await this.Get<ServiceResponseResult<CatalogoCategoria>>(SharedFunction.GetUrlApi(UrlApiBase.Produto), $"catalogo/categoria/listar?IdCatalogo={MainObject.IdCatalogo}", null, true, 3, 15, "RetornoCategoria", true);
 
-            if (result != null)
+            if (result?.Result?.Categorias != null)
                 categorias = result.Result.Categorias;
 
             return categorias;
