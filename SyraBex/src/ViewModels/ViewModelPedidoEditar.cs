@@ -751,6 +751,7 @@ namespace SyraBex.ViewModels
                             }
                             else
                             {
+                                IsBusy = false;
                                 await AlertService.DisplayAlertAsync("Atenção", "Ocorreu uma falha ao criar o pedido, entre em contato com o suporte.");
                                 return;
                             }
@@ -809,15 +810,16 @@ namespace SyraBex.ViewModels
                 }
                 else
                 {
+                    IsBusy = false;
                     await AlertService.DisplayAlertAsync("Atenção", "É obrigatoriamente necessário vincular no minimo 1 produto no pedido.");
                     return;
                 }
-                // IsBusy is only reset on this path; the early returns and the catch leave it set.
                 IsBusy = false;
                 await Task.Delay(100);
             }
             catch (Exception)
             {
+                IsBusy = false;
                 await AlertService.DisplayAlertAsync("Atenção", "Ocorreu uma falha ao criar o pedido, entre em contato com o suporte.");
             }
         }
@@ -861,6 +863,8 @@ namespace SyraBex.ViewModels
             MainObject.IdFrete = (TipoFrete)newFrete.Id;
             if (tipoFrete == EFreteTipo.Retirada)
             {
+                Frete = newFrete;
+                MainObject.NomeFrete = newFrete.Nome;
                 MainObject.ValorEntrega = 0;
                 await AjustaTotais();
             }
@@ -947,13 +951,13 @@ namespace SyraBex.ViewModels
             {
                 await NavigationService.DoTaskWithLoadingAsync(async () =>
                 {
-                    // The item is removed locally before the server call and is not put back if
-                    // the delete fails. Totals are then saved through the collection handler, so
-                    // no save is needed here.
-                    Produtos.Remove(item);
-                    MainObject.Produtos.Remove(item);
+                    // The item is removed locally only after the server deleted it, so a failed
+                    // delete leaves it in the order. Totals are then saved through the collection
+                    // handler, so no save is needed here.
                     if (await this.Delete<bool>(GetUrlApi(UrlApiBase.Pedido, 2), $"Pedido/DeletarPedidoDetalhe/{item.IdPedido}/{item.IdPedidoDetalhe}", null, (result) => { }))
                     {
+                        Produtos.Remove(item);
+                        MainObject.Produtos.Remove(item);
                         MainObject.DescontoTotalPedido = 0;
                         await AjustaTotais(false);
                     }
